@@ -1,0 +1,136 @@
+using System;
+using System.Windows.Forms;
+using System.Globalization;
+using Syrevik.Utils;
+
+namespace Syrevik.Model
+{
+  /// <summary>
+  /// Imports CSV cycle files. Each file becomes one cycle record and one day record per data line,
+  /// and bad fields are shown to the user, who can skip or cancel.
+  /// </summary>
+  public class Import
+  {
+    /// <summary>
+    /// The CSV column order of a day line.
+    /// </summary>
+    public enum Spalte { Tag = 0, Datum = 1, Messzeit = 2, Temp = 3, Mens = 4, Schleim = 5, MuMu = 6, MS = 7, BS = 8, GV = 9};
+    public object[] zyklus;
+    public object[] tage;
+    public CsvRow row;
+    public int iCyclNr;
+
+    #region constructor
+    public Import(string[] sFileNames)
+    {
+      foreach (string sFile in sFileNames)
+      {
+        using (CsvFileReader csvreader = new CsvFileReader(sFile))
+        {
+          int iret;
+          CultureInfo deDE = new CultureInfo("de-DE");
+          bool bReplaceAll = true;
+          //ersten 3 Zeilen: Dummy, Zyklusnr, Zykladatum
+          row = new CsvRow();
+          csvreader.ReadRow(row);
+          csvreader.ReadRow(row);
+          csvreader.ReadRow(row);
+          zyklus = new object[8];
+          zyklus[7] = row[1].ToString() + ": " + row[2].ToString();
+          DateTime dtAngelegt;
+          // A failed parse left ignored keeps DateTime.MinValue.
+          if (!DateTime.TryParse(row[2], out dtAngelegt))
+            if (Test(Signal.IMPORT.ZyklusDatumFalsch) == DialogResult.Cancel) return;
+          zyklus[1] = dtAngelegt;
+          iCyclNr = Data.CyclUpdate(zyklus);
+          while ((iret = csvreader.ReadRow(row)) != -1)
+          {
+            // ignoriere alle tage 50 ff wenn keine Messung
+            if (row.LineText.IndexOf(",,,,,,,,,") > 0) continue;
+            // The tage slot indexes are the layout that Data.DayUpdate expects.
+            tage = new object[19];
+            tage[0] = iCyclNr;
+            int iTag;
+            // A day number that is not accepted stays 0.
+            if (!Int32.TryParse(row[0], out iTag))
+              if (Test(Signal.IMPORT.TagFalsch) == DialogResult.Cancel) return;
+            tage[1] = iTag;
+            TimeSpan tsMessZeit;
+            if (row[2] != "")
+            {
+              if (!TimeSpan.TryParse(row[2], out tsMessZeit))
+                if (Test(Signal.IMPORT.MessZeitFalsch) == DialogResult.Cancel) return;
+              tage[7] = tsMessZeit;
+            }
+            float fTemp;
+            System.Globalization.NumberStyles styles;
+            styles = NumberStyles.Number;
+            if (!float.TryParse(row[3], styles, deDE, out fTemp))
+              if (Test(Signal.IMPORT.TempFalsch) == DialogResult.Cancel) return;
+            tage[6] = fTemp;
+            byte bMens;
+            if (!Byte.TryParse(row[4], out bMens))
+              if (Test(Signal.IMPORT.MensFalsch) == DialogResult.Cancel) return;
+            tage[10] = bMens;
+            if (row[5] != "")
+              switch (row[5])
+              {
+                case "o": tage[9] = (int)Globals.SymSchleim.trocken; break;
+                case "t": tage[9] = (int)Globals.SymSchleim.feucht; break;
+                case "f": tage[9] = (int)Globals.SymSchleim.flussig; break;
+                case "s": tage[9] = (int)Globals.SymSchleim.spinnbar; break;
+                case "sp": tage[9] = (int)Globals.SymSchleim.schmerz; break;
+                case "(sp)": tage[9] = (int)Globals.SymSchleim.flSchmerz; break;
+                case "(s)": tage[9] = (int)Globals.SymSchleim.flSpinnbar; break;
+                default: MessageBox.Show("default erreicht mit " + row[5],"Import"); break;
+              }
+            // Columns 6 to 8 become 0 when empty or invalid, because TryParse sets its output to 0
+            // on failure.
+            tage[11] = 0;
+            Int32.TryParse(row[6], out iTag);
+            tage[11] = iTag;
+            Int32.TryParse(row[7], out iTag);
+            tage[8] = iTag;
+            Int32.TryParse(row[8], out iTag);
+            tage[12] = iTag;
+            // Parse here is not guarded, so a non-numeric value in column 9 throws.
+            if (iret > 9) tage[13] = System.Int32.Parse(row[9]);
+            // noch vorhanden
+            if (Data.DayDetailsGet(iCyclNr, (int)tage[1]) != null)
+              if (bReplaceAll)
+              {
+                DialogResult dlg = Test(Signal.IMPORT.ExistiertBereits);
+                if (dlg == DialogResult.Cancel) return;
+                if(dlg == DialogResult.Yes)
+                  Data.DayUpdate(iCyclNr, (int)tage[1], tage);
+              }
+            Data.DayUpdate(iCyclNr, (int)tage[1], tage);
+            Events.OnPresenterRequest(this, new SyrevikEventArgs(String.Format("Analysiere Zyklus {0} Tag {1}", (string)zyklus[7], (int)tage[1]), Syrevik.Utils.Signal.IMPORT.ProgressVal));
+          }
+        }
+      }
+      // This uses the last file's cycle and day. It throws if no day line was read, because tage
+      // is then null.
+      Data.Do("Import", Data.Command.UnDo_possible, Data.Refresh.Cyclus, new CellIndex(iCyclNr, (int)tage[1], -1));
+      Events.OnPresenterRequest("MessageBox", new SyrevikEventArgs("Import ok", Signal.IMPORT.MsgImp, DialogResult.Ignore));
+      Events.OnPresenterRequest(this.GetType().ToString(), new SyrevikEventArgs("Import ready", Syrevik.Utils.Signal.IMPORT.Complete, DialogResult.Ignore));
+    }
+#endregion
+
+    /// <summary>
+    /// The presenter answers synchronously by filling dlgResult in the event args.
+    /// </summary>
+    private DialogResult Test(Syrevik.Utils.Signal.IMPORT ErrNo)
+    {
+      SyrevikEventArgs e;
+      e = new SyrevikEventArgs(null, ErrNo, DialogResult.None);
+      Events.OnPresenterRequest(this, e);
+      return e.dlgResult;
+    }
+
+    public static void ThreadImport()
+    {
+      Import i = new Import(Globals.sFileNames);
+    }
+  }
+}

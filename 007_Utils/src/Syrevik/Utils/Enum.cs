@@ -1,0 +1,124 @@
+using System.ComponentModel;
+
+namespace Syrevik.Utils
+{
+    /// <summary>
+    /// Status and signal codes grouped by module; each enum starts at its module's base so codes
+    /// from different modules never collide when compared as plain ints.
+    /// </summary>
+    public static class Signal
+    {
+        const int MODUL_IMPORT = 1000;
+        const int MODUL_PRESENTER = 2000;
+        const int MODUL_UI = 3000;
+        const int MODUL_IPC = 4000;
+        const int MODUL_MODEL = 5000;
+        const int MODUL_UPDATE = 6000;
+
+        public enum IPC
+        { 
+            /// <summary>
+            /// Values 4001 and 4002 are unused; P3_Svr_OK is pinned to 4003 and P4_Clnt_OK through
+            /// P17 count on from it (4004 to 4017).
+            /// </summary>
+            P0_Ok = MODUL_IPC,
+            P3_Svr_OK = MODUL_IPC + 3,
+            P4_Clnt_OK,
+            P6b_PW_in_iBtn,
+            P6a_PW_Req,
+            P7_PW_OK,
+            P8_iBtnMap,
+            P9_DataACK,
+            P10_iBtnCMD,
+            P11_iBtnStatus,
+            P12_iBtnTemps,
+            P13_Stop,
+            P14_PW_Request_CMD,
+            P15_iButtonStatus_On,
+            P16_iButtonStatus_Off,
+            P17_SendCommandToServer,
+            /// <summary>
+            /// Pinned to 4020 rather than counted on, so inserting members above P17 must keep them
+            /// below 4020 to avoid duplicate values.
+            /// </summary>
+            P20_Exit = 4020,
+        }
+
+
+        public enum DATA 
+        { 
+            /// <summary>
+            /// Starts at base plus one, so 5000 itself is never a DATA value.
+            /// </summary>
+            Modified = MODUL_MODEL+1,
+            notMODIFIED 
+        }
+
+        public enum VERSION
+        {
+            newVersion = MODUL_UPDATE + 1,
+            noNewVersion
+        }
+
+
+
+        public enum PRESENTER 
+        { 
+            /// <summary>
+            /// Description strings appear to be lookup keys rather than display text; renaming one
+            /// breaks whatever resolves it.
+            /// </summary>
+            [Description("SIGNAL_PRESENTER_OK")]
+            OK = MODUL_PRESENTER, 
+            [Description("SIGNAL_PRESENTER_InputError")]
+            InputError, 
+            [Description("SIGNAL_PRESENTER_InputErrorReTry")]
+            InputErrorReTry, 
+            [Description("SIGNAL_PRESENTER_Dirty")]
+            Dirty, 
+            [Description("SIGNAL_PRESENTER_OpenFrmPassword")]
+            OpenFrmPassword, 
+            [Description("Signal_Presenter_Memmory_Ok")]
+            Memory_Ok, 
+            /// <summary>
+            /// Has no Description, so any lookup by Description must handle its absence.
+            /// </summary>
+            Error
+        }
+
+        public enum IMPORT
+        {
+            [Description("ERR_IMPORT_OK")]
+            OK = MODUL_IMPORT,
+            [Description("ERR_IMPORT_ZyklusID_Bad")]
+            ZyklusID_Bad,
+            [Description("ERR_IMPORT_FileNotFound")]
+            FileNotFound,
+            [Description("ERR_IMPORT_ZyklusDoppelt")]
+            ZyklusDoppelt,
+            [Description("ERR_IMPORT_TagDoppelt")]
+            TagDoppelt,
+            [Description("ERR_IMPORT_Date_Bad")]
+            Date_Bad,
+            [Description("ERR_IMOPRT_TagID_Bad")]
+            TagID_Bad,
+            [Description("ERR_IMOPRT_TimeMesszeit_Bad")]
+            TimeMesszeit_Bad,
+            [Description("ERR_IMOPRT_TempMesszeit_Bad")]
+            TempMesszeit_Bad,
+            [Description("ERR_IMOPRT_Blutung_Bad")]
+            Blutung_Bad,
+            [Description("ERR_IMPORT_Tage_zuviel")]
+            Tage_zuviel,
+            [Description("ERR_IMPORT_DB_Error")]
+            DB_Error,
+            [Description("ERR_IMPORT_DB_Ready")]
+            DB_Ready,
+            [Description("STS_IMOPORT_Status")]
+            Status
+        }
+    }
+
+    public enum TracingLevel { Short = 0, Long = 1 };
+    public enum TempTyp{ syrevik, time, manual };
+}
