@@ -42,6 +42,27 @@ namespace Syrevik.Utils
             /// below 4020 to avoid duplicate values.
             /// </summary>
             P20_Exit = 4020,
+
+            // The same messages under the names the calendar (first) and the server (second) use.
+            Usb_noent = MODUL_IPC + 1,
+            InitDownload = MODUL_IPC + 2,
+            Ready2Start = P3_Svr_OK, Server_hello_Is_anyone_there = P3_Svr_OK,
+            Rdy4StartAck = P4_Clnt_OK, P4_ClientAndServerRUnning = P4_Clnt_OK,
+            NewPWsReq = P6b_PW_in_iBtn,
+            PasswortReq = P6a_PW_Req, P6_WrongPressureCuff = P6a_PW_Req,
+            PasswortOk = P7_PW_OK, P7_TestPressCuff = P7_PW_OK,
+            NoToast = P8_iBtnMap, P8_ReturnMemoryMap = P8_iBtnMap,
+            Ready4next = P9_DataACK, Kalender = P9_DataACK,
+            START = P10_iBtnCMD, P10_MissonStart = P10_iBtnCMD,
+            START_READ = P11_iBtnStatus, P11_ReqestResultData = P11_iBtnStatus,
+            iPCButtonTemps = P12_iBtnTemps, P12_SendResultData = P12_iBtnTemps,
+            STOP = P13_Stop, P13_SendMissionStop = P13_Stop,
+            LockAndPasswordReq = P14_PW_Request_CMD, PASSWORD = P14_PW_Request_CMD,
+            iPCButtonDataOn = P15_iButtonStatus_On, P15_TMSendCommand_PressureCuff = P15_iButtonStatus_On,
+            iPCButtonDataOff = P16_iButtonStatus_Off, P16_TMSendCommand_NoPressureCuff = P16_iButtonStatus_Off,
+            MESSAGE = P17_SendCommandToServer, P17_SendCommand = P17_SendCommandToServer,
+            Srv_Cancel = P20_Exit, P20_Request_PresenterSetOrGetData = P20_Exit,
+            _unknown = 0,
         }
 
 
@@ -119,6 +140,12 @@ namespace Syrevik.Utils
         }
     }
 
-    public enum TracingLevel { Short = 0, Long = 1 };
+    public enum TracingLevel
+    {
+        Short = 0, Long = 1,
+        // the levels the parts write with
+        ERROR, DEBUG, info, error, PRESENTER, LEVEL_ERROR, Error, INFO, ERR, WARNING, TRACE, Important,
+        SOFTERROR, WARN, Except, PRG
+    };
     public enum TempTyp{ syrevik, time, manual };
 }

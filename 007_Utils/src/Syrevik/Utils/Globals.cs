@@ -58,6 +58,10 @@ namespace Syrevik.Utils
             iButtonPresent,     //Calendar iButton aufgesteckt
             iButtonReed,        //Calendar iButton lesen   
             iButtonInUse,       //Calendar iButton wird verwendet
+            // the server's states: no iButton, iButton present, mission programmed or running
+            offline = disconnected,
+            online = iButtonPresent,
+            waitForStart = iButtonInUse,
             
         }
         public static class OneWireStatusTCP
@@ -69,7 +73,8 @@ namespace Syrevik.Utils
         {
             Presenter,
             Server,
-            Nunit
+            Nunit,
+            Undef
         }
         public static string iButtonHeader = "TalvoVik Syrevik";
 
@@ -239,7 +244,8 @@ namespace Syrevik.Utils
         {
             Message = 0,
             Warning = 1,
-            None = 2
+            None = 2,
+            Ok = Message, Info = Warning, warn = Warning, Error = Warning, APP = None
         };
         public static icons icoStatus;
     }
