@@ -187,6 +187,23 @@ namespace Syrevik.Utils
             DriverProblem,NowInstalling, iButtonReadError,
             iButtonException,
             NotSupported,   
+            // The keys the callers use (each has its text in Properties/Resources.resx).
+            AnalyseIButton, Blutung, BlutungTip, CalendarStart, CantRunPresenter, CervixInPos, CervixTip,
+            CheckError, ContextFlussPara, ContextNotiz, ContextTemps, ContextZervixPara, DefaultReset,
+            DiagHms, DiagRetryTemp, DiagTimeWake, DiagTitle, Diagnose, DiagnoseTip, ErrorFileRead,
+            ErrorGetTemp, ErrorImport, ErrorImportWrongFormat, ErrorInOneWire, ErrorLogin, ErrorNoAdapter,
+            ErrorOrderNoAdapter, ErrorRead, Fertility, FertilityTip, GMH, GMHTip, GVMH, GVMHTip, Gewicht,
+            GewichtTip, IpcCrcErr, KalenderClosed, KalenderKO, KalenderOk, LicenceIDnotFound, MError1,
+            MFinished, MR, MROver, MRTodo, MReadError, MRun, Mail_Send, Meandering, MeanderingTip,
+            MissionRunning, Mittelschmerz, MittelschmerzTip, NOAdapter, NeedUpdate, NoFile, OldMissionFound,
+            OneWireDriverInstall, OneWireInstall, PresenterChanges, PresenterCodeWarning, PresenterNewCode,
+            PresenterRemoveCyc, PresenterTempChanges, PresenterUnChanges, Reading, ReatingButton,
+            SendStatusWrongClock, ServerStart, SigTemp, SigTempTip, StatusInput, StatusNASyrevikTemp,
+            StatusNAValues, StatusWaitData, StopMission, Temperature, TemperatureTip, Templ, TmpTooltip1,
+            TmpTooltip2, TmpTooltip3, TmpTooltip4, TmpTooltip5, TmpTooltip6, TmpTooltipCurrent, TmpTooltipGM,
+            TreeCalendar, TreeDiagErrLen, TreeDiagErrTitle, TreeSettings, UnknOS, WrongId, cisDateText,
+            cisDeviceTree, cisRemove, cisViewTree, iBtnCntrErrMsg, iBtnCntrErrStatus, iBtnCntrErrTitle,
+            iButtonGetTempsErr, iButtonNoMission, iButtonNoToast, iButtonStart, iButtonTemps,
 
 
             /// <summary>
