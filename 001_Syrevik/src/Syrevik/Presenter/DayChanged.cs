@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Syrevik.Utils;
 using Syrevik.OneWire;
 using Syrevik.Model;
-using Syrevik.Model.Data;
 using Syrevik.UI.Forms;
 
 namespace Syrevik.Presenter

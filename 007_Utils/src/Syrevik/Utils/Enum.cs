@@ -72,7 +72,8 @@ namespace Syrevik.Utils
             /// Starts at base plus one, so 5000 itself is never a DATA value.
             /// </summary>
             Modified = MODUL_MODEL+1,
-            notMODIFIED 
+            notMODIFIED,
+            UnModified = notMODIFIED, OK
         }
 
         public enum VERSION
@@ -104,7 +105,9 @@ namespace Syrevik.Utils
             /// <summary>
             /// Has no Description, so any lookup by Description must handle its absence.
             /// </summary>
-            Error
+            Error,
+            // the names of the Presenter's temperature input
+            DataChanged = Dirty, ExceptionErr = Error, Aborted, DataExists
         }
 
         public enum IMPORT
@@ -136,7 +139,17 @@ namespace Syrevik.Utils
             [Description("ERR_IMPORT_DB_Ready")]
             DB_Ready,
             [Description("STS_IMOPORT_Status")]
-            Status
+            Status,
+            // the names Import (first) and the Presenter (second) use
+            ZyklusDatumFalsch = Date_Bad, WrongDate = Date_Bad,
+            TagFalsch = TagID_Bad, WrongTagNr = TagID_Bad,
+            MessZeitFalsch = TimeMesszeit_Bad, WrongMesszeit = TimeMesszeit_Bad,
+            TempFalsch = TempMesszeit_Bad, WrongTemp = TempMesszeit_Bad,
+            MensFalsch = Blutung_Bad, WrongBleed = Blutung_Bad,
+            ExistiertBereits = TagDoppelt, Ignore_TagNr = TagDoppelt,
+            ProgressVal = Status, StatusText = Status,
+            Complete = DB_Ready, Finish = DB_Ready,
+            MsgImp = OK, EquTagNr = ZyklusDoppelt, CycleTooBig = Tage_zuviel, Commit_Err = DB_Error
         }
     }
 
@@ -147,5 +160,8 @@ namespace Syrevik.Utils
         ERROR, DEBUG, info, error, PRESENTER, LEVEL_ERROR, Error, INFO, ERR, WARNING, TRACE, Important,
         SOFTERROR, WARN, Except, PRG
     };
-    public enum TempTyp{ syrevik, time, manual };
+    public enum TempTyp{ syrevik, time, manual,
+        // the temperature rows of the grid (Globals.Row Manual_C, Syrevik_C, Messzeit_C)
+        ManualTemp = 0, SyrevikTemp = 1, MessTemp = 2,
+        Morning = SyrevikTemp, Evening = MessTemp, Messzeit = MessTemp };
 }

@@ -120,7 +120,19 @@ namespace Syrevik.Utils
             [Description("Geschl.Verk")]GV = 8,
             [Description("Notizen")]Notizen = 9,
             [Description("Fruchtb.Tage")]Fruchtbarkeit = 10,
-            nothing = 11
+            nothing = 11,
+            // the names of the other code generations; temperature row r holds the day slots
+            // 2r+2 (temperature), 2r+3 (time) and r+15 (status), as Commands reads them
+            Manual_C = 0, Syrevik_C = 1, Messzeit_C = 2,
+            TempRaw = 0, TempCor = 1, TempCalc = 2,
+            MuMu = 0, Temp = 1, Wert = 2, MS = 2,
+            Schleim = Cervix, Menstruation = Blutung,
+            Fluss = GMHals, GM_Hals = GMHals, MuttermundOeffnung = GMHals, Muttermund = GMHals,
+            Schmierblutung = BS, Verhalten = BS,
+            Coitus = GV, ZG = GV, Sex = GV, Koitus = GV,
+            Kommentar = Notizen, Bemerkungen = Notizen, Zwischenblutung = Notizen,
+            PunkteAnzeigen = Fruchtbarkeit,
+            Datum = nothing
         }
         public enum CervixColor
         {
@@ -135,6 +147,21 @@ namespace Syrevik.Utils
             /// </summary>
             lastElement = White
         }
+        /// <summary>the roots of tvMaster: settings and calendar</summary>
+        public enum Rooty { root1 = 0, root3 = 1 }
+        /// <summary>
+        /// mucus symbols of the NFP csv import (o, t, f, s, sp, (s), (sp)), kept in the low byte of the
+        /// cervix code; the values are those of Model.Data.CervixDef showing the same symbol
+        /// </summary>
+        public enum SymSchleim { trocken = 0, feucht = 1, flussig = 2, spinnbar = 3, schmerz = 4, flSpinnbar = 5, flSchmerz = 6 }
+        /// <summary>bleeding strength (menu index of mnuRowBlutung)</summary>
+        public enum Mens { Tropfen = 1, Schwach = 2, Mittel = 3, Stark = 4 }
+        /// <summary>intercourse mark (menu index of mnuRowGV)</summary>
+        public enum Kreuz { Gelb = 1, Rot = 2 }
+        /// <summary>Temperatur.statusT of a grid cell</summary>
+        public enum SensorStatus { ok = 0, korrigiert = 1, changed = 2, calculated = 3 }
+        /// <summary>mucus kind of the csv export: the best code (S+) in the mucus slot counts as fertile</summary>
+        public enum MukusTyp { Unfruchtbar = 0, Fruchtbar = 4 }
         public static bool diagSampleRateError = false;
         public static string[] frmRowCervixTooltips = new string[33];
 
