@@ -90,7 +90,8 @@ namespace Dundas.Charting.WinControl
 		{
 			RectangleF r = Percent(area.Position, ClientRectangle);
 			if (!area.InnerPlotPosition.Auto) return Percent(area.InnerPlotPosition, r);
-			float left = area.AxisY.Title == null ? 55 : 75, bottom = area.AxisX.Title == null ? 30 : 50;
+			float left = area.AxisY.Title == null ? 55 : 75;
+			float bottom = (area.AxisX.Title == null ? 30 : 50) + (area.AxisX.LabelStyle.FontAngle == 0 ? 0 : 35);
 			return new RectangleF(r.X + left, r.Y + 25, Math.Max(1, r.Width - left - 15), Math.Max(1, r.Height - 25 - bottom));
 		}
 
@@ -125,9 +126,9 @@ namespace Dundas.Charting.WinControl
 		}
 
 		/// <summary>Values of the marks (labels, grid lines) from lo to hi. An unset interval takes the axis'
-		/// interval, an unset axis interval gives about six marks.</summary>
+		/// interval, an unset axis interval gives a mark about every 110 pixels across, 40 pixels up (dates: in hours).</summary>
 		private static List<double> Marks(Axis axis, double interval, double offset, DateTimeIntervalType type,
-				DateTimeIntervalType offsetType, double lo, double hi)
+				DateTimeIntervalType offsetType, double lo, double hi, RectangleF plot)
 		{
 			if (!(interval > 0))
 			{
@@ -138,7 +139,9 @@ namespace Dundas.Charting.WinControl
 			}
 			if (type == DateTimeIntervalType.Auto) type = axis.IntervalType;
 			if (offsetType == DateTimeIntervalType.Auto) offsetType = type;
-			double step = interval > 0 ? interval * Unit(type) : NiceStep((hi - lo) / 6);
+			double count = Math.Max(2, axis.horizontal ? plot.Width / 110 : plot.Height / 40);
+			double step = interval > 0 ? interval * Unit(type)
+					: axis.IsDate() && hi - lo < 10 ? NiceStep((hi - lo) * 24 / count) / 24 : NiceStep((hi - lo) / count);
 			offset = Double.IsNaN(offset) ? 0 : offset * Unit(offsetType);
 			List<double> marks = new List<double>();
 			if (!(step > 0) || (hi - lo) / step > 500) return marks;
@@ -228,13 +231,22 @@ namespace Dundas.Charting.WinControl
 				{
 					sf.Alignment = axis.horizontal ? StringAlignment.Center : StringAlignment.Far;
 					sf.LineAlignment = axis.horizontal ? StringAlignment.Near : StringAlignment.Center;
-					foreach (double v in Marks(axis, ls.Interval, ls.IntervalOffset, ls.IntervalType, ls.IntervalOffsetType, lo, hi))
+					foreach (double v in Marks(axis, ls.Interval, ls.IntervalOffset, ls.IntervalType, ls.IntervalOffsetType, lo, hi, plot))
 					{
 						string format = String.IsNullOrEmpty(ls.Format) ? (date ? "g" : "G") : ls.Format;
 						string text = date ? DateTime.FromOADate(v).ToString(format) : Math.Round(v, 6).ToString(format);
 						float at = axis.ValueToPixel(v, plot, lo, hi);
-						if (axis.horizontal) g.DrawString(text, font, brush, at, plot.Bottom + 3, sf);
-						else g.DrawString(text, font, brush, plot.Left - 3, at, sf);
+						if (!axis.horizontal) g.DrawString(text, font, brush, plot.Left - 3, at, sf);
+						else if (ls.FontAngle == 0) g.DrawString(text, font, brush, at, plot.Bottom + 3, sf);
+						else
+						{
+							GraphicsState state = g.Save();
+							g.TranslateTransform(at, plot.Bottom + 3);
+							g.RotateTransform(ls.FontAngle);
+							sf.Alignment = ls.FontAngle < 0 ? StringAlignment.Far : StringAlignment.Near;
+							g.DrawString(text, font, brush, 0, 0, sf);
+							g.Restore(state);
+						}
 					}
 				}
 			}
@@ -245,7 +257,8 @@ namespace Dundas.Charting.WinControl
 			{
 				Font titleFont = axis.TitleFont ?? defaultFont;
 				if (axis.horizontal)
-					g.DrawString(axis.Title, titleFont, brush, plot.Left + plot.Width / 2, plot.Bottom + font.Height + 6, sf);
+					g.DrawString(axis.Title, titleFont, brush, plot.Left + plot.Width / 2,
+							Percent(axis.area.Position, ClientRectangle).Bottom - titleFont.Height - 2, sf);
 				else
 				{
 					GraphicsState state = g.Save();
@@ -263,7 +276,7 @@ namespace Dundas.Charting.WinControl
 			{
 				if (grid.LineStyle == ChartDashStyle.Dash) pen.DashStyle = DashStyle.Dash;
 				if (grid.LineStyle == ChartDashStyle.Dot) pen.DashStyle = DashStyle.Dot;
-				foreach (double v in Marks(axis, grid.Interval, grid.IntervalOffset, grid.IntervalType, grid.IntervalOffsetType, lo, hi))
+				foreach (double v in Marks(axis, grid.Interval, grid.IntervalOffset, grid.IntervalType, grid.IntervalOffsetType, lo, hi, plot))
 				{
 					float at = axis.ValueToPixel(v, plot, lo, hi);
 					if (axis.horizontal) g.DrawLine(pen, at, plot.Top, at, plot.Bottom);

@@ -39,7 +39,7 @@ namespace Dundas.Charting.WinControl
 
 	public class Axis
 	{
-		private readonly ChartArea area;
+		internal readonly ChartArea area;
 		internal readonly bool horizontal, secondary;
 
 		internal Axis(ChartArea area, bool horizontal, bool secondary)
