@@ -1,0 +1,12 @@
+namespace Syrevik.Server
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    internal static class NativeMethods
+    {
+        [DllImport("user32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        internal static extern bool SetForegroundWindow(IntPtr hWnd);
+    }
+}
