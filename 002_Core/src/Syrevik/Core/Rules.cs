@@ -198,7 +198,7 @@ namespace Syrevik.Core
                 object wObj = null;
                 // Counting stops at the first day whose cervix entry is neither NULL nor NONE.
                 if (Model.Data.DayDetailsGet(mZyklusID, iCnt) == null) bType = 0;
-                else if ((wObj = ((object[])Model.Data.DayDetailsGet(mZyklusID, iCnt))[(int)Model.Data.DayDetail.ZW_ZH]) is object) bType = (Model.Data.CervixDef)wObj;
+                else if ((wObj = ((object[])Model.Data.DayDetailsGet(mZyklusID, iCnt))[(int)Model.Data.DayDetail.ZW_ZH]) is object) bType = (Model.Data.CervixDef)(Int64.Parse(wObj.ToString().Split('§')[0]) & 255);
                 // nfp countiert ZH nur counten, solange noch nicht nass, egal was kommt, mit dem letzten aber!!!
                 if ((bType != Model.Data.CervixDef.NULL)
                     && (bType != Model.Data.CervixDef.NONE)) break;

@@ -101,8 +101,7 @@ namespace Syrevik.Model
               {
                 DialogResult dlg = Test(Signal.IMPORT.ExistiertBereits);
                 if (dlg == DialogResult.Cancel) return;
-                if(dlg == DialogResult.Yes)
-                  Data.DayUpdate(iCyclNr, (int)tage[1], tage);
+                if(dlg == DialogResult.No) continue;
               }
             Data.DayUpdate(iCyclNr, (int)tage[1], tage);
             Events.OnPresenterRequest(this, new SyrevikEventArgs(String.Format("Analysiere Zyklus {0} Tag {1}", (string)zyklus[7], (int)tage[1]), Syrevik.Utils.Signal.IMPORT.ProgressVal));
