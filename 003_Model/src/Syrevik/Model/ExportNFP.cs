@@ -166,7 +166,7 @@ namespace Syrevik.Model
                 string sTemp = oTmp.ToString();
                 DateTime dt = DateTime.Parse((string)Data.CyclDetailsGet(Syrevik.Utils.Globals.iZyklusDisplayed, Data.CyclDetail.FirstDay),
                     System.Globalization.CultureInfo.InvariantCulture);
-                DateTime dat = dt.AddDays(iDay);
+                DateTime dat = dt.AddDays(iDay - 1);
                 postParameters.Clear();
                 postParametersAdd("datenid", "NEU");
                 postParametersAdd("datum", dt.ToString("yyyy-MM-dd"));
@@ -185,7 +185,7 @@ namespace Syrevik.Model
                     case Data.Blutung.normaleBlutung: postParametersAdd("form_menstruation", "normal"); break;
                     case Data.Blutung.starkeBlutung: postParametersAdd("form_menstruation", "stark"); break;
                 }
-                switch ((Data.CervixDef)BitConverter.GetBytes((long)(day[(int)Data.DayDetail.CervixDef] ?? 0L))[0])
+                switch ((Data.CervixDef)BitConverter.GetBytes(long.Parse((day[(int)Data.DayDetail.CervixDef] ?? 0L).ToString().Split('§')[0]))[0])
                 {
                     case Data.CervixDef.ohne: postParametersAdd("form_schleim", "nichts"); break;
                     case Data.CervixDef.feucht: postParametersAdd("form_schleim", "f"); break;
@@ -196,7 +196,7 @@ namespace Syrevik.Model
                     case Data.CervixDef.sKlammerPlus:
                     case Data.CervixDef.sPlusPlus: postParametersAdd("form_schleim", "S+"); break;
                 }
-                long lSchleim = (long)(day[(int)Data.DayDetail.CervixDef] ?? 0L);
+                long lSchleim = long.Parse((day[(int)Data.DayDetail.CervixDef] ?? 0L).ToString().Split('§')[0]);
                 for (int i = 0; i < 33; i++)
                 {
                     if ((lSchleim & (2L << (8 + i))) != 0)
@@ -246,20 +246,20 @@ namespace Syrevik.Model
                 postParametersAdd("form_schleim_auswertung", "");
 
                 postParametersAdd("binnendifferenzierung", "");
-                switch ((int)(long)(day[(int)Data.DayDetail.Cervix] ?? 0L) & 0x0F)
+                switch ((int)(long)(day[(int)Data.DayDetail.CervixPosition] ?? 0L) & 0x0F)
                 {
                     case 0x00: postParametersAdd("form_muttermund_weich", ""); break;
                     case 0x01: postParametersAdd("form_muttermund_weich", "hart"); break;
                     case 0x02: postParametersAdd("form_muttermund_weich", "weich"); break;
                 }
-                switch (((int)(long)(day[(int)Data.DayDetail.Cervix] ?? 0L) & 0xF0) >> 4)
+                switch (((int)(long)(day[(int)Data.DayDetail.CervixPosition] ?? 0L) & 0xF0) >> 4)
                 {
                     case 0x00: postParametersAdd("form_muttermund_hoch", ""); break;
                     case 0x01: postParametersAdd("form_muttermund_hoch", "tief"); break;
                     case 0x02: postParametersAdd("form_muttermund_hoch", "mitte"); break;
                     case 0x03: postParametersAdd("form_muttermund_hoch", "hoch"); break;
                 }
-                switch (((int)(long)(day[(int)Data.DayDetail.Cervix] ?? 0L) & 0xF00) >> 8)
+                switch (((int)(long)(day[(int)Data.DayDetail.CervixPosition] ?? 0L) & 0xF00) >> 8)
                 {
                     case 0x00: postParametersAdd("form_muttermund_offen", ""); break;
                     case 0x01: postParametersAdd("form_muttermund_offen", "zu"); break;
