@@ -913,14 +913,11 @@ namespace Syrevik.UI.Forms
             this.tabSelect.SelectedIndexChanged += new System.EventHandler(this.tabSelect_SelectedIndexChanged);
             // 
             // tabSettings
-            // 
+            // (the tab pages take no errTime entries: under Mono the error icon cannot be added to a TabControl)
             resources.ApplyResources(this.tabSettings, "tabSettings");
             this.tabSettings.BackColor = System.Drawing.Color.RoyalBlue;
             this.tabSettings.Controls.Add(this.grpiButtonSettings);
-            this.errTime.SetError(this.tabSettings, resources.GetString("tabSettings.Error"));
             this.tabSettings.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0xff)))), ((int)(((byte)(0xff)))), ((int)(((byte)(192)))));
-            this.errTime.SetIconAlignment(this.tabSettings, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabSettings.IconAlignment"))));
-            this.errTime.SetIconPadding(this.tabSettings, ((int)(resources.GetObject("tabSettings.IconPadding"))));
             this.tabSettings.Name = "tabSettings";
             // 
             // grpiButtonSettings
@@ -1228,10 +1225,7 @@ namespace Syrevik.UI.Forms
             resources.ApplyResources(this.tabLifeTime, "tabLifeTime");
             this.tabLifeTime.BackColor = System.Drawing.Color.RoyalBlue;
             this.tabLifeTime.Controls.Add(this.pnliButtonLifeTime);
-            this.errTime.SetError(this.tabLifeTime, resources.GetString("tabLifeTime.Error"));
             this.tabLifeTime.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0xff)))), ((int)(((byte)(0xff)))), ((int)(((byte)(192)))));
-            this.errTime.SetIconAlignment(this.tabLifeTime, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabLifeTime.IconAlignment"))));
-            this.errTime.SetIconPadding(this.tabLifeTime, ((int)(resources.GetObject("tabLifeTime.IconPadding"))));
             this.tabLifeTime.Name = "tabLifeTime";
 
             // pnliButtonLifeTime
@@ -1319,10 +1313,7 @@ namespace Syrevik.UI.Forms
             resources.ApplyResources(this.tabCyclus, "tabCyclus");
             this.tabCyclus.BackColor = System.Drawing.Color.RoyalBlue;
             this.tabCyclus.Controls.Add(this.splCyclus);
-            this.errTime.SetError(this.tabCyclus, resources.GetString("tabCyclus.Error"));
             this.tabCyclus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0xff)))), ((int)(((byte)(0xff)))), ((int)(((byte)(192)))));
-            this.errTime.SetIconAlignment(this.tabCyclus, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabCyclus.IconAlignment"))));
-            this.errTime.SetIconPadding(this.tabCyclus, ((int)(resources.GetObject("tabCyclus.IconPadding"))));
             this.tabCyclus.Name = "tabCyclus";
             this.tabCyclus.Scroll += new System.Windows.Forms.ScrollEventHandler(this.tabCyclus_Scroll);
             // 
@@ -1330,9 +1321,6 @@ namespace Syrevik.UI.Forms
             // 
             resources.ApplyResources(this.tabStatistic, "tabStatistic");
             this.tabStatistic.Controls.Add(this.lstCyclusDetails);
-            this.errTime.SetError(this.tabStatistic, resources.GetString("tabStatistic.Error"));
-            this.errTime.SetIconAlignment(this.tabStatistic, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabStatistic.IconAlignment"))));
-            this.errTime.SetIconPadding(this.tabStatistic, ((int)(resources.GetObject("tabStatistic.IconPadding"))));
             this.tabStatistic.Name = "tabStatistic";
             this.tabStatistic.UseVisualStyleBackColor = true;
             // 
@@ -1409,10 +1397,7 @@ namespace Syrevik.UI.Forms
             this.tabViewSettings.Controls.Add(this.groupBox1);
             this.tabViewSettings.Controls.Add(this.gbDiagram);
             this.tabViewSettings.Controls.Add(this.cmdSetAxisTemp);
-            this.errTime.SetError(this.tabViewSettings, resources.GetString("tabViewSettings.Error"));
             this.tabViewSettings.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0xff)))), ((int)(((byte)(0xff)))), ((int)(((byte)(192)))));
-            this.errTime.SetIconAlignment(this.tabViewSettings, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject("tabViewSettings.IconAlignment"))));
-            this.errTime.SetIconPadding(this.tabViewSettings, ((int)(resources.GetObject("tabViewSettings.IconPadding"))));
             this.tabViewSettings.Name = "tabViewSettings";
             // 
             // grpDisplayedRows
