@@ -53,6 +53,7 @@ namespace Syrevik.UI.Forms
             // dat1stDay
             // 
             resources.ApplyResources(this.dat1stDay, "dat1stDay");
+            this.dat1stDay.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dat1stDay.Name = "dat1stDay";
             // 
             // lblType
