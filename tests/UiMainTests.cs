@@ -77,6 +77,8 @@ namespace Syrevik.Tests
                 Assert.Equal(System.Drawing.Color.Red, frm.dgvCyclus.Columns[2].HeaderCell.Style.ForeColor);
                 Assert.Equal(11, frm.dgvCyclus.Rows.Count);
                 Assert.Equal(RM.Msg(RM.Text.Temperature), frm.dgvCyclus.Rows[0].HeaderCell.Value);
+                // the first day's cell does not keep the template row it was made from
+                Assert.Null(frm.dgvCyclus.Rows[0].Cells[0].Value);
                 frm.Close();
             }
         }

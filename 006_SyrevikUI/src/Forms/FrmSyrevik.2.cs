@@ -77,7 +77,7 @@ namespace Syrevik.UI.Forms {
                     dgvCyclus.Rows.Add(new Object[] { dgvRowsStandard[Globals.rowOrder[i]].Clone() });
                     // The first cell receives the cloned row object itself. When its text is only
                     // the bare row description, the cell is cleared so that text is not shown.
-                    if (dgvCyclus.Rows[i].Cells[0].Value.ToString() == "DataGridViewRow { Index=-1 }") dgvCyclus.Rows[i].Cells[0].Value = null;
+                    if (dgvCyclus.Rows[i].Cells[0].Value.ToString() == new DataGridViewRow().ToString()) dgvCyclus.Rows[i].Cells[0].Value = null;
                     dgvCyclus.Rows[i].HeaderCell.Value = dgvRowsStandard[i].HeaderCell.Value;
                     dgvCyclus.Rows[i].HeaderCell.ToolTipText = dgvRowsStandard[i].HeaderCell.ToolTipText;
                     dgvCyclus.Rows[i].ContextMenuStrip = dgvRowsStandard[i].ContextMenuStrip;
