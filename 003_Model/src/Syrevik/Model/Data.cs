@@ -223,8 +223,7 @@ namespace Syrevik.Model
                 WriteXML(w);
             if (File.Exists(file))
             {
-                File.Copy(file, Path.Combine(Path.GetDirectoryName(Path.GetFullPath(file)),
-                    Path.GetFileNameWithoutExtension(file) + DateTime.Now.ToString(" yyyy-MM-dd") + ".etb"), true);
+                File.Copy(file, Path.ChangeExtension(file, null) + DateTime.Now.ToString(" yyyy-MM-dd") + ".etb", true);
                 File.Delete(file);
             }
             File.Move(sTmp, file);
@@ -481,7 +480,8 @@ namespace Syrevik.Model
             if (value == null || value as string == "")
             {
                 TreeNode old = Node(DayDetailIndex(cycl, day, detail), false);
-                if (old != null) old.Remove();
+                if (old == null) return;
+                old.Remove();
             }
             else
                 Node(DayDetailIndex(cycl, day, detail), true).Text = ToText(cycl, day, detail, value);
