@@ -423,7 +423,7 @@ namespace Syrevik.Model
             int index = 0;
             foreach (TreeNode tn in cycles)
             {
-                if (dt != DateTime.MinValue && FirstDay(tn) == dt) return tn.Index;
+                if (dt != DateTime.MinValue && FirstDay(tn).Date == dt.Date) return tn.Index;
                 if (FirstDay(tn) <= dt) index = tn.Index + 1;
             }
             TreeNode cycle = new TreeNode((string)(items[(int)CyclDetail.Nummer] ?? items[(int)CyclDetail.Name]) ?? "");
