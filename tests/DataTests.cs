@@ -182,20 +182,24 @@ namespace Syrevik.Tests
         }
 
         [Fact]
-        public void ImportOfAnNfpCsvAddsItsCycleAndDaysAndSkipsABadLine()
+        public void ImportOfAnNfpCsvAddsItsCycleAndDaysAndSkipsWhatIsBad()
         {
             string file = Csv("1,05.01.2026,06:30,\"36,45\",3,,0,0,0,0",
                               "2,06.01.2026,06:30,\"36,50\",2,o,0,0,0,0",
                               "x,07.01.2026,06:40,\"36,40\",0,t,0,0,0,0",
-                              "3,07.01.2026,06:45,\"36,55\",0,s,0,0,0,1");
-            List<Enum> signals = RunImport(file, new Dictionary<Signal.IMPORT, DialogResult> { { Signal.IMPORT.TagFalsch, DialogResult.OK } });
+                              "3,07.01.2026,06:45,\"36,55\",0,s,0,0,0,1",
+                              "4,08.01.2026,06:30,warm,0,,0,0,0,0");
+            List<Enum> signals = RunImport(file, new Dictionary<Signal.IMPORT, DialogResult> { { Signal.IMPORT.TagFalsch, DialogResult.OK }, { Signal.IMPORT.TempFalsch, DialogResult.OK } });
 
             Assert.Contains((Enum)Signal.IMPORT.WrongTagNr, signals);
             Assert.Contains((Enum)Signal.IMPORT.Finish, signals);
             Assert.Equal(1, Data.CyclCount);
             Assert.Equal("7: 2026-01-05", Data.CyclDetailsGet(0)[(int)Data.CyclDetail.Name]);
             Assert.Equal(new DateTime(2026, 1, 5), Data.CyclDetailsGet(0)[(int)Data.CyclDetail.DatFirstDay]);
-            Assert.Equal(3, Data.DayCount(0));
+            Assert.Equal(4, Data.DayCount(0));
+            // the unreadable temperature is skipped, the rest of its line kept
+            Assert.Null(Data.DayDetailsGet(0, 4)[(int)Data.DayDetail.WakeTemp]);
+            Assert.NotNull(Data.DayDetailsGet(0, 4)[(int)Data.DayDetail.WakeTime]);
             object[] day1 = Data.DayDetailsGet(0, 1);
             Assert.Equal(36.45f, day1[(int)Data.DayDetail.WakeTemp]);
             Assert.Equal(new DateTime(2026, 1, 5, 6, 30, 0), day1[(int)Data.DayDetail.WakeTime]);

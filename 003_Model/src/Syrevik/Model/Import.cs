@@ -67,7 +67,7 @@ namespace Syrevik.Model
             styles = NumberStyles.Number;
             if (!float.TryParse(row[3], styles, deDE, out fTemp))
               if (Test(Signal.IMPORT.TempFalsch) == DialogResult.Cancel) return;
-            tage[6] = fTemp;
+            if (fTemp != 0) tage[6] = fTemp;
             byte bMens;
             if (!Byte.TryParse(row[4], out bMens))
               if (Test(Signal.IMPORT.MensFalsch) == DialogResult.Cancel) return;
