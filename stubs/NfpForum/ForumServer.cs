@@ -12,7 +12,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
-using System.Web;
 
 namespace NfpForum
 {
@@ -101,13 +100,13 @@ namespace NfpForum
         void Handle(HttpListenerContext ctx)
         {
             HttpListenerRequest req = ctx.Request;
-            NameValueCollection form = HttpUtility.ParseQueryString(req.Url.Query, Encoding.UTF8);
+            NameValueCollection form = Fields(req.Url.Query.TrimStart('?'));
             if (req.HttpMethod == "POST")
             {
                 // a field posted in the body wins over the same name in the address
                 using (var sr = new StreamReader(req.InputStream, Encoding.UTF8))
                 {
-                    NameValueCollection body = HttpUtility.ParseQueryString(sr.ReadToEnd(), Encoding.UTF8);
+                    NameValueCollection body = Fields(sr.ReadToEnd());
                     foreach (string key in body) form.Set(key, body[key]);
                 }
             }
@@ -251,7 +250,20 @@ namespace NfpForum
 
         static string Enc(string s)
         {
-            return HttpUtility.HtmlEncode(s ?? "");
+            return WebUtility.HtmlEncode(s ?? "");
+        }
+
+        /// <summary>the fields of a form-encoded text (a=1&amp;b=2); a name given twice keeps both values, comma-joined</summary>
+        static NameValueCollection Fields(string text)
+        {
+            var fields = new NameValueCollection();
+            foreach (string pair in text.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq < 0) fields.Add(WebUtility.UrlDecode(pair), "");
+                else fields.Add(WebUtility.UrlDecode(pair.Substring(0, eq)), WebUtility.UrlDecode(pair.Substring(eq + 1)));
+            }
+            return fields;
         }
     }
 }

@@ -27,8 +27,10 @@ namespace Syrevik.Model
     public class ExportNFP
     {
         private Dictionary<string, string> postParameters;
-        private const string URL_Login = "https://www.nfp-forum.de/ucp.php?mode=login";
-        private const string URL_Kurvenreich = "https://www.nfp-forum.de/kurvenreich/index.html";
+        // The forum's address (ending in "/") is the setting NfpForumUrl in Syrevik.exe.config.
+        private static readonly string URL_Forum = System.Configuration.ConfigurationManager.AppSettings["NfpForumUrl"];
+        private static readonly string URL_Login = URL_Forum + "ucp.php?mode=login";
+        private static readonly string URL_Kurvenreich = URL_Forum + "kurvenreich/index.html";
         private string pageContents;
         private CookieContainer cookies;
         private Dictionary<string, string> colCyclus = new Dictionary<string, string>();
@@ -94,7 +96,7 @@ namespace Syrevik.Model
                     if (colCyclus.ContainsKey(sKey)) int.TryParse(colCyclus[sKey], out zyklusId);
                 }
                 getZyklusParameters(zyklusId);
-                pageContents = GetWebSite("https://www.nfp-forum.de/kurvenreich/index.html?datum=" + sDate, "POST");
+                pageContents = GetWebSite(URL_Kurvenreich + "?datum=" + sDate, "POST");
             }
             catch (Exception ex)
             {
@@ -478,7 +480,7 @@ namespace Syrevik.Model
                                           );
                 foreach (string pathKey in list.Keys)
                 {
-                    string uri = "https://" + domain + pathKey;
+                    string uri = new Uri(URL_Forum).Scheme + "://" + domain + pathKey;
                     cookieCollection.Add(cookieJar.GetCookies(new Uri(uri)));
                 }
             }
