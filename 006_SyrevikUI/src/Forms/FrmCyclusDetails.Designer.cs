@@ -68,7 +68,8 @@ namespace Syrevik.UI.Forms
             resources.GetString("cboType.Items"),
             resources.GetString("cboType.Items1"),
             resources.GetString("cboType.Items2"),
-            resources.GetString("cboType.Items3")});
+            resources.GetString("cboType.Items3"),
+            resources.GetString("cboType.Items4")});
             resources.ApplyResources(this.cboType, "cboType");
             this.cboType.Name = "cboType";
             // 
