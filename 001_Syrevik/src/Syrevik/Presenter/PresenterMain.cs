@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Resources;
 using Syrevik.Model;
 using Syrevik.OneWire;
-using Syrevik.OneWire.iButton;
 
 namespace Syrevik.Presenter
 {
@@ -21,6 +20,7 @@ namespace Syrevik.Presenter
         {
             try
             {
+                Globals.setDirectories();
                 Tracing.Write(TracingLevel.INFO, string.Format("PresenterStart mit Argument {0}", args.Length == 0 ? "kein" : args[0]));
                 try
                 {
