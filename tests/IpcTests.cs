@@ -1,13 +1,19 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using DalSemi.Utils;
 using Syrevik.IPC;
+using Syrevik.Server;
 using Syrevik.Utils;
 using Xunit;
 
 namespace Syrevik.Tests
 {
     /// <summary>Syrevik.IPC between the server side and the calendar side, both in this process (ports from tests/App.config).</summary>
+    [Collection("IPC")]
     public class IpcTests : IDisposable
     {
         public IpcTests() { TestDirs.Use(); }
@@ -107,6 +113,126 @@ namespace Syrevik.Tests
             finally
             {
                 Events.OnServerRequestEvent -= handler;
+            }
+        }
+    }
+
+    /// <summary>SyrevikServer: its start, and its licence gate through FrmServer's own request handler.</summary>
+    [Collection("IPC")]
+    public class ServerTests : IDisposable
+    {
+        private Process first, second;
+
+        public ServerTests() { TestDirs.Use(); }
+
+        public void Dispose()
+        {
+            foreach (Process p in new[] { first, second })
+                if (p != null && !p.HasExited)
+                    p.Kill();
+            Ipc.Exit(Requester.Server);
+            Ipc.Exit(Requester.Main);
+        }
+
+        /// <summary>SyrevikServer.exe and its assemblies in a folder of their own, with their own port and data folder</summary>
+        static string ServerFolder(int port)
+        {
+            string dir = Path.Combine(TestDirs.Use(), "server" + port);
+            Directory.CreateDirectory(dir);
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                if (file.EndsWith(".dll") || file.EndsWith("SyrevikServer.exe"))
+                    File.Copy(file, Path.Combine(dir, Path.GetFileName(file)), true);
+            File.WriteAllText(Path.Combine(dir, "SyrevikServer.exe.config"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings>" +
+                "<add key=\"IpcPort\" value=\"" + port + "\" /><add key=\"DataDirectory\" value=\"Data\" />" +
+                "</appSettings></configuration>");
+            return dir;
+        }
+
+        static Process StartServer(string dir)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("mono", "SyrevikServer.exe Undef");
+            info.WorkingDirectory = dir;
+            info.UseShellExecute = false;
+            info.RedirectStandardError = true;
+            return Process.Start(info);
+        }
+
+        static bool Listening(int port)
+        {
+            try
+            {
+                using (TcpClient c = new TcpClient())
+                    c.Connect(IPAddress.Loopback, port);
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        [Fact]
+        public void TheServerStaysRunningWithoutAReaderAndASecondOneEndsQuietly()
+        {
+            const int port = 39519;
+            string dir = ServerFolder(port);
+            first = StartServer(dir);
+            DateTime until = DateTime.Now.AddSeconds(30);
+            while (!Listening(port) && DateTime.Now < until)
+                Thread.Sleep(200);
+            Assert.True(Listening(port));
+
+            second = StartServer(dir);
+            Assert.True(second.WaitForExit(30000));
+            string errors = second.StandardError.ReadToEnd();
+
+            Assert.Equal(0, second.ExitCode);
+            Assert.DoesNotContain("Exception", errors);
+            Assert.False(first.HasExited);
+            Assert.Contains("port " + port + " in use", File.ReadAllText(Path.Combine(dir, "Data", "TalvoVik Syrevik Trace Server.log")));
+        }
+
+        [Fact]
+        public void StartingAMissionIsRefusedUntilTheCalendarAnswersPasswortOk()
+        {
+            SyrevikEventArgs got = null;
+            ManualResetEvent arrived = new ManualResetEvent(false);
+            EventHandler<SyrevikEventArgs> handler = (s, e) => { got = e; arrived.Set(); };
+            Globals.ServerInit = false;
+            FrmServer frm = new FrmServer();
+            frm.trayIcon.Visible = false;   // no tray here; Mono's balloon windows outlive the test otherwise
+            // a reader plugged in: the stand-in of the USB library cannot report one
+            frm.oneWireStateMachine.USBStatus = USB.connected;
+            Events.OnPresenterRequestEvent += handler;
+            try
+            {
+                Ipc.Init(Requester.Main);
+                SendMsg start = new SendMsg(DateTime.UtcNow, true, 900);
+
+                Ipc.setMsg2Server(new SyrevikEventArgs(start, Signal.IPC.START));
+
+                Assert.True(arrived.WaitOne(10000));
+                Assert.Equal(Signal.IPC.PasswortReq, (Signal.IPC)got.ErrNo);
+                Assert.Equal(frm.miButton.AdapterROM_Id, (byte[])got.Tag);
+                Assert.False(frm.oneWireStateMachine.MissionInProgess);
+
+                Ipc.setMsg2Server(new SyrevikEventArgs("Passwort Ok", Signal.IPC.PasswortOk));
+                DateTime until = DateTime.Now.AddSeconds(10);
+                while (!frm.bPasswordOk && DateTime.Now < until)
+                    Thread.Sleep(100);
+                Ipc.setMsg2Server(new SyrevikEventArgs(start, Signal.IPC.START));
+                until = DateTime.Now.AddSeconds(10);
+                while (!frm.oneWireStateMachine.MissionInProgess && DateTime.Now < until)
+                    Thread.Sleep(100);
+
+                Assert.True(frm.oneWireStateMachine.MissionInProgess);
+            }
+            finally
+            {
+                Events.OnPresenterRequestEvent -= handler;
+                Events.OnServerRequestEvent -= frm.onRequest;
+                frm.Dispose();
             }
         }
     }

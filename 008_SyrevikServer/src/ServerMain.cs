@@ -1,3 +1,5 @@
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Syrevik.Tests")]
+
 namespace Syrevik.Server
 {
     using System;
