@@ -20,10 +20,17 @@ namespace Syrevik.Tests
     [Collection("Data")]
     public class NfpExportTests : IDisposable
     {
-        // Mono: the first System.Web.HttpUtility call (ExportNFP's) puts System.Web's configuration system in place,
-        // which in a test domain no longer reads tests/App.config; Dispose puts the one from before back.
-        static readonly FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-        readonly object config = configSystem == null ? null : configSystem.GetValue(null);
+        // Mono: the first System.Web.HttpUtility call (ExportNFP's UrlEncode) puts System.Web's configuration system
+        // in place, which in a test domain no longer reads tests/App.config (nor the other tests' settings). That
+        // first call is made here, and the client configuration system is put back at once.
+        static NfpExportTests()
+        {
+            FieldInfo configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object config = configSystem == null ? null : configSystem.GetValue(null);
+            System.Web.HttpUtility.UrlEncode("a b");
+            if (configSystem != null) configSystem.SetValue(null, config);
+        }
+
         readonly ForumServer forum = new ForumServer();
         readonly float[] temps = { 36.45f, 36.5f, 36.7f };
         int cycl;
@@ -46,11 +53,7 @@ namespace Syrevik.Tests
             Globals.iZyklusDisplayed = cycl;
         }
 
-        public void Dispose()
-        {
-            forum.Dispose();
-            if (configSystem != null) configSystem.SetValue(null, config);
-        }
+        public void Dispose() { forum.Dispose(); }
 
         static void SaveLogin(string name, string password)
         {
