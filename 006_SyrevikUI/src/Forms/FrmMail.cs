@@ -433,7 +433,6 @@ namespace Syrevik.UI.Forms
                 // A default SmtpClient takes host, port and credentials from the application's
                 // mailSettings configuration. When none is configured, Host stays null and the
                 // fixed server on port 587 with SSL is used instead.
-                myMail.UseDefaultCredentials = true;
 
                 if (myMail.Host == null)
                 {
