@@ -166,6 +166,7 @@ namespace Syrevik.UI.Forms
             this.mnuFileExportKurvenreich = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFileExportDiverse = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuFileImport = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuFileImportNFP = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
             this.mnuFileExit = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuEdit = new System.Windows.Forms.ToolStripMenuItem();
@@ -1843,6 +1844,7 @@ namespace Syrevik.UI.Forms
             this.toolStripSeparator7,
             this.mnuFileExportNFP,
             this.mnuFileImport,
+            this.mnuFileImportNFP,
             this.toolStripSeparator8,
             this.mnuFileExit});
             this.mnufile.Name = "mnufile";
@@ -1884,6 +1886,11 @@ namespace Syrevik.UI.Forms
             // 
             resources.ApplyResources(this.mnuFileImport, "mnuFileImport");
             this.mnuFileImport.Name = "mnuFileImport";
+            // 
+            // mnuFileImportNFP
+            // 
+            resources.ApplyResources(this.mnuFileImportNFP, "mnuFileImportNFP");
+            this.mnuFileImportNFP.Name = "mnuFileImportNFP";
             // 
             // toolStripSeparator8
             // 

@@ -78,6 +78,7 @@ namespace Syrevik.UI.Forms
         public ToolStripMenuItem mnuRowGV_1;
         public ToolStripMenuItem mnuRowGV_2;
         public ToolStripMenuItem mnuFileImport;
+        public ToolStripMenuItem mnuFileImportNFP;
         public ToolStripMenuItem mnuRowMittelschmerz_0;
         public ToolStripMenuItem mnuRowBS_0;
         public ToolStripMenuItem mnuRowBS_1;

@@ -241,7 +241,7 @@ namespace Syrevik.Presenter
 				frmSyrevik.chtCalendar.MouseDown += chtCalendar_MouseDown;
 				frmSyrevik.chtCalendar.MouseUp += chtCalendar_MouseUp;
 
-				frmSyrevik.mnuFileImport.Click += Events.OnPresenterFormsRequest;
+				frmSyrevik.mnuFileImportNFP.Click += Events.OnPresenterFormsRequest;
 				frmSyrevik.tvMaster.NodeMouseHover += tvMaster_NodeMouseHover;
 				frmSyrevik.tvMaster.NodeMouseClick += tvMaster_NodeMouseClick;
 				frmSyrevik.tvMaster.NodeMouseDoubleClick += tvMaster_NodeMouseClick;
@@ -382,7 +382,7 @@ namespace Syrevik.Presenter
 			if (frmSyrevik != null)
 			{
 				frmSyrevik.dgvCyclus.MouseUp -= Commands.dgvCyclus_MouseClick;
-				frmSyrevik.mnuFileImport.Click -= Events.OnPresenterFormsRequest;
+				frmSyrevik.mnuFileImportNFP.Click -= Events.OnPresenterFormsRequest;
 				frmSyrevik.tvMaster.NodeMouseClick -= tvMaster_NodeMouseClick;
 				frmSyrevik.lstCyclusDetails.MouseClick -= lstCyclusDetails_MouseClick;
 				frmSyrevik.mnuCyclusTreeSelect.Click -= mnuCyclusTreeSelect_Click;
@@ -765,7 +765,7 @@ namespace Syrevik.Presenter
 			// The measuring-line gap is 0.25 for cycles of type "TalvoVik Syrevik" and 0.2 for all
 			// others. chtCalendar_MouseMove uses the same values, but there the comparison is
 			// case-sensitive.
-			double dH = Model.Data.CyclDetailsGet(Globals.iZyklusDisplayed, Model.Data.CyclDetail.MessPerson).ToUpper() == "TalvoVik Syrevik".ToUpper()
+			double dH = Model.Data.CyclDetailsGet(tvNodeDisplayed, Model.Data.CyclDetail.MessPerson).ToUpper() == "TalvoVik Syrevik".ToUpper()
 					? .25 : .2;
 			DPCal[2].Label = RM.Msg(RM.Text.DiagHms) + dH.ToString() + "    .";
 			DPCal[2].YValues[0] = DPCal[3].YValues[0] = DPCal[0].YValues[0] + dH;
@@ -1454,7 +1454,7 @@ namespace Syrevik.Presenter
 						frmCD.nudNoOfDays.Value = frmCD.nudNoOfDays.Maximum;
 					else frmCD.nudNoOfDays.Value = cdItems.iDays < 0 ? 0 : cdItems.iDays;
 					frmCD.cboType.Text = cdItems.sMessweise;
-					frmCD.chkChildren.Checked = cdItems.sChild == "!";
+					frmCD.chkChildren.Checked = cdItems.sChild == "+";
 					frmCD.txtComment.Text = cdItems.sComment;
 					frmCD.grpEdit.Visible = true;
 				}

@@ -28,7 +28,7 @@ namespace Syrevik.StartWizard
         public FrmStartWizard()
         {
             InitializeComponent();
-            cboType.Items[0] = @"EndoTherm Syrevik";
+            cboType.Items[0] = @"TalvoVik Syrevik";
         }
 
         private void FrmStartWizard_Load(object sender, EventArgs e)
