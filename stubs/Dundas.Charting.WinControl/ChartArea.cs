@@ -105,10 +105,11 @@ namespace Dundas.Charting.WinControl
 					: (float)(plot.Bottom - (value - lo) / (hi - lo) * plot.Height);
 		}
 
-		/// <summary>True when the X values of a series on this axis were dates.</summary>
+		/// <summary>True when the X values of a series on this axis were dates, or the axis is set up for dates (hours/days, a date/time label format).</summary>
 		internal bool IsDate()
 		{
 			if (!horizontal || area.chart == null) return false;
+			if (IntervalType == DateTimeIntervalType.Hours || IntervalType == DateTimeIntervalType.Days || LabelStyle.Format == "t") return true;
 			foreach (Series s in area.chart.Series)
 				if (s.Points.xDates) return true;
 			return false;

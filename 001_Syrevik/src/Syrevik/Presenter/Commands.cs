@@ -1296,7 +1296,7 @@ namespace Syrevik.Presenter
 								if ((dgvdayrow.Tag = antemp[row * 2 + 3]) != null)
 									time = (DateTime)dgvdayrow.Tag;
 								int tre = 0;
-								if (antemp[row + 15] != null)	tre = (int)antemp[row + 15];
+								if (antemp[row + 15] != null)	tre = Convert.ToInt32(antemp[row + 15]);
 								dgvdayrow.Tag = new Temperatur(temp, time, tre);
 							}
 						}

@@ -791,7 +791,7 @@ namespace Syrevik.Presenter
 			{
 				// A click picks the first point within half the spacing of the first two points,
 				// which assumes the points are evenly spaced.
-				double dDiff = (DPCal[1].XValue - DPCal[0].XValue) / 2;
+				double dDiff = Math.Abs(DPCal[1].XValue - DPCal[0].XValue) / 2;
 				for (int i = 0; i < DPCal.Count; i++)
 				{
 					if (Math.Abs(DPCal[i].XValue - dX) < dDiff)

@@ -142,7 +142,8 @@ namespace Syrevik.Model
         #region Do, UnDo, ReDo
         /// <summary>
         /// Records a change already made to the nodes. Read starts afresh after loading; every other
-        /// command becomes an undo step holding the data before and after it.
+        /// command that changed the data becomes an undo step holding the data before and after it
+        /// (the grid records a temperature once as such and once more for its row).
         /// </summary>
         public static void Do(string description, Command cmd, Refresh refresh, CellIndex cellIndex)
         {
@@ -154,6 +155,7 @@ namespace Syrevik.Model
                 Modified = false;
                 return;
             }
+            if (Snapshot() == sSnapshot) return;
             UNDO u = new UNDO() { Description = description, refresh = refresh, cellIndex = cellIndex, before = sSnapshot };
             lstUnDo.Add(u);
             if (lstUnDo.Count > UnDoDepth) lstUnDo.RemoveAt(0);

@@ -1,0 +1,176 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Dundas.Charting.WinControl;
+using Syrevik.Model;
+using Syrevik.UI.Forms;
+using Syrevik.Utils;
+using Xunit;
+using P = Syrevik.Presenter.Presenter;
+
+namespace Syrevik.Tests
+{
+    /// <summary>
+    /// A day's observations entered on the grid (its MouseUp, the row dialogs and menus), the night
+    /// temperatures of a day, undo and redo, the rules analysis: each lands in the store and shows.
+    /// </summary>
+    [Collection("Data")]
+    public class DayJobsTests
+    {
+        /// <summary>a cycle of the test's own, shown as the tree shows it; the store starts afresh from it</summary>
+        static int Show(int month)
+        {
+            int c = Data.CyclUpdate(new object[] { null, new DateTime(2024, month, 1), 0, 28, "Thermometer Mund", "-", "", "Zyklus " + month });
+            P.DisplayZyklus(Data.Node(Data.CyclIndex(c), false));
+            Data.Do("", Data.Command.Read, Data.Refresh.All, null);
+            return c;
+        }
+
+        /// <summary>a mouse button let go over a day's cell of a row, as dgvCyclus raises it</summary>
+        static void Grid(Globals.Row row, int day, MouseButtons button)
+        {
+            DataGridView g = App.Form.dgvCyclus;
+            Rectangle r = g.GetCellDisplayRectangle(day - 1, (int)row, false);
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(g, new object[] { new MouseEventArgs(button, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0) });
+        }
+
+        /// <summary>answers the dialog that the next step opens (the timer ticks inside its modal loop)</summary>
+        static Timer Answer<T>(Action<T> fill) where T : Form
+        {
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (f == null) return;
+                t.Stop();
+                fill(f);
+            };
+            t.Start();
+            return t;
+        }
+
+        static void EnterTemperature(int day, float t, string time)
+        {
+            using (Answer<FrmTemperatur>(f => { f.txtTempSyrevik.Text = t.ToString(); f.txtZeitSyrevik.Text = time; f.btnOK.PerformClick(); }))
+                Grid(Globals.Row.Syrevik_C, day, MouseButtons.Right);
+        }
+
+        static DataGridViewCell Cell(Globals.Row row, int day) { return App.Form.dgvCyclus.Rows[(int)row].Cells[day - 1]; }
+
+        static object Slot(int c, int day, Data.DayDetail slot) { return Data.DayDetailsGet(c, day)[(int)slot]; }
+
+        [Fact]
+        public void TemperatureEnteredOnTheGridGoesToTheStoreTheCellAndTheCurve()
+        {
+            App.Do(() =>
+            {
+                int c = Show(1);
+                EnterTemperature(3, 36.55f, "05:30");
+                Assert.Equal(36.55f, Slot(c, 3, Data.DayDetail.SyrevikTemp));
+                Assert.Equal(new DateTime(2024, 1, 3, 5, 30, 0), Slot(c, 3, Data.DayDetail.SyrevikTime));
+                Assert.Equal(36.55f, ((Temperatur)Cell(Globals.Row.Syrevik_C, 3).Tag).T);
+                DataPoint p = App.Form.chtCalendar.Series[(int)P.Series.Syrevik].Points.Single(x => x.XValue == 3);
+                Assert.Equal(36.55, p.YValues[0], 2);
+            });
+        }
+
+        [Fact]
+        public void UndoTakesTheTemperatureBackRedoPutsItAgainEachWithItsCaption()
+        {
+            App.Do(() =>
+            {
+                int c = Show(2);
+                EnterTemperature(4, 36.7f, "06:00");
+                string step = RM.Msg(RM.Text.PresenterTempChanges);
+                App.Form.mnuEdit.ShowDropDown();
+                Assert.Equal("rückgängig " + step, App.Form.mnuEditUndo.Text);
+                Assert.False(App.Form.mnuEditRedo.Enabled);
+                App.Form.mnuEdit.HideDropDown();
+
+                App.Form.mnuEditUndo.PerformClick();
+                Assert.Null(Data.DayDetailsGet(c, 4));
+                Assert.Null(Cell(Globals.Row.Syrevik_C, 4).Value);
+                App.Form.mnuEdit.ShowDropDown();
+                Assert.Equal("wiederherstellen " + step, App.Form.mnuEditRedo.Text);
+                App.Form.mnuEdit.HideDropDown();
+
+                App.Form.mnuEditRedo.PerformClick();
+                Assert.Equal(36.7f, Slot(c, 4, Data.DayDetail.SyrevikTemp));
+                Assert.Equal(36.7f, ((Temperatur)Cell(Globals.Row.Syrevik_C, 4).Tag).T);
+                Assert.Contains(App.Form.chtCalendar.Series[(int)P.Series.Syrevik].Points, x => x.XValue == 4);
+            });
+        }
+
+        [Fact]
+        public void RowMenusStoreTheChosenItemAndTheCellShowsIt()
+        {
+            App.Do(() =>
+            {
+                int c = Show(3);
+                Grid(Globals.Row.Blutung, 2, MouseButtons.Right);
+                App.Form.mnuRowBlutung_3.PerformClick();
+                Assert.Equal(3L, Slot(c, 2, Data.DayDetail.Menstruation));
+                Assert.Equal("X", Cell(Globals.Row.Blutung, 2).Value);
+
+                // intercourse: the grid's own click already goes through the row handler
+                Grid(Globals.Row.GV, 5, MouseButtons.Right);
+                App.Form.mnuRowGV_1.PerformClick();
+                Assert.Equal(1L, Slot(c, 5, Data.DayDetail.Sex));
+                Assert.Equal("GV", Cell(Globals.Row.GV, 5).Value);
+            });
+        }
+
+        [Fact]
+        public void MucusCervixAndNoteDialogsStoreTheirEntries()
+        {
+            App.Do(() =>
+            {
+                int c = Show(4);
+                using (Answer<FrmRowCervix>(f => { ((CheckBox)f.Controls[1]).Checked = true; f.txtMemo.Text = "glasig"; f.btnOK.PerformClick(); }))
+                    Grid(Globals.Row.Cervix, 6, MouseButtons.Right);
+                Assert.Equal((2L << 9) + 1 + "§glasig", Slot(c, 6, Data.DayDetail.Cervix));
+                Assert.Equal("t", Cell(Globals.Row.Cervix, 6).Value);
+
+                using (Answer<FrmRowGMHals>(f => { ((RadioButton)f.gbFest.Controls[1]).Checked = true; ((RadioButton)f.gbLage.Controls[2]).Checked = true; ((RadioButton)f.gbOeffnung.Controls[3]).Checked = true; f.btnOK.PerformClick(); }))
+                    Grid(Globals.Row.GMHals, 6, MouseButtons.Right);
+                Assert.Equal(1L + (2 << 4) + (3 << 8), Slot(c, 6, Data.DayDetail.CervixPosition));
+                Assert.Equal(Data.GMHals.getString(801), Cell(Globals.Row.GMHals, 6).Value);
+
+                using (Answer<FrmNotiz>(f => { f.rtbNotiz.RichTextBox.Text = "Kopfweh"; f.Close(); }))
+                    Grid(Globals.Row.Notizen, 6, MouseButtons.Right);
+                Assert.Contains("Kopfweh", (string)Slot(c, 6, Data.DayDetail.Notiz));
+                Assert.Equal("Kopfweh", ((string)Cell(Globals.Row.Notizen, 6).Value).Trim());
+            });
+        }
+
+        [Fact]
+        public void NightTemperaturePickedInItsChartBecomesTheDaysTemperature()
+        {
+            App.Do(() =>
+            {
+                int c = Show(5);
+                Data.TempsUpdate(c, 7, new Temperatur[] { new Temperatur(36.3f, new DateTime(2024, 5, 7, 3, 0, 0), 0), new Temperatur(36.4f, new DateTime(2024, 5, 7, 4, 0, 0), 0) });
+                Grid(Globals.Row.Syrevik_C, 7, MouseButtons.Left);
+                FrmNightTemps frm = (FrmNightTemps)Globals.frmNightTemps;
+                Assert.True(frm.Visible);
+                frm.chtNightTemps.Refresh();
+
+                // a click on the 04:00 reading, then its menu's Syrevik item
+                Axis x = frm.chtNightTemps.ChartAreas[0].AxisX;
+                double at = new DateTime(2024, 5, 7, 4, 0, 0).ToOADate();
+                int px = Enumerable.Range(0, frm.chtNightTemps.Width).OrderBy(i => Math.Abs(x.PixelPositionToValue(i) - at)).First();
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(frm.chtNightTemps, new object[] { new MouseEventArgs(MouseButtons.Left, 1, px, 50, 0) });
+                frm.mnuSelectTempSyrevik.PerformClick();
+
+                Assert.Equal(36.4f, Slot(c, 7, Data.DayDetail.SyrevikTemp));
+                Assert.Equal(new DateTime(2024, 5, 7, 4, 0, 0), Slot(c, 7, Data.DayDetail.SyrevikTime));
+                Assert.Equal(36.4f, ((Temperatur)Cell(Globals.Row.Syrevik_C, 7).Tag).T);
+                ((Form)Globals.frmNightTemps).Hide();
+            });
+        }
+    }
+}
