@@ -38,12 +38,12 @@ namespace Syrevik.Tests
         }
 
         /// <summary>answers the dialog that the next step opens (the timer ticks inside its modal loop)</summary>
-        static Timer Answer<T>(Action<T> fill) where T : Form
+        static Timer Answer<T>(Action<T> fill, string type = null) where T : Form
         {
             Timer t = new Timer { Interval = 100 };
             t.Tick += (s, e) =>
             {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (type == null || x.GetType().Name == type));
                 if (f == null) return;
                 t.Stop();
                 fill(f);
@@ -170,6 +170,29 @@ namespace Syrevik.Tests
                 Assert.Equal(new DateTime(2024, 5, 7, 4, 0, 0), Slot(c, 7, Data.DayDetail.SyrevikTime));
                 Assert.Equal(36.4f, ((Temperatur)Cell(Globals.Row.Syrevik_C, 7).Tag).T);
                 ((Form)Globals.frmNightTemps).Hide();
+            });
+        }
+
+        [Fact]
+        public void NfpAnalysisSwitchedOnMarksTheDaysOfTheShownCycle()
+        {
+            App.Do(() =>
+            {
+                int c = Show(6);
+                for (int day = 1; day <= 28; day++)
+                    Data.DayDetailsUpdate(c, day, Data.DayDetail.SyrevikTemp, day < 15 ? 36.40f : 36.80f);
+                Data.DayDetailsUpdate(c, 3, Data.DayDetail.Cervix, ((2L << (5 + 8)) + 3) + "§glasig");
+                try
+                {
+                    using (Answer<Form>(f => f.DialogResult = DialogResult.Yes, "MessageBoxForm"))
+                        App.Form.mnuHelpRulesNFPAnalysis.PerformClick();
+                    Assert.True(Reg.GetValue("NFPAnalysis", false));
+                    P.DisplayZyklus(Data.Node(Data.CyclIndex(c), false));
+                    Assert.Equal("NFP4T;False;False*", Slot(c, 2, Data.DayDetail.Fruchtbarkeit));
+                    Assert.Equal(new object[] { "-", "R", "+", "R", "R", "-" },
+                        new[] { 1, 2, 10, 16, 19, 20 }.Select(d => Cell(Globals.Row.Fruchtbarkeit, d).Value).ToArray());
+                }
+                finally { Reg.SetValue("NFPAnalysis", Globals.bAnalysis = false); }
             });
         }
     }
