@@ -52,10 +52,17 @@ namespace Syrevik.Tests
             return t;
         }
 
-        static void EnterTemperature(int day, float t, string time)
+        static void EnterTemperature(Globals.Row row, int day, float t, string time)
         {
-            using (Answer<FrmTemperatur>(f => { f.txtTempSyrevik.Text = t.ToString(); f.txtZeitSyrevik.Text = time; f.btnOK.PerformClick(); }))
-                Grid(Globals.Row.Syrevik_C, day, MouseButtons.Right);
+            using (Answer<FrmTemperatur>(f =>
+            {
+                TextBox[] boxes = row == Globals.Row.Manual_C ? new[] { f.txtTempManual, f.txtZeitManual } : new[] { f.txtTempSyrevik, f.txtZeitSyrevik };
+                boxes[0].Text = t.ToString();
+                boxes[1].Text = time;
+                f.chkhMManual.Checked = row == Globals.Row.Manual_C;
+                f.btnOK.PerformClick();
+            }))
+                Grid(row, day, MouseButtons.Right);
         }
 
         static DataGridViewCell Cell(Globals.Row row, int day) { return App.Form.dgvCyclus.Rows[(int)row].Cells[day - 1]; }
@@ -68,7 +75,7 @@ namespace Syrevik.Tests
             App.Do(() =>
             {
                 int c = Show(1);
-                EnterTemperature(3, 36.55f, "05:30");
+                EnterTemperature(Globals.Row.Syrevik_C, 3, 36.55f, "05:30");
                 Assert.Equal(36.55f, Slot(c, 3, Data.DayDetail.SyrevikTemp));
                 Assert.Equal(new DateTime(2024, 1, 3, 5, 30, 0), Slot(c, 3, Data.DayDetail.SyrevikTime));
                 Assert.Equal(36.55f, ((Temperatur)Cell(Globals.Row.Syrevik_C, 3).Tag).T);
@@ -83,7 +90,8 @@ namespace Syrevik.Tests
             App.Do(() =>
             {
                 int c = Show(2);
-                EnterTemperature(4, 36.7f, "06:00");
+                // the manual row, with a status (hM) stored beside it
+                EnterTemperature(Globals.Row.Manual_C, 4, 36.7f, "06:00");
                 string step = RM.Msg(RM.Text.PresenterTempChanges);
                 App.Form.mnuEdit.ShowDropDown();
                 Assert.Equal("rückgängig " + step, App.Form.mnuEditUndo.Text);
@@ -92,15 +100,16 @@ namespace Syrevik.Tests
 
                 App.Form.mnuEditUndo.PerformClick();
                 Assert.Null(Data.DayDetailsGet(c, 4));
-                Assert.Null(Cell(Globals.Row.Syrevik_C, 4).Value);
+                Assert.Null(Cell(Globals.Row.Manual_C, 4).Value);
                 App.Form.mnuEdit.ShowDropDown();
                 Assert.Equal("wiederherstellen " + step, App.Form.mnuEditRedo.Text);
                 App.Form.mnuEdit.HideDropDown();
 
                 App.Form.mnuEditRedo.PerformClick();
-                Assert.Equal(36.7f, Slot(c, 4, Data.DayDetail.SyrevikTemp));
-                Assert.Equal(36.7f, ((Temperatur)Cell(Globals.Row.Syrevik_C, 4).Tag).T);
-                Assert.Contains(App.Form.chtCalendar.Series[(int)P.Series.Syrevik].Points, x => x.XValue == 4);
+                Assert.Equal(36.7f, Slot(c, 4, Data.DayDetail.CervixTemp));
+                Assert.Equal(36.7f, ((Temperatur)Cell(Globals.Row.Manual_C, 4).Tag).T);
+                Assert.Equal(1, ((Temperatur)Cell(Globals.Row.Manual_C, 4).Tag).statusT);
+                Assert.Contains(App.Form.chtCalendar.Series[(int)P.Series.Manual].Points, x => x.XValue == 4);
             });
         }
 
@@ -111,12 +120,14 @@ namespace Syrevik.Tests
             {
                 int c = Show(3);
                 Grid(Globals.Row.Blutung, 2, MouseButtons.Right);
+                Assert.True(App.Form.mnuRowBlutung.Visible);
                 App.Form.mnuRowBlutung_3.PerformClick();
                 Assert.Equal(3L, Slot(c, 2, Data.DayDetail.Menstruation));
                 Assert.Equal("X", Cell(Globals.Row.Blutung, 2).Value);
 
                 // intercourse: the grid's own click already goes through the row handler
                 Grid(Globals.Row.GV, 5, MouseButtons.Right);
+                Assert.True(App.Form.mnuRowGV.Visible);
                 App.Form.mnuRowGV_1.PerformClick();
                 Assert.Equal(1L, Slot(c, 5, Data.DayDetail.Sex));
                 Assert.Equal("GV", Cell(Globals.Row.GV, 5).Value);

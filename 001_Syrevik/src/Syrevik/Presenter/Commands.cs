@@ -967,6 +967,7 @@ namespace Syrevik.Presenter
                 switch (Globals.htiCell.RowIndex)
                 {
                     case -1:
+                    case (int)Globals.Row.TManual:
                     case (int)Globals.Row.Temp:
                     case (int)Globals.Row.Schleim:
                     case (int)Globals.Row.Wert:
@@ -977,9 +978,11 @@ namespace Syrevik.Presenter
                         break;
 
                     case (int)Globals.Row.Blutung:
-                        frmSyrevik.dgvCyclus.ContextMenuStrip.Show(frmSyrevik.mnuRowBlutung, e.Location);
                         break;
                 }
+                // A row's own menu (mnuRowBlutung, mnuRowGV, ...): Mono's grid does not open it by itself.
+                if (e.Button == MouseButtons.Right && hit.RowIndex > -1 && frmSyrevik.dgvCyclus.Rows[hit.RowIndex].ContextMenuStrip != null)
+                    frmSyrevik.dgvCyclus.Rows[hit.RowIndex].ContextMenuStrip.Show(frmSyrevik.dgvCyclus, e.Location);
             } 
 	        catch (Exception ex)
             {
