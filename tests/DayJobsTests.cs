@@ -154,6 +154,9 @@ namespace Syrevik.Tests
                     Grid(Globals.Row.Notizen, 6, MouseButtons.Right);
                 Assert.Contains("Kopfweh", (string)Slot(c, 6, Data.DayDetail.Notiz));
                 Assert.Equal("Kopfweh", ((string)Cell(Globals.Row.Notizen, 6).Value).Trim());
+                App.Form.mnuEdit.ShowDropDown();
+                Assert.Equal("rückgängig " + RM.Msg(RM.Text.Diagnose), App.Form.mnuEditUndo.Text);
+                App.Form.mnuEdit.HideDropDown();
             });
         }
 

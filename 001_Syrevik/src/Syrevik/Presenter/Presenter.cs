@@ -2721,7 +2721,8 @@ namespace Syrevik.Presenter
 			DayChangedEvent("Presenter",
 					new DayEventArgs(cellLocation));
 
-			Model.Data.Do(((Globals.Row)iDay).ToString(),
+			// The undo caption names the row by its header: a Row value has several names.
+			Model.Data.Do(frmSyrevik.dgvCyclus.Rows[iDay].HeaderCell.Value.ToString(),
 					Model.Data.Command.Write, Model.Data.Refresh.CyclDays,
 					cellLocation);
 			#endregion
