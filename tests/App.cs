@@ -6,6 +6,9 @@ using Syrevik.Presenter;
 using Syrevik.UI.Forms;
 using Syrevik.Utils;
 
+// one test at a time: the forms of a test and the calendar's UI thread do not meet
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Syrevik.Tests
 {
     /// <summary>
@@ -25,6 +28,7 @@ namespace Syrevik.Tests
             lock (typeof(App))
             {
                 if (ui != null) return;
+                IpcPorts.Use();
                 Store.New();
                 Reg.SetValue("FirstRun", false);
                 Data.exportXML(Globals.sXMLTreeNodeFileName);

@@ -99,7 +99,7 @@ namespace Syrevik.Tests
                 // ExportNFP's error box waits for OK; the test reads its title and closes it
                 closer.Tick += (s, e) =>
                 {
-                    foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+                    foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()).Where(f => f.Modal))
                     {
                         shown.Add(f.Text);
                         f.Close();

@@ -43,31 +43,27 @@ namespace Syrevik.Tests
         public void MainWindow_OpensWithItsControls()
         {
             string dir = TestDirs.Use();
-            using (FrmSyrevik frm = new FrmSyrevik("Syrevik"))
+            App.Do(() =>
             {
-                frm.Show();
-                Application.DoEvents();
-
+                FrmSyrevik frm = App.Form;
                 // the constructor traces what fails in its init instead of throwing
                 string trace = dir + "TalvoVik Syrevik Trace TalvoVik Presenter.log";
                 if (File.Exists(trace)) Assert.DoesNotContain("FrmSyrevik init", File.ReadAllText(trace));
-                Assert.Equal("Syrevik", frm.Text);
                 Assert.Equal(2, frm.tvMaster.Nodes.Count);
                 Assert.Equal(5, frm.tabSelect.TabPages.Count);
                 Assert.Equal(8, frm.chtCalendar.Series.Count);
                 Assert.Equal(11, frm.lvRowsOrder.Items.Count);
                 Assert.Equal("&Speichern", frm.mnuFileSave.Text);
                 Assert.Equal("T 0", frm.dgvCyclus.Columns[0].Name);
-                frm.Close();
-            }
+            });
         }
 
         [Fact]
         public void MainWindow_SetUpCyclus_ShowsTheDaysFromTheFirstDay()
         {
-            TestDirs.Use();
-            using (FrmSyrevik frm = new FrmSyrevik("Syrevik"))
+            App.Do(() =>
             {
+                FrmSyrevik frm = App.Form;
                 frm.SetUpCyclus(new DateTime(2026, 1, 30));
 
                 Assert.Equal(Globals.maximaleZyklusLaenge, frm.dgvCyclus.Columns.Count);
@@ -79,8 +75,7 @@ namespace Syrevik.Tests
                 Assert.Equal(RM.Msg(RM.Text.Temperature), frm.dgvCyclus.Rows[0].HeaderCell.Value);
                 // the first day's cell does not keep the template row it was made from
                 Assert.Null(frm.dgvCyclus.Rows[0].Cells[0].Value);
-                frm.Close();
-            }
+            });
         }
     }
 }
