@@ -131,6 +131,14 @@ namespace Syrevik.Tests
                 App.Form.mnuRowGV_1.PerformClick();
                 Assert.Equal(1L, Slot(c, 5, Data.DayDetail.Sex));
                 Assert.Equal("GV", Cell(Globals.Row.GV, 5).Value);
+
+                // pain, breast symptoms, fertility: their menus open alike
+                foreach (Globals.Row row in new[] { Globals.Row.Mittelschmerz, Globals.Row.BS, Globals.Row.Fruchtbarkeit })
+                {
+                    Grid(row, 5, MouseButtons.Right);
+                    Assert.True(App.Form.dgvCyclus.Rows[(int)row].ContextMenuStrip.Visible);
+                    App.Form.dgvCyclus.Rows[(int)row].ContextMenuStrip.Close();
+                }
             });
         }
 
@@ -207,6 +215,25 @@ namespace Syrevik.Tests
                         new[] { 1, 2, 10, 16, 19, 20 }.Select(d => Cell(Globals.Row.Fruchtbarkeit, d).Value).ToArray());
                 }
                 finally { Reg.SetValue("NFPAnalysis", Globals.bAnalysis = false); }
+            });
+        }
+
+        [Fact]
+        public void MeasureLineFollowsTheMouseDraggedOverTheChart()
+        {
+            App.Do(() =>
+            {
+                Show(7);
+                Chart chart = App.Form.chtCalendar;
+                MethodInfo raise(string name) => typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                double y = chart.ChartAreas[0].AxisY.PixelPositionToValue(150);
+                raise("OnMouseDown").Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 300, 100, 0) });
+                raise("OnMouseMove").Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 300, 150, 0) });
+                raise("OnMouseUp").Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 300, 150, 0) });
+                raise("OnMouseMove").Invoke(chart, new object[] { new MouseEventArgs(MouseButtons.None, 0, 300, 20, 0) });
+
+                DataPointCollection line = chart.Series[(int)P.Series.Messlinien].Points;
+                Assert.Equal(new[] { y, y, y + .2, y + .2 }, line.Take(4).Select(p => p.YValues[0]).ToArray());
             });
         }
     }
