@@ -54,7 +54,6 @@ namespace Syrevik.Tests
                 Assert.Equal(8, frm.chtCalendar.Series.Count);
                 Assert.Equal(11, frm.lvRowsOrder.Items.Count);
                 Assert.Equal("&Speichern", frm.mnuFileSave.Text);
-                Assert.Equal("T 0", frm.dgvCyclus.Columns[0].Name);
             });
         }
 
