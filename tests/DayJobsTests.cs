@@ -85,6 +85,30 @@ namespace Syrevik.Tests
         }
 
         [Fact]
+        public void TemperatureDialogDeleteClearsTheDayAndItsNightAndBadInputStoresNothing()
+        {
+            App.Do(() =>
+            {
+                int c = Show(8);
+                EnterTemperature(Globals.Row.Syrevik_C, 2, 36.5f, "05:00");
+                Data.TempsUpdate(c, 2, new Temperatur[] { new Temperatur(36.5f, new DateTime(2024, 8, 2, 5, 0, 0), 0) });
+                using (Answer<Form>(f => f.DialogResult = DialogResult.OK, "MessageBoxForm"))
+                using (Answer<FrmTemperatur>(f => f.cmdDelete.PerformClick()))
+                    Grid(Globals.Row.Syrevik_C, 2, MouseButtons.Right);
+                Assert.Null(Slot(c, 2, Data.DayDetail.SyrevikTemp));
+                Assert.Null(Data.TempsUpdate(c, 2));
+                Assert.Null(Cell(Globals.Row.Syrevik_C, 2).Value);
+
+                // a temperature that is no number: Cancel on the question leaves the day as it was
+                using (Answer<Form>(f => f.DialogResult = DialogResult.Cancel, "MessageBoxForm"))
+                using (Answer<FrmTemperatur>(f => { f.txtTempSyrevik.Text = "warm"; f.btnOK.PerformClick(); }))
+                    Grid(Globals.Row.Syrevik_C, 3, MouseButtons.Right);
+                Assert.Null(Slot(c, 3, Data.DayDetail.SyrevikTemp));
+                Assert.Null(Cell(Globals.Row.Syrevik_C, 3).Tag);
+            });
+        }
+
+        [Fact]
         public void UndoTakesTheTemperatureBackRedoPutsItAgainEachWithItsCaption()
         {
             App.Do(() =>
