@@ -1,8 +1,10 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using DalSemi.Utils;
 using Syrevik.IPC;
@@ -12,11 +14,66 @@ using Xunit;
 
 namespace Syrevik.Tests
 {
-    /// <summary>Syrevik.IPC between the server side and the calendar side, both in this process (ports from tests/App.config).</summary>
+    /// <summary>Free loopback ports for this test run, so that runs side by side and other local servers do not meet.</summary>
+    static class IpcPorts
+    {
+        static int port;
+
+        /// <summary>points the appSetting IpcPort of this process at two free ports (server, calendar)</summary>
+        public static void Use()
+        {
+            lock (typeof(IpcPorts))
+            {
+                if (port != 0)
+                    return;
+                do
+                    port = Free();
+                while (!IsFree(port + 1));
+                // Mono keeps the parsed Syrevik.Tests.dll.config in ConfigurationManager's config system and
+                // builds AppSettings from it on each read
+                ConfigurationManager.AppSettings.Get("IpcPort");
+                object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                Configuration config = (Configuration)system.GetType().GetProperty("Configuration", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system, null);
+                config.AppSettings.Settings["IpcPort"].Value = port.ToString();
+            }
+        }
+
+        public static int Free()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int p = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return p;
+        }
+
+        static bool IsFree(int p)
+        {
+            try
+            {
+                TcpListener l = new TcpListener(IPAddress.Loopback, p);
+                l.Start();
+                l.Stop();
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+    }
+
+    /// <summary>The tests through the IPC ports and the server's tray: one at a time, while no other test runs.</summary>
+    [CollectionDefinition("IPC", DisableParallelization = true)]
+    public class IpcCollection
+    {
+    }
+
+    /// <summary>Syrevik.IPC between the server side and the calendar side, both in this process.</summary>
     [Collection("IPC")]
     public class IpcTests : IDisposable
     {
-        public IpcTests() { TestDirs.Use(); }
+        public IpcTests() { TestDirs.Use(); IpcPorts.Use(); }
 
         public void Dispose()
         {
@@ -123,7 +180,7 @@ namespace Syrevik.Tests
     {
         private Process first, second;
 
-        public ServerTests() { TestDirs.Use(); }
+        public ServerTests() { TestDirs.Use(); IpcPorts.Use(); }
 
         public void Dispose()
         {
@@ -175,7 +232,7 @@ namespace Syrevik.Tests
         [Fact]
         public void TheServerStaysRunningWithoutAReaderAndASecondOneEndsQuietly()
         {
-            const int port = 39519;
+            int port = IpcPorts.Free();
             string dir = ServerFolder(port);
             first = StartServer(dir);
             DateTime until = DateTime.Now.AddSeconds(30);
