@@ -58,7 +58,10 @@ namespace Syrevik.UI.Forms
 			ms_oThread.SetApartmentState(ApartmentState.STA);
 			// Only the first two letters are kept, so "de-DE" becomes the neutral "de" culture.
 			ms_oThread.CurrentUICulture = new System.Globalization.CultureInfo(Reg.GetValue("RegLanguage", culture).ToString().Substring(0, 2));
-			ms_oThread.Start();
+			// Mono's text measuring (libgdiplus) is not thread-safe: a splash built on a thread of its own
+			// beside the main window crashes the process, so it is shown on the caller's message loop.
+			ms_frmSplash = new FrmSplashScreen();
+			ms_frmSplash.Show();
 		}
 
 		// A static method called from the thread
