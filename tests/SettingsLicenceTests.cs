@@ -77,15 +77,30 @@ namespace Syrevik.Tests
                 });
         }
 
-        [Fact]
-        public void AxisCycleLengthAndRows_LandInRegAndTheCalendar()
+        /// <summary>Einstellungen > Ansicht: the given entries, then "Setzen" (its confirmation box closed)</summary>
+        static void SetView(Action entries)
         {
             OneCycle();
+            var seen = Modal(() =>
+            {
+                // from the cycle shown to the settings page, as a user goes
+                Click(App.Form.tvMaster.Nodes[1].Nodes[0]);
+                Click(App.Form.tvMaster.Nodes[0].Nodes[1]);
+                entries();
+                App.Form.cmdSetAxisTemp.PerformClick();
+            }, f => f.Close());
+            Assert.Equal(new[] { "TalvoVik Syrevik Einstellungen" }, seen);
+        }
+
+        [Fact]
+        public void AxisCycleLengthAndRows_LandInRegAndTheCalendar_AndUndoTakesThemBack()
+        {
+            int lowBefore = 0;
+            App.Do(() => lowBefore = Reg.GetValue("DiagramTempLow", -1));
             try
             {
-                var seen = Modal(() =>
+                SetView(() =>
                 {
-                    Click(App.Form.tvMaster.Nodes[0].Nodes[1]);
                     App.Form.nudTempLow.Value = 35.8m;
                     App.Form.chkAutoMax.Checked = true;
                     App.Form.nudCyclusLength.Value = 45;
@@ -93,10 +108,7 @@ namespace Syrevik.Tests
                     App.Form.lvRowsOrder.Items[5].Selected = true;
                     App.Form.mnuRowOrderUp.PerformClick();
                     App.Form.lvRowsOrder.Items[4].Checked = false;
-                    App.Form.cmdSetAxisTemp.PerformClick();
-                }, f => f.Close());
-                Assert.Equal(new[] { "TalvoVik Syrevik Einstellungen" }, seen);
-
+                });
                 App.Do(() =>
                 {
                     Assert.Equal(358, Reg.GetValue("DiagramTempLow", 0));
@@ -111,6 +123,11 @@ namespace Syrevik.Tests
                     Assert.Equal(RM.Msg(RM.Text.Blutung), App.Form.dgvCyclus.Rows[5].HeaderCell.Value);
                     Assert.False(App.Form.dgvCyclus.Rows[5].Visible);
                     Assert.True(App.Form.dgvCyclus.Rows[4].Visible);
+
+                    // Bearbeiten > rückgängig "Einstellungen Anzeige"
+                    App.Form.mnuEditUndo.PerformClick();
+                    Assert.Equal(lowBefore, Reg.GetValue("DiagramTempLow", -1));
+                    Assert.Equal("tabViewSettings", App.Form.tabSelect.SelectedTab.Name);
                 });
             }
             finally
@@ -126,13 +143,14 @@ namespace Syrevik.Tests
         }
 
         [Fact]
-        public void LanguageSwitch_RebuildsTheWindowWithItsHandlers()
+        public void LanguageSwitch_RebuildsTheWindowWithItsHandlersAndSettings()
         {
             App.Do(() =>
             {
                 // as Main sets them
                 if (Globals.sCUDefault == null) Globals.sCU = Globals.sCUDefault = System.Threading.Thread.CurrentThread.CurrentCulture.IetfLanguageTag;
             });
+            SetView(() => App.Form.chkAutoMax.Checked = true);
             try
             {
                 string ui = null;
@@ -144,6 +162,9 @@ namespace Syrevik.Tests
                     Assert.False(App.Form.mnuSupportLanguageEnglish.Available);
                     Assert.True(App.Form.mnuSupportLanguageGerman.Available);
                     Assert.Equal(2, App.Form.tvMaster.Nodes.Count);
+                    // the automatic maximum survives the rebuild
+                    Assert.True(App.Form.chkAutoMax.Checked);
+                    Assert.True(Reg.GetValue("DiagramTempHigh", 0) < 0);
                     // a menu of the rebuilt window still runs its job
                     App.Form.mnuSettingsLifetime.PerformClick();
                     Assert.Equal("tabLifeTime", App.Form.tabSelect.SelectedTab.Name);

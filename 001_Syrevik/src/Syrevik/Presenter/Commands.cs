@@ -160,8 +160,9 @@ namespace Syrevik.Presenter
 			try
 			{
 				// A stored value outside the control's range makes the setter throw. The catch
-				// then resets the upper limit to 37.5 °C, which is stored as 375 in tenths.
-				frmSyrevik.nudTempHigh.Value = (decimal)Globals.dTmax;
+				// then resets the upper limit to 37.5 °C, which is stored as 375 in tenths. A
+				// negative value (automatic maximum) shows as its absolute value.
+				frmSyrevik.nudTempHigh.Value = (decimal)Math.Abs(Globals.dTmax);
 				if (frmSyrevik.nudTempHigh.Value < frmSyrevik.nudTempHigh.Minimum) 
                     throw new Exception();
 				if (frmSyrevik.nudTempLow.Value > frmSyrevik.nudTempHigh.Maximum) 
@@ -1316,7 +1317,7 @@ namespace Syrevik.Presenter
 					// time pickers are being filled and cleared afterwards.
 					Globals.dTmax = Reg.GetValue ("DiagramTempHigh", 370) / 10.0;
 					Globals.dTmin = Reg.GetValue("DiagramTempLow", 365) / 10.0;
-					Globals.Messzeit = Reg.GetValue("RegTimeTemp", Globals.DateNull);
+					Globals.Messzeit = Reg.GetValue("RegTimeTemp", new DateTime(2000, 1, 1, 5, 0, 0));
 					Globals.ZWindow = Reg.GetValue("RegZWindow", new TimeSpan(-5, 0, 0));
 					Globals.ZStop = Reg.GetValue("RegZStop", new DateTime(2000, 1, 1, 8, 0, 0));
 					frmSyrevik.bTimeRunning = frmSyrevik.bZStopRunning = frmSyrevik.bZStartRunning = true;
@@ -1324,7 +1325,7 @@ namespace Syrevik.Presenter
 					frmSyrevik.dtpZStop.Value = Globals.ZStop;
 					frmSyrevik.dtpTimeOfTemp.Value = Globals.Messzeit;
 					frmSyrevik.bTimeRunning = frmSyrevik.bZStopRunning = frmSyrevik.bZStartRunning = false;
-					frmSyrevik.nudTempHigh.Value = (decimal)Globals.dTmax;
+					frmSyrevik.nudTempHigh.Value = (decimal)Math.Abs(Globals.dTmax);
 					frmSyrevik.nudTempLow.Value = (decimal)Globals.dTmin;
 					frmSyrevik.tabSelect.SelectTab("tabViewSettings");
 					frmSyrevik.tabSelect.Refresh();
