@@ -138,6 +138,28 @@ namespace Syrevik.Tests
         }
 
         [Fact]
+        public void UndoOfARowEntryClearsItsCellAndRedoShowsItAgain()
+        {
+            App.Do(() =>
+            {
+                int c = Show(9);
+                Grid(Globals.Row.Blutung, 3, MouseButtons.Right);
+                App.Form.mnuRowBlutung_4.PerformClick();
+                App.Form.mnuEdit.ShowDropDown();
+                Assert.Equal("rückgängig " + RM.Msg(RM.Text.Blutung), App.Form.mnuEditUndo.Text);
+                App.Form.mnuEdit.HideDropDown();
+
+                App.Form.mnuEditUndo.PerformClick();
+                Assert.Null(Data.DayDetailsGet(c, 3));
+                Assert.Null(Cell(Globals.Row.Blutung, 3).Value);
+                App.Form.mnuEdit.ShowDropDown();
+                App.Form.mnuEditRedo.PerformClick();
+                Assert.Equal(4L, Slot(c, 3, Data.DayDetail.Menstruation));
+                Assert.Equal("XX", Cell(Globals.Row.Blutung, 3).Value);
+            });
+        }
+
+        [Fact]
         public void RowMenusStoreTheChosenItemAndTheCellShowsIt()
         {
             App.Do(() =>
