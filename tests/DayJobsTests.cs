@@ -185,6 +185,8 @@ namespace Syrevik.Tests
                     Assert.True(App.Form.dgvCyclus.Rows[(int)row].ContextMenuStrip.Visible);
                     App.Form.dgvCyclus.Rows[(int)row].ContextMenuStrip.Close();
                 }
+                App.Form.mnuFruchtbarkeit_2.PerformClick();
+                Assert.Equal("2", Slot(c, 5, Data.DayDetail.Fruchtbarkeit));
             });
         }
 
