@@ -261,6 +261,8 @@ namespace Syrevik.Tests
                     Assert.Equal("NFP4T;False;False*", Slot(c, 2, Data.DayDetail.Fruchtbarkeit));
                     Assert.Equal(new object[] { "-", "R", "+", "R", "R", "-" },
                         new[] { 1, 2, 10, 16, 19, 20 }.Select(d => Cell(Globals.Row.Fruchtbarkeit, d).Value).ToArray());
+                // the rules of a day wait in its cell's menu; none pops up by itself
+                Assert.DoesNotContain(App.Form.dgvCyclus.Rows[(int)Globals.Row.Fruchtbarkeit].Cells.Cast<DataGridViewCell>(), x => x.ContextMenuStrip != null && x.ContextMenuStrip.Visible);
                 }
                 finally { Reg.SetValue("NFPAnalysis", Globals.bAnalysis = false); }
             });

@@ -253,7 +253,6 @@ namespace Syrevik.Presenter
                                     cell.ToolTipText = "Angewandte Regel(n): ";
                                     cell.ContextMenuStrip.Items.Add(fB.mnuFruchtbarkeit_0);
                                     cell.ContextMenuStrip.Items.CopyTo(e1, 0);
-                                    cell.ContextMenuStrip.Visible = true;
                                     for (int j = 0; j < zyklusInfo.Length; j++)
                                     {
                                         string s = zyklusInfo[j];
