@@ -23,6 +23,7 @@ namespace Syrevik.Tests
             var seen = new List<string>();
             App.Do(() =>
             {
+                // a dialog is answered once each time it shows (Mono shows a file dialog's form again)
                 var done = new HashSet<Form>();
                 using (var timer = new Timer { Interval = 100 })
                 {
@@ -31,6 +32,7 @@ namespace Syrevik.Tests
                         foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                             if (f.Modal && f.Visible && done.Add(f))
                             {
+                                f.VisibleChanged += (o, a) => done.Remove(f);
                                 seen.Add(f.Text);
                                 answer(f);
                             }
@@ -171,6 +173,10 @@ namespace Syrevik.Tests
                     App.Form.mnuSettingsSampling.PerformClick();
                     Assert.Equal("tabViewSettings", App.Form.tabSelect.SelectedTab.Name);
                 });
+                // the status window, not rebuilt, keeps one handler per menu
+                var seen = Modal(() => Presenter.Presenter.frmStatusTemps.mnuFileExport.PerformClick(), 
+                    f => All(f).OfType<Button>().First(b => b.Text == "Cancel").PerformClick());
+                Assert.Single(seen);
             }
             finally
             {
@@ -178,6 +184,8 @@ namespace Syrevik.Tests
             }
             App.Do(() => Assert.Equal("de-DE", Reg.GetValue("RegLanguage", "")));
         }
+
+        static IEnumerable<Control> All(Control c) { foreach (Control x in c.Controls) { yield return x; foreach (Control y in All(x)) yield return y; } }
 
         static ToolStripItem Menu(string name)
         {
@@ -194,11 +202,44 @@ namespace Syrevik.Tests
             Assert.Contains("\tSyrevik.Model\n", text);
             Assert.DoesNotContain("xunit", text);
 
-            // no browser here: OpenLink traces instead of throwing
+            // no browser here: OpenLink traces instead of throwing, once a click
             App.Do(() =>
             {
                 App.Form.mnuHelpWikiSyrevik.PerformClick();
-                App.Form.mnuHelpRulesGMH.PerformClick();
+                int before = Opened("nfp-regeln/#UZ");
+                App.Form.mnuHelpRulesFertilityStart.PerformClick();
+                Assert.Equal(before + 1, Opened("nfp-regeln/#UZ"));
+            });
+        }
+
+        static int Opened(string link)
+        {
+            string trace = System.IO.File.ReadAllText(Tracing.sTraceFileName);
+            return trace.Split('\n').Count(l => l.Contains("OpenLink") && l.Contains(link));
+        }
+
+        [Fact]
+        public void Sampling_OpensWithTheIButton_AndDefaultIsFourAnHour()
+        {
+            OneCycle();
+            App.Do(() =>
+            {
+                Click(App.Form.tvMaster.Nodes[0]);
+                Presenter.Presenter.onRequest("Syrevik.IPC.IPC", new SyrevikEventArgs("present", Signal.IPC.iPCButtonDataOn));
+                Assert.True(App.Form.grpiButtonSettings.Enabled);
+
+                App.Form.rb1Sample.Checked = true;
+                Assert.Equal(86400, App.Form.SampleInterval);
+                Assert.False(App.Form.lblSensiplan.Visible);
+                App.Form.rbOther.Checked = true;
+                Assert.True(App.Form.nudSampleRate.Enabled);
+                App.Form.cmdSettingsDefault.PerformClick();
+                Assert.Equal(900, Reg.GetValue("SampleRate", 0));
+                Assert.Equal(900, App.Form.SampleInterval);
+                Assert.True(App.Form.lblSensiplan.Visible);
+
+                Presenter.Presenter.onRequest("Syrevik.IPC.IPC", new SyrevikEventArgs("non_present", Signal.IPC.iPCButtonDataOff));
+                Assert.False(App.Form.grpiButtonSettings.Enabled);
             });
         }
 

@@ -126,8 +126,7 @@ namespace Syrevik.Presenter
 			frmSyrevik.mnuHelpWiki_iButton.Click += new EventHandler(mnuHelpWiki_iButton_Click);
 
 			// Every rules item shares one handler, which appends the item's Tag to the rules page
-			// address. FertilityStart is attached twice below, so one click on it opens the page
-			// twice.
+			// address.
 			frmSyrevik.mnuHelpRulesTempIncrement.Click += new EventHandler(mnuHelpRules_Click);
 			frmSyrevik.mnuHelpRulesTempException1.Click += new EventHandler(mnuHelpRules_Click);
 			frmSyrevik.mnuHelpRulesTempException2.Click += new EventHandler(mnuHelpRules_Click);
@@ -139,7 +138,6 @@ namespace Syrevik.Presenter
 			frmSyrevik.mnuHelpRulesMinus20.Click += new EventHandler(mnuHelpRules_Click);
 			frmSyrevik.mnuHelpRulesFertilityStart.Click += new EventHandler(mnuHelpRules_Click);
 			frmSyrevik.mnuHelpRulesFertilityLastDay.Click += new EventHandler(mnuHelpRules_Click);
-			frmSyrevik.mnuHelpRulesFertilityStart.Click += new EventHandler(mnuHelpRules_Click);
 			frmSyrevik.mnuHelpRulesFertilityBeginUnfertility.Click += new EventHandler(mnuHelpRules_Click);
 			frmSyrevik.mnuHelpRules5Days.Click += new EventHandler(mnuHelpRules_Click);
             frmSyrevik.mnuHelpRulesNFPAnalysis.Click += new EventHandler(mnuHelpRulesNFPAnalysis_Click);
@@ -153,6 +151,9 @@ namespace Syrevik.Presenter
 
             frmSyrevik.mnuExcel.Click += new EventHandler(mnuExcel_Click);
 
+			// The status window is not rebuilt by a language switch: its handlers are attached once.
+			Presenter.frmStatusTemps.mnuFileExport.Click -= new EventHandler(mnuFileExport_Click);
+			Presenter.frmStatusTemps.mnuFileImport.Click -= new EventHandler(mnuFileImport_Click);
 			Presenter.frmStatusTemps.mnuFileExport.Click += new EventHandler(mnuFileExport_Click);
 			Presenter.frmStatusTemps.mnuFileImport.Click += new EventHandler(mnuFileImport_Click);
 
