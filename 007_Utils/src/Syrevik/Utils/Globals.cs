@@ -34,10 +34,11 @@ namespace Syrevik.Utils
 
         /// <summary>
         /// Both arrays are sized to the eleven Row values TManual to Fruchtbarkeit, indexed by
-        /// (int)Row; Row.nothing (11) is out of range here.
+        /// (int)Row; Row.nothing (11) is out of range here. They start as FrmSyrevik.SetRows'
+        /// defaults (standard order, all shown), which the settings page shows before a cycle is.
         /// </summary>
-        public static int[] rowOrder = new int[11];
-        public static bool[] rowVisible = new bool[11];
+        public static int[] rowOrder = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
+        public static bool[] rowVisible = { true, true, true, true, true, true, true, true, true, true, true };
 
         public static string sDataDirectory;
         public static string sXMLTreeNodeFileName="Calendar.etb";
