@@ -256,39 +256,39 @@ namespace Syrevik.Tests
             pw.cmdOK.PerformClick();
         }
 
-        [Fact]
-        public void LicenceEnter_NeedsAnAdapter_ThenRefusesAWrongCode()
+        static List<string> PasswordRequest(Action<Form> answer)
         {
-            App.Do(() => Globals.sAdapterID = null);
+            return Modal(() => Presenter.Presenter.onRequest("Syrevik.IPC.IPC", new SyrevikEventArgs(adapterRom, Signal.IPC.PasswortReq)), answer);
+        }
+
+        [Fact]
+        public void LicenceEnter_NeedsAnAdapterSeen_ThenRefusesCancelAndAWrongCode()
+        {
+            string codes = null;
+            App.Do(() => { Globals.sAdapterID = null; codes = Reg.GetValue("RegUSBAdapter"); });   // no adapter seen yet
             var seen = Modal(() => App.Form.mnuSupportLicenceEnter.PerformClick(), f => f.Close());
             Assert.Equal(new[] { "Enter Licence" }, seen);
 
-            string codes = null;
-            App.Do(() => { Globals.sAdapterID = new Syrevik.OneWire.AdapterId(adapterRom).sAdapterId; codes = Reg.GetValue("RegUSBAdapter"); });
+            // the server asks for the code of its adapter; Cancel is refused
+            seen = PasswordRequest(f => ((FrmPassword)f).cmdCancel.PerformClick());
+            Assert.Equal(new[] { "Freischaltcode" }, seen);
+            App.Do(() => Assert.Equal(RM.Msg(RM.Text.AnalyseIButton), App.Form.stiButton.Text));
+
             seen = Modal(() => App.Form.mnuSupportLicenceEnter.PerformClick(), WrongCode);
             Assert.Equal(new[] { "Freischaltcode", "Password" }, seen);
             App.Do(() => Assert.Equal(codes, Reg.GetValue("RegUSBAdapter")));
         }
 
         [Fact]
-        public void PasswordRequest_AWrongCodeOrCancel_IsRefused()
+        public void PasswordRequest_AWrongCode_IsRefused()
         {
             string codes = null;
             App.Do(() => codes = Reg.GetValue("RegUSBAdapter"));
-            var seen = Modal(() => Presenter.Presenter.onRequest("Syrevik.IPC.IPC", new SyrevikEventArgs(adapterRom, Signal.IPC.PasswortReq)), WrongCode);
+            var seen = PasswordRequest(WrongCode);
             Assert.Equal(new[] { "Freischaltcode", "Password" }, seen);
             App.Do(() =>
             {
-                // the answer was "Passwort falsch": the status keeps the request's text
-                Assert.Equal(RM.Msg(RM.Text.AnalyseIButton), App.Form.stiButton.Text);
-                Assert.Equal(new Syrevik.OneWire.AdapterId(adapterRom).sAdapterId, Globals.sAdapterID);
-            });
-
-            seen = Modal(() => Presenter.Presenter.onRequest("Syrevik.IPC.IPC", new SyrevikEventArgs(adapterRom, Signal.IPC.PasswortReq)),
-                f => ((FrmPassword)f).cmdCancel.PerformClick());
-            Assert.Equal(new[] { "Freischaltcode" }, seen);
-            App.Do(() =>
-            {
+                // the answer was "Passwort falsch": the status keeps the request's text, no code is stored
                 Assert.Equal(RM.Msg(RM.Text.AnalyseIButton), App.Form.stiButton.Text);
                 Assert.Equal(codes, Reg.GetValue("RegUSBAdapter"));
             });
