@@ -97,8 +97,8 @@ namespace Syrevik.Tests
         [Fact]
         public void AxisCycleLengthAndRows_LandInRegAndTheCalendar_AndUndoTakesThemBack()
         {
-            int lowBefore = 0;
-            App.Do(() => lowBefore = Reg.GetValue("DiagramTempLow", -1));
+            int lowBefore = 0, lengthBefore = 0;
+            App.Do(() => { lowBefore = Reg.GetValue("DiagramTempLow", -1); lengthBefore = Globals.maximaleZyklusLaenge; });
             try
             {
                 SetView(() =>
@@ -138,8 +138,8 @@ namespace Syrevik.Tests
                 {
                     Reg.SetValue("RegOrderRows", new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 });
                     Reg.SetValue("RegRowsVisible", Enumerable.Repeat(true, 11).ToArray());
-                    Reg.SetValue("RegCyclusMaxDays", 40);
-                    Globals.maximaleZyklusLaenge = 40;
+                    Reg.SetValue("RegCyclusMaxDays", Globals.maximaleZyklusLaenge = lengthBefore);
+                    App.Form.nudCyclusLength.Value = lengthBefore;
                 });
             }
         }
@@ -174,7 +174,7 @@ namespace Syrevik.Tests
                     Assert.Equal("tabViewSettings", App.Form.tabSelect.SelectedTab.Name);
                 });
                 // the status window, not rebuilt, keeps one handler per menu
-                var seen = Modal(() => Presenter.Presenter.frmStatusTemps.mnuFileExport.PerformClick(), 
+                var seen = Modal(() => Presenter.Presenter.frmStatusTemps.mnuFileExport.PerformClick(),
                     f => All(f).OfType<Button>().First(b => b.Text == "Cancel").PerformClick());
                 Assert.Single(seen);
             }
