@@ -270,7 +270,7 @@ namespace Syrevik.Presenter
 				// The tree is rebuilt before the displayed cycle is looked up in it, because the
 				// index may point to a newly added node.
 				Presenter.initMasterTree ();
-				Presenter.Data2dgvCyclus(frmSyrevik.tvMaster.Nodes[(int)Globals.Rooty.root3].Nodes[Globals.iZyklusDisplayed]);
+				Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.Rooty.root3].Nodes[Globals.iZyklusDisplayed]);
 				Data.MasterNodeSort();
 				Data.CyclIndexSync();
 				Data.Do("Zyklus " + frmStartWizard.txtID.Text, (Data.Command.update), Data.Refresh.whole, null); 
