@@ -167,9 +167,16 @@ namespace Syrevik.Tests
                 DialogResult dr;
                 if (s is Import && answers.TryGetValue((Signal.IMPORT)e.ErrNo, out dr)) e.dlgResult = dr;
             };
+            // once a test has started the calendar (App), its Presenter would show each question as a box
+            bool app = Presenter.Presenter.frmSyrevik != null;
+            if (app) Events.OnPresenterRequestEvent -= Presenter.Presenter.onRequest;
             Events.OnPresenterRequestEvent += h;
             try { new Import(new string[] { file }); }
-            finally { Events.OnPresenterRequestEvent -= h; }
+            finally
+            {
+                Events.OnPresenterRequestEvent -= h;
+                if (app) Events.OnPresenterRequestEvent += Presenter.Presenter.onRequest;
+            }
             return signals;
         }
 

@@ -1,0 +1,355 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Syrevik.Model;
+using Syrevik.Presenter;
+using Syrevik.StartWizard;
+using Syrevik.UI.Forms;
+using Syrevik.Utils;
+using Xunit;
+using P = Syrevik.Presenter.Presenter;
+
+namespace Syrevik.Tests
+{
+    /// <summary>
+    /// The cycle jobs (wizard, add, change, delete, select) and the file jobs (save, restore, the
+    /// temperature and NFP imports, the Excel and csv exports), each from its menu as the user runs it.
+    /// </summary>
+    [Collection("Data")]
+    public class CycleFileJobsTests
+    {
+        readonly string dir = TestDirs.Use();
+
+        /// <summary>answers every form of the type (by name) that the step opens, from a timer ticking inside its modal loop</summary>
+        static Timer Answer(string type, Action<Form> fill)
+        {
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.GetType().Name == type).ToList())
+                    fill(f);
+            };
+            t.Start();
+            return t;
+        }
+
+        /// <summary>a file dialog (under Mono a form of its own) given the file as the user types it in</summary>
+        static Timer FileDialog(string file)
+        {
+            return Answer("DialogForm", f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                ((Button)f.AcceptButton).PerformClick();
+            });
+        }
+
+        static int Cycl(DateTime first)
+        {
+            for (int i = 0; i < Data.CyclCount; i++)
+                if (Equals(Data.CyclDetailsGet(i)[(int)Data.CyclDetail.DatFirstDay], first)) return i;
+            return -1;
+        }
+
+        /// <summary>a cycle of the test's own, shown as a click in the tree shows it</summary>
+        static int Show(DateTime first, string type)
+        {
+            int c = Data.CyclUpdate(new object[] { null, first, 0, 28, type, "+", "", "Z " + first.ToString("yyyy-MM-dd") });
+            P.initMasterTree();
+            P.DisplayZyklus(Data.Node(Data.CyclIndex(c), false));
+            Data.Do("", Data.Command.Read, Data.Refresh.All, null);
+            return c;
+        }
+
+        static TreeNodeCollection Tree { get { return App.Form.tvMaster.Nodes[(int)Data.Master.Calendar].Nodes; } }
+
+        [Fact]
+        public void WizardOkAddsItsCycleToTheTreeAndTheStore()
+        {
+            App.Do(() =>
+            {
+                using (Answer("FrmStartWizard", f =>
+                {
+                    FrmStartWizard w = (FrmStartWizard)f;
+                    w.cboType.SelectedIndex = 2;
+                    w.txtID.Text = "Assistent";
+                    w.dtpFirstDay.Value = new DateTime(2025, 1, 6);
+                    w.txtComment.Text = "neu";
+                    Button next = (Button)w.Controls.Find("cmdNext", true)[0];
+                    next.PerformClick();
+                    next.PerformClick();
+                }))
+                    App.Form.mnuCyclusWizard.PerformClick();
+
+                int c = Cycl(new DateTime(2025, 1, 6));
+                Assert.Equal("Assistent", Tree[c].Text);
+                Assert.Equal("oral", Data.CyclDetailsGet(c, Data.CyclDetail.MessPerson));
+                Assert.Equal("neu", Data.CyclDetailsGet(c, Data.CyclDetail.Comment));
+                Assert.Equal(c, Globals.iZyklusDisplayed);
+                Assert.Equal("Zyklus Assistent", Data.UnDoDescription.Description);
+            });
+        }
+
+        [Fact]
+        public void AddThroughTheCycleDialogEndsThePreviousCycleAtTheNewFirstDay()
+        {
+            App.Do(() =>
+            {
+                int prev = Show(new DateTime(2025, 2, 3), "oral");
+                using (Answer("FrmCyclusDetails", f =>
+                {
+                    FrmCyclusDetails d = (FrmCyclusDetails)f;
+                    d.dat1stDay.Value = new DateTime(2025, 3, 3);
+                    d.cboType.Text = "rektal";
+                    d.chkChildren.Checked = true;
+                    d.txtComment.Text = "dazu";
+                    d.btnOk.PerformClick();
+                }))
+                    App.Form.mnuCyclusAdd.PerformClick();
+
+                int c = Cycl(new DateTime(2025, 3, 3));
+                Assert.Equal(prev + 1, c);
+                Assert.Equal("rektal", Data.CyclDetailsGet(c, Data.CyclDetail.MessPerson));
+                Assert.Equal("+", Data.CyclDetailsGet(c, Data.CyclDetail.Children));
+                Assert.Equal("dazu", Data.CyclDetailsGet(c, Data.CyclDetail.Comment));
+                Assert.Equal("28", Data.CyclDetailsGet(prev, Data.CyclDetail.Days));
+                Assert.Same(Tree[c], App.Form.tvMaster.SelectedNode);
+            });
+        }
+
+        [Fact]
+        public void ChangeThroughTheCycleDialogShowsTheStoredValuesAndMovesTheDaysWithTheFirstDay()
+        {
+            App.Do(() =>
+            {
+                int c = Show(new DateTime(2025, 4, 7), "vaginal");
+                Data.DayDetailsUpdate(c, 1, Data.DayDetail.Menstruation, 3L);
+                bool ticked = false;
+                using (Answer("FrmCyclusDetails", f =>
+                {
+                    FrmCyclusDetails d = (FrmCyclusDetails)f;
+                    ticked = d.chkChildren.Checked;
+                    d.dat1stDay.Value = new DateTime(2025, 4, 5);
+                    d.txtComment.Text = "früher";
+                    d.btnOk.PerformClick();
+                }))
+                    App.Form.mnuCyclusTreeSelect.PerformClick();
+
+                Assert.True(ticked);
+                c = Cycl(new DateTime(2025, 4, 5));
+                Assert.Equal("früher", Data.CyclDetailsGet(c, Data.CyclDetail.Comment));
+                Assert.Null(Data.DayDetailsGet(c, 1));
+                Assert.Equal(3L, Data.DayDetailsGet(c, 3)[(int)Data.DayDetail.Menstruation]);
+                Assert.Equal("früher", App.Form.lstCyclusDetails.Items[c].SubItems[6].Text);
+            });
+        }
+
+        [Fact]
+        public void DeleteAskedAndAnsweredOkRemovesTheCycleAndShowsTheOneBefore()
+        {
+            App.Do(() =>
+            {
+                int before = Show(new DateTime(2025, 5, 5), "oral");
+                int c = Show(new DateTime(2025, 6, 2), "TalvoVik Syrevik");
+                int count = Data.CyclCount;
+                using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
+                    App.Form.mnuCyclusDelete.PerformClick();
+
+                Assert.Equal(count - 1, Data.CyclCount);
+                Assert.Equal(-1, Cycl(new DateTime(2025, 6, 2)));
+                Assert.Equal(RM.Msg(RM.Text.PresenterRemoveCyc), Data.UnDoDescription.Description);
+                // the cycle before is drawn to its end, its measuring line 0.2 above (not a TalvoVik cycle)
+                Assert.Same(Tree[before], App.Form.tvMaster.SelectedNode);
+                Assert.Equal(RM.Msg(RM.Text.DiagHms) + (0.2).ToString() + "    .", App.Form.chtCalendar.Series[(int)P.Series.Messlinien].Points[2].Label);
+            });
+        }
+
+        [Fact]
+        public void SelectFromTheCycleMenuShowsThatCycleWithItsMeasuringLine()
+        {
+            App.Do(() =>
+            {
+                int c = Show(new DateTime(2025, 7, 7), "TalvoVik Syrevik");
+                Show(new DateTime(2025, 8, 4), "oral");
+                App.Form.mnuCyclus.PerformClick();
+                App.Form.mnuCyclusSelectInput.SelectedIndex = c + 1;
+
+                Assert.Equal(c, Globals.iZyklusDisplayed);
+                Assert.Same(Tree[c], App.Form.tvMaster.SelectedNode);
+                Assert.Equal(c, Reg.GetValue("ZyklusID", -1));
+                Assert.Equal(RM.Msg(RM.Text.DiagHms) + (0.25).ToString() + "    .", App.Form.chtCalendar.Series[(int)P.Series.Messlinien].Points[2].Label);
+            });
+        }
+
+        /// <summary>the calendar as the next start reads it from Calendar.etb</summary>
+        static TreeNodeCollection Restart()
+        {
+            TreeView tv = new TreeView();
+            tv.Nodes.Add("Settings", "Einstellungen");
+            tv.Nodes.Add("Calendar", "Kalender");
+            Data.tvMasterCollection = tv.Nodes;
+            Data.importXML(Globals.sXMLTreeNodeFileName);
+            return tv.Nodes;
+        }
+
+        [Fact]
+        public void SaveWritesTheDaysThatTheNextStartReadsAndClosingSavesOnlyWhenChanged()
+        {
+            App.Do(() =>
+            {
+                int c = Show(new DateTime(2025, 9, 1), "oral");
+                Data.DayDetailsUpdate(c, 2, Data.DayDetail.SyrevikTemp, 36.45f);
+                App.Form.mnuFileSave.PerformClick();
+                Assert.False(Data.Modified);
+
+                Restart();
+                Assert.Equal(36.45f, Data.DayDetailsGet(Cycl(new DateTime(2025, 9, 1)), 2)[(int)Data.DayDetail.SyrevikTemp]);
+                Data.tvMasterCollection = App.Form.tvMaster.Nodes;
+
+                // closing: unchanged keeps the file as it is, changed saves it
+                File.Delete(Globals.sXMLTreeNodeFileName);
+                Commands.frmSyrevik_FormClosing(App.Form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                Assert.False(File.Exists(Globals.sXMLTreeNodeFileName));
+                Data.DayDetailsUpdate(c, 3, Data.DayDetail.SyrevikTemp, 36.6f);
+                Commands.frmSyrevik_FormClosing(App.Form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                Restart();
+                Assert.Equal(36.6f, Data.DayDetailsGet(Cycl(new DateTime(2025, 9, 1)), 3)[(int)Data.DayDetail.SyrevikTemp]);
+            });
+        }
+
+        [Fact]
+        public void RestoreBringsBackTheCalendarOfTheChosenFile()
+        {
+            string backup = Path.Combine(dir, "Calendar backup.etb");
+            App.Do(() =>
+            {
+                if (Globals.sCUDefault == null) Globals.sCU = Globals.sCUDefault = System.Threading.Thread.CurrentThread.CurrentCulture.IetfLanguageTag;
+                int c = Show(new DateTime(2025, 10, 6), "oral");
+                Data.DayDetailsUpdate(c, 4, Data.DayDetail.SyrevikTemp, 36.7f);
+                App.Form.mnuFileSave.PerformClick();
+                File.Copy(Globals.sXMLTreeNodeFileName, backup, true);
+                Data.CyclRemove(c);
+                App.Form.mnuFileSave.PerformClick();
+
+                using (FileDialog(backup))
+                    App.Form.mnuFileRestore.PerformClick();
+            });
+            App.Do(() =>
+            {
+                int c = Cycl(new DateTime(2025, 10, 6));
+                Assert.Equal(36.7f, Data.DayDetailsGet(c, 4)[(int)Data.DayDetail.SyrevikTemp]);
+                Assert.Equal("Z 2025-10-06", Tree[c].Text);
+                Restart();
+                Assert.Equal(36.7f, Data.DayDetailsGet(Cycl(new DateTime(2025, 10, 6)), 4)[(int)Data.DayDetail.SyrevikTemp]);
+            });
+        }
+
+        [Fact]
+        public void TemperatureFileImportPutsEachNightsLowestAndMeasuringTimeValueOnItsDay()
+        {
+            string file = Path.Combine(dir, "temps.txt");
+            List<string> lines = new List<string> { "\tTalvoVik Syrevik\t\tde-DE" };
+            foreach (int night in new[] { 3, 4 })
+                for (DateTime t = new DateTime(2025, 11, night - 1, 23, 0, 0); t <= new DateTime(2025, 11, night, 8, 0, 0); t = t.AddMinutes(30))
+                {
+                    string v = t.Hour == night && t.Minute == 30 ? "36,3" + night : t.Hour == 5 && t.Minute == 0 ? "36,5" : "36,6";
+                    lines.Add(t.ToString("dd.MM.yyyy HH:mm:ss") + "\t" + v);
+                }
+            File.WriteAllLines(file, lines);
+            App.Do(() =>
+            {
+                Show(new DateTime(2025, 11, 2), "vaginal");
+                using (FileDialog(file))
+                    App.Form.mnuFileImport.PerformClick();
+
+                int c = Cycl(new DateTime(2025, 11, 2));
+
+                object[] day2 = Data.DayDetailsGet(c, 2), day3 = Data.DayDetailsGet(c, 3);
+                Assert.Equal(36.33f, day2[(int)Data.DayDetail.MorningTemp]);
+                Assert.Equal(new DateTime(2025, 11, 3, 3, 30, 0), day2[(int)Data.DayDetail.MorningTime]);
+                Assert.Equal(36.5f, day2[(int)Data.DayDetail.EveningTemp]);
+                Assert.Equal(36.34f, day3[(int)Data.DayDetail.MorningTemp]);
+                Assert.Null(Data.DayDetailsGet(c, 1));
+                Assert.Equal(36.34f, ((Temperatur)App.Form.dgvCyclus.Rows[(int)Globals.Row.Syrevik_C].Cells[2].Tag).T);
+            });
+        }
+
+        [Fact]
+        public void NfpCsvImportFromItsOwnMenuAddsTheCycleWithItsDays()
+        {
+            string file = Path.Combine(dir, "nfp.csv");
+            File.WriteAllLines(file, new[] { "NFP Export", "Zyklus,Nr,Beginn", "Zyklus,9,2025-12-01",
+                                             "1,01.12.2025,06:30,\"36,45\",3,,0,0,0,0",
+                                             "2,02.12.2025,06:40,\"36,50\",0,o,0,0,0,0" });
+            App.Do(() =>
+            {
+                using (FileDialog(file))
+                using (Answer("MsgBox", f => f.DialogResult = DialogResult.OK))
+                    App.Form.mnuFileImportNFP.PerformClick();
+
+                int c = Cycl(new DateTime(2025, 12, 1));
+                Assert.Equal("9: 2025-12-01", Tree[c].Text);
+                Assert.Equal(2, Data.DayCount(c));
+                Assert.Equal(36.45f, Data.DayDetailsGet(c, 1)[(int)Data.DayDetail.WakeTemp]);
+                Assert.Equal(3L, Data.DayDetailsGet(c, 1)[(int)Data.DayDetail.Menstruation]);
+                Assert.Equal("Import", Data.UnDoDescription.Description);
+            });
+        }
+
+        [Fact]
+        public void ExcelExportFillsTheTemplateWithTheShownCycle()
+        {
+            string file = Path.Combine(dir, "zyklus.xlsm");
+            string template = Path.Combine(Application.StartupPath, "EndoThermSyrevik.xlsm");
+            bool copied = !File.Exists(template);
+            // the export copies its template from the program's folder: here the test runner's
+            if (copied) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "out", "EndoThermSyrevik.xlsm"), template);
+            try
+            {
+                App.Do(() =>
+                {
+                    int c = Show(new DateTime(2023, 1, 2), "oral");
+                    Data.CyclDetailsUpdate(c, Data.CyclDetail.Comment, "für Excel");
+                    Data.DayDetailsUpdate(c, 2, Data.DayDetail.SyrevikTemp, 36.55f);
+                    Data.DayDetailsUpdate(c, 2, Data.DayDetail.SyrevikTime, new DateTime(2023, 1, 3, 5, 30, 0));
+                    P.DisplayZyklus(Data.Node(Data.CyclIndex(c), false));
+                    using (FileDialog(file))
+                        App.Form.mnuExcel.PerformClick();
+                });
+            }
+            finally { if (copied) File.Delete(template); }
+
+            using (ZipArchive z = ZipFile.OpenRead(file))
+            {
+                string sheet = new StreamReader(z.GetEntry("xl/worksheets/sheet1.xml").Open()).ReadToEnd();
+                string strings = new StreamReader(z.GetEntry("xl/sharedStrings.xml").Open()).ReadToEnd();
+                Func<string, string> cell = r => Regex.Match(sheet, "<c r=\"" + r + "\"[^>]*>\\s*<v>([^<]*)</v>").Groups[1].Value;
+                // row 25 is the Syrevik temperature row, column C its second day
+                Assert.Equal("36.55", cell("C25"));
+                Assert.Contains("für Excel", Regex.Matches(strings, "<t>([^<]*)</t>").Cast<Match>().ElementAt(int.Parse(cell("C1"))).Value);
+            }
+        }
+
+        [Fact]
+        public void CsvExportWritesEachMeasuredDayWithItsMucusSign()
+        {
+            string file = Path.Combine(dir, "diverse.csv");
+            App.Do(() =>
+            {
+                int c = Show(new DateTime(2023, 2, 6), "oral");
+                Data.DayDetailsUpdate(c, 1, Data.DayDetail.SyrevikTemp, 36.4f);
+                Data.DayDetailsUpdate(c, 1, Data.DayDetail.SyrevikTime, new DateTime(2023, 2, 6, 5, 30, 0));
+                Data.DayDetailsUpdate(c, 3, Data.DayDetail.SyrevikTemp, 36.5f);
+                Data.DayDetailsUpdate(c, 3, Data.DayDetail.SyrevikTime, new DateTime(2023, 2, 8, 6, 15, 0));
+                Data.DayDetailsUpdate(c, 3, Data.DayDetail.Cervix, (long)Globals.MukusTyp.Fruchtbar);
+                Data.DayDetailsUpdate(c, 4, Data.DayDetail.Menstruation, 1L);
+                using (FileDialog(file))
+                    App.Form.mnuFileExportDiverse.PerformClick();
+            });
+            Assert.Equal(new[] { "02/06/2023,36.4,N,05:30", "02/08/2023,36.5,Y,06:15" }, File.ReadAllLines(file));
+        }
+    }
+}
