@@ -94,6 +94,41 @@ namespace Syrevik.Tests
         }
 
         [Fact]
+        public void WizardStartWithTheLoggerTypeSetsUpTheSensorAndItsCycleDrawsTheLoggersMeasuringLine()
+        {
+            App.Do(() =>
+            {
+                try
+                {
+                    using (Answer("FrmStartWizard", f =>
+                    {
+                        FrmStartWizard w = (FrmStartWizard)f;
+                        w.cboType.SelectedIndex = 0;
+                        w.txtID.Text = "Logger";
+                        w.dtpFirstDay.Value = new DateTime(2025, 1, 20);
+                        Button next = (Button)w.Controls.Find("cmdNext", true)[0];
+                        next.PerformClick();
+                        next.PerformClick();
+                        next.PerformClick();
+                    }))
+                    // the measurement it starts asks first: not now
+                    using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.Cancel))
+                        App.Form.mnuCyclusWizard.PerformClick();
+
+                    int c = Cycl(new DateTime(2025, 1, 20));
+                    Assert.True(Globals.OneWireEnabled);
+                    Assert.Equal(RM.Msg(RM.Text.DiagHms) + (0.25).ToString() + "    .", App.Form.chtCalendar.Series[(int)P.Series.Messlinien].Points[2].Label);
+                    Assert.Equal(c, Globals.iZyklusDisplayed);
+                }
+                finally
+                {
+                    Globals.OneWireEnabled = false;
+                    Reg.SetValue("RegOneWireEnabled", false);
+                }
+            });
+        }
+
+        [Fact]
         public void AddThroughTheCycleDialogEndsThePreviousCycleAtTheNewFirstDay()
         {
             App.Do(() =>
