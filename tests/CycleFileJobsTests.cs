@@ -322,7 +322,7 @@ namespace Syrevik.Tests
             App.Do(() =>
             {
                 using (FileDialog(file))
-                using (Answer("MsgBox", f => f.DialogResult = DialogResult.OK))
+                using (Answer("MsgBox", f => ((MsgBox)f).btn1.PerformClick()))
                     App.Form.mnuFileImportNFP.PerformClick();
 
                 int c = Cycl(new DateTime(2025, 12, 1));
