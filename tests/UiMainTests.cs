@@ -14,29 +14,32 @@ namespace Syrevik.Tests
         [Fact]
         public void CyclusDetails_GivesBackWhatWasEntered()
         {
-            using (FrmCyclusDetails frm = new FrmCyclusDetails())
+            App.Do(() =>
             {
-                frm.Shown += (s, e) =>
+                using (FrmCyclusDetails frm = new FrmCyclusDetails())
                 {
-                    frm.txtName.Text = "Zyklus 7";
-                    frm.dat1stDay.Value = new DateTime(2026, 3, 1);
-                    frm.cboType.Text = "TalvoVik Syrevik";
-                    frm.chkChildren.Checked = true;
-                    frm.txtComment.Text = "Urlaub";
-                    frm.nudHL.Value = 15;
-                    frm.nudNoOfDays.Value = 28;
-                    frm.btnOk.PerformClick();
-                };
+                    frm.Shown += (s, e) =>
+                    {
+                        frm.txtName.Text = "Zyklus 7";
+                        frm.dat1stDay.Value = new DateTime(2026, 3, 1);
+                        frm.cboType.Text = "TalvoVik Syrevik";
+                        frm.chkChildren.Checked = true;
+                        frm.txtComment.Text = "Urlaub";
+                        frm.nudHL.Value = 15;
+                        frm.nudNoOfDays.Value = 28;
+                        frm.btnOk.PerformClick();
+                    };
 
-                Assert.Equal(DialogResult.OK, frm.ShowDialog());
-                Assert.Equal("Zyklus 7", frm.txtName.Text);
-                Assert.Equal(new DateTime(2026, 3, 1), frm.dat1stDay.Value.Date);
-                Assert.Equal("TalvoVik Syrevik", frm.cboType.Text);
-                Assert.True(frm.chkChildren.Checked);
-                Assert.Equal("Urlaub", frm.txtComment.Text);
-                Assert.Equal(15, frm.nudHL.Value);
-                Assert.Equal(28, frm.nudNoOfDays.Value);
-            }
+                    Assert.Equal(DialogResult.OK, frm.ShowDialog());
+                    Assert.Equal("Zyklus 7", frm.txtName.Text);
+                    Assert.Equal(new DateTime(2026, 3, 1), frm.dat1stDay.Value.Date);
+                    Assert.Equal("TalvoVik Syrevik", frm.cboType.Text);
+                    Assert.True(frm.chkChildren.Checked);
+                    Assert.Equal("Urlaub", frm.txtComment.Text);
+                    Assert.Equal(15, frm.nudHL.Value);
+                    Assert.Equal(28, frm.nudNoOfDays.Value);
+                }
+            });
         }
 
         [Fact]
