@@ -844,6 +844,8 @@ namespace Syrevik.Presenter
                 frmSyrevik.Controls.Clear();
                 frmSyrevik.frmSyrevik_Init(Globals.sTitle);
                 frmSyrevik.tabSelect.ItemSize = new Size(1, 1);
+                // Init hid the cycle page; when it is already the selected tab, SelectTab below does not show it again.
+                frmSyrevik.tabSelect.TabPages["tabCyclus"].Show();
                 frmSyrevik.LanguageVisibility(Globals.sCU);
                 Presenter.ColumnReihenfolge("get");
                 // Handlers are attached again because the menu items were recreated. CommandsInit
