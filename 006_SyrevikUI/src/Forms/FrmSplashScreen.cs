@@ -20,7 +20,6 @@ namespace Syrevik.UI.Forms
 			get { return ms_frmSplash; }
 		}
 
-		static System.Threading.Thread ms_oThread = null;
 		static int mi_Timer = 0;
 		#endregion
 
@@ -40,37 +39,19 @@ namespace Syrevik.UI.Forms
 			timer1.Start();
 		}
 
-		// A static method to create the thread and 
-		// launch the SplashScreen.
+		// A static method to create and show
+		// the SplashScreen.
 
 		static public void ShowSplashScreen()
 		{
 			// Make sure it's only launched once.
 			if (ms_frmSplash != null)
 				return;
-			String culture = System.Threading.Thread.CurrentThread.CurrentUICulture.Name;
-			ms_oThread = new System.Threading.Thread(new ThreadStart(FrmSplashScreen.ShowForm));
-			ms_oThread.Name = "FabrikamSplash";
-			// Background thread, so an open splash never keeps the process alive once the
-			// foreground threads end.
-			ms_oThread.IsBackground = true;
-			// Windows Forms needs an STA thread to run its message loop.
-			ms_oThread.SetApartmentState(ApartmentState.STA);
-			// Only the first two letters are kept, so "de-DE" becomes the neutral "de" culture.
-			ms_oThread.CurrentUICulture = new System.Globalization.CultureInfo(Reg.GetValue("RegLanguage", culture).ToString().Substring(0, 2));
 			// Mono's text measuring (libgdiplus) is not thread-safe: a splash built on a thread of its own
-			// beside the main window crashes the process, so it is shown on the caller's message loop.
+			// beside the main window crashed the process, so it is shown on the caller's message loop,
+			// in the caller's UI culture.
 			ms_frmSplash = new FrmSplashScreen();
 			ms_frmSplash.Show();
-		}
-
-		// A static method called from the thread
-		// that displays the form.
-
-		static private void ShowForm()
-		{
-			ms_frmSplash = new FrmSplashScreen();
-			Application.Run(ms_frmSplash);
 		}
 
 		static FrmSplashScreen()
