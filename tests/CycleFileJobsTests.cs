@@ -71,6 +71,7 @@ namespace Syrevik.Tests
         {
             App.Do(() =>
             {
+                Reg.SetValue("FirstRun", true);
                 using (Answer("FrmStartWizard", f =>
                 {
                     FrmStartWizard w = (FrmStartWizard)f;
@@ -90,6 +91,9 @@ namespace Syrevik.Tests
                 Assert.Equal("neu", Data.CyclDetailsGet(c, Data.CyclDetail.Comment));
                 Assert.Equal(c, Globals.iZyklusDisplayed);
                 Assert.Equal("Zyklus Assistent", Data.UnDoDescription.Description);
+                // the first run starts the test period of 31 days
+                Assert.False(Reg.GetValue("FirstRun", true));
+                Assert.InRange((Reg.GetValue("RegCommand", DateTime.MinValue) - DateTime.Now).TotalDays, 30.9, 31);
             });
         }
 

@@ -172,6 +172,15 @@ namespace Syrevik.Tests
                 Events.OnServerRequestEvent -= handler;
             }
         }
+
+        [Fact]
+        public void ACalendarOrServerListeningOnItsPortCountsAsRunning()
+        {
+            Assert.Equal(0, Utilities.ProcessRunning(Globals.Processe.Presenter));
+            Ipc.Init(Requester.Main);
+            Assert.Equal(1, Utilities.ProcessRunning(Globals.Processe.Presenter));
+            Assert.Equal(0, Utilities.ProcessRunning(Globals.Processe.Server));
+        }
     }
 
     /// <summary>SyrevikServer: its start, and its licence gate through FrmServer's own request handler.</summary>

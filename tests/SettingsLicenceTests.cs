@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Syrevik.IPC;
 using Syrevik.Model;
 using Syrevik.Presenter;
 using Syrevik.UI.Forms;
@@ -153,11 +154,20 @@ namespace Syrevik.Tests
                 if (Globals.sCUDefault == null) Globals.sCU = Globals.sCUDefault = System.Threading.Thread.CurrentThread.CurrentCulture.IetfLanguageTag;
             });
             SetView(() => App.Form.chkAutoMax.Checked = true);
+            // the server's side of the IPC, to see the switch reach it
+            SyrevikEventArgs toServer = null;
+            System.Threading.ManualResetEvent sent = new System.Threading.ManualResetEvent(false);
+            EventHandler<SyrevikEventArgs> server = (s, e) => { if ((e.Message ?? "").StartsWith("Language")) { toServer = e; sent.Set(); } };
+            Events.OnServerRequestEvent += server;
+            Ipc.Init(Requester.Server);
             try
             {
                 string ui = null;
                 App.Do(() => { App.Form.mnuSupportLanguageEnglish.PerformClick(); ui = System.Threading.Thread.CurrentThread.CurrentUICulture.Name; });
                 Assert.Equal("en", ui);
+                Assert.True(sent.WaitOne(10000));
+                Assert.Equal(Signal.IPC.P17_SendCommand, (Signal.IPC)toServer.ErrNo);
+                Assert.Equal("Language:en-US", toServer.Message);
                 App.Do(() =>
                 {
                     Assert.Equal("en-US", Reg.GetValue("RegLanguage", ""));
@@ -181,6 +191,8 @@ namespace Syrevik.Tests
             finally
             {
                 App.Do(() => App.Form.mnuSupportLanguageGerman.PerformClick());
+                Ipc.Exit(Requester.Server);
+                Events.OnServerRequestEvent -= server;
             }
             App.Do(() => Assert.Equal("de-DE", Reg.GetValue("RegLanguage", "")));
         }

@@ -1,10 +1,5 @@
-using System.Reflection;
-
-[assembly: AssemblyVersion("3.1.252.0")]
-[assembly: AssemblyFileVersion("3.1.252.0")]
-
 /// <summary>
-/// Version must match the AssemblyVersion attribute by hand, since Globals builds the window title
+/// Version must match the Version of Directory.Build.props by hand, since Globals builds the window title
 /// from this constant.
 /// </summary>
 internal static class AssemblyStrings

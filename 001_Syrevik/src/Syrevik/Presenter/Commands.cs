@@ -275,7 +275,9 @@ namespace Syrevik.Presenter
 				Data.CyclIndexSync();
 				Data.Do("Zyklus " + frmStartWizard.txtID.Text, (Data.Command.update), Data.Refresh.whole, null); 
 				// Cleared only after success. An exception leaves FirstRun true, so the wizard
-				// comes back on the next start.
+				// comes back on the next start. The first one also starts the test period.
+				if (Reg.GetValue("FirstRun", true))
+					Reg.SetValue("RegCommand", DateTime.Now.AddDays(31));
 				Reg.SetValue("FirstRun", false);
 			}
 			catch (Exception ex)
@@ -853,7 +855,7 @@ namespace Syrevik.Presenter
                 CommandsInit();
                 Presenter.SetFrmSyrevikHandler();
                 Presenter.Data2tvMaster(true);
-                Presenter.onRequest("Syrevik.IPC.IPC", new SyrevikEventArgs("Language:" + Globals.sCU, Signal.IPC.MESSAGE));
+                Ipc.setMsg2Server(new SyrevikEventArgs("Language:" + Globals.sCU, Signal.IPC.MESSAGE));
                 Reg.SetValue("RegLanguage", Globals.sCU);
             }
             catch (Exception exception)

@@ -184,15 +184,16 @@ namespace Syrevik.Presenter
 			foreach (Process zp in zProc)
 			{
 				if (Globals.processVSHostName != null)
-					if (zp.ProcessName == Globals.processVSHostName) x++;
-				if (zp.ProcessName == "Syrevik") x++;
+					if (Utilities.ProcessName(zp) == Globals.processVSHostName) x++;
+				if (Utilities.ProcessName(zp) == "Syrevik") x++;
 			}
 			if (x < 2)
 			{
 				try
 				{
 					Globals.pServer = new Process();
-					Thread.CurrentThread.Name = "Presenter";
+					if (Thread.CurrentThread.Name == null)
+						Thread.CurrentThread.Name = "Presenter";
 
 					Globals.pServer.StartInfo.FileName = "SyrevikServer.exe";
 					// A start path containing "Release" switches the working directory to a fixed

@@ -38,7 +38,7 @@ namespace Syrevik.Presenter
                         Globals.processVSHostName = ss + ".vshost";
                         foreach (Process p in pp)
                         {
-                            if (p.ProcessName == Globals.processVSHostName)
+                            if (Utilities.ProcessName(p) == Globals.processVSHostName)
                                 i++;
                         }
                         // Under the Visual Studio hosting process, up to two matches are tolerated
@@ -50,7 +50,7 @@ namespace Syrevik.Presenter
                     {
                         foreach (Process p in pp)
                         {
-                            if (p.ProcessName == ss)
+                            if (Utilities.ProcessName(p) == ss)
                                 i++;
                         }
                         // More than one "Syrevik" process means another instance is already running,

@@ -88,6 +88,22 @@ namespace Syrevik.IPC
             Tracing.Write(TracingLevel.INFO, String.Format("IPC {0}: listening on port {1}", who, PortOf(who)));
         }
 
+        /// <summary>whether a program of that side listens on its port</summary>
+        public static bool Listening(Requester who)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, PortOf(who));
+            try
+            {
+                probe.Start();
+                probe.Stop();
+                return false;
+            }
+            catch (SocketException)
+            {
+                return true;
+            }
+        }
+
         /// <summary>
         /// Stops listening. The calendar first tells the server "PresenterExit" (one attempt: a server
         /// that is not running needs no notice).

@@ -78,11 +78,30 @@ namespace Syrevik.Utils
             }
         }
 
-        /// <summary>how many processes of the calendar or the server run</summary>
+        /// <summary>
+        /// how many processes of the calendar or the server run; under Mono they carry mono's name, so
+        /// one that listens on its IPC port counts as well
+        /// </summary>
         public static int ProcessRunning(Globals.Processe process)
         {
             string name = process == Globals.Processe.Server ? "SyrevikServer" : "Syrevik";
-            return Process.GetProcessesByName(name).Length;
+            int count = Process.GetProcessesByName(name).Length;
+            if (count == 0 && Syrevik.IPC.Ipc.Listening(process == Globals.Processe.Server ? Syrevik.IPC.Requester.Server : Syrevik.IPC.Requester.Main))
+                count = 1;
+            return count;
+        }
+
+        /// <summary>the name of a process, "" for one that has ended since the list was read</summary>
+        public static string ProcessName(Process p)
+        {
+            try
+            {
+                return p.ProcessName;
+            }
+            catch (InvalidOperationException)
+            {
+                return "";
+            }
         }
 
         /// <summary>a 32-bit process on a 64-bit system</summary>
