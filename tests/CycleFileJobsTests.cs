@@ -87,7 +87,7 @@ namespace Syrevik.Tests
 
                 int c = Cycl(new DateTime(2025, 1, 6));
                 Assert.Equal("Assistent", Tree[c].Text);
-                Assert.Equal("oral", Data.CyclDetailsGet(c, Data.CyclDetail.MessPerson));
+                Assert.Equal("Thermometer Mund", Data.CyclDetailsGet(c, Data.CyclDetail.MessPerson));
                 Assert.Equal("neu", Data.CyclDetailsGet(c, Data.CyclDetail.Comment));
                 Assert.Equal(c, Globals.iZyklusDisplayed);
                 Assert.Equal("Zyklus Assistent", Data.UnDoDescription.Description);
@@ -138,11 +138,14 @@ namespace Syrevik.Tests
             App.Do(() =>
             {
                 int prev = Show(new DateTime(2025, 2, 3), "oral");
+                bool nameShown = false;
                 using (Answer("FrmCyclusDetails", f =>
                 {
                     FrmCyclusDetails d = (FrmCyclusDetails)f;
+                    nameShown = d.txtName.Visible;
+                    d.txtName.Text = "Neu";
                     d.dat1stDay.Value = new DateTime(2025, 3, 3);
-                    d.cboType.Text = "rektal";
+                    d.cboType.Text = "Thermometer After";
                     d.chkChildren.Checked = true;
                     d.txtComment.Text = "dazu";
                     d.btnOk.PerformClick();
@@ -151,7 +154,9 @@ namespace Syrevik.Tests
 
                 int c = Cycl(new DateTime(2025, 3, 3));
                 Assert.Equal(prev + 1, c);
-                Assert.Equal("rektal", Data.CyclDetailsGet(c, Data.CyclDetail.MessPerson));
+                Assert.True(nameShown);
+                Assert.Equal("Neu", Tree[c].Text);
+                Assert.Equal("Thermometer After", Data.CyclDetailsGet(c, Data.CyclDetail.MessPerson));
                 Assert.Equal("+", Data.CyclDetailsGet(c, Data.CyclDetail.Children));
                 Assert.Equal("dazu", Data.CyclDetailsGet(c, Data.CyclDetail.Comment));
                 Assert.Equal("28", Data.CyclDetailsGet(prev, Data.CyclDetail.Days));
@@ -203,6 +208,14 @@ namespace Syrevik.Tests
                 // the cycle before is drawn to its end, its measuring line 0.2 above (not a TalvoVik cycle)
                 Assert.Same(Tree[before], App.Form.tvMaster.SelectedNode);
                 Assert.Equal(RM.Msg(RM.Text.DiagHms) + (0.2).ToString() + "    .", App.Form.chtCalendar.Series[(int)P.Series.Messlinien].Points[2].Label);
+
+                // the first cycle: the one that is first now is shown
+                Show(new DateTime(2000, 1, 3), "oral");
+                using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
+                    App.Form.mnuCyclusDelete.PerformClick();
+                Assert.Equal(-1, Cycl(new DateTime(2000, 1, 3)));
+                Assert.Same(Tree[0], App.Form.tvMaster.SelectedNode);
+                Assert.EndsWith(Tree[0].Text, App.Form.chtCalendar.Series[(int)P.Series.Title].LegendText);
             });
         }
 

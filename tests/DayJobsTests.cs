@@ -74,8 +74,11 @@ namespace Syrevik.Tests
         {
             App.Do(() =>
             {
+                Show(12);
                 int c = Show(1);
                 EnterTemperature(Globals.Row.Syrevik_C, 3, 36.55f, "05:30");
+                // the chart stays on this cycle
+                Assert.Contains("Zyklus 1", App.Form.chtCalendar.Series[(int)P.Series.Title].LegendText);
                 Assert.Equal(36.55f, Slot(c, 3, Data.DayDetail.SyrevikTemp));
                 Assert.Equal(new DateTime(2024, 1, 3, 5, 30, 0), Slot(c, 3, Data.DayDetail.SyrevikTime));
                 Assert.Equal(36.55f, ((Temperatur)Cell(Globals.Row.Syrevik_C, 3).Tag).T);
@@ -99,10 +102,12 @@ namespace Syrevik.Tests
                 Assert.Null(Data.TempsUpdate(c, 2));
                 Assert.Null(Cell(Globals.Row.Syrevik_C, 2).Value);
 
-                // a temperature that is no number: Cancel on the question leaves the day as it was
-                using (Answer<Form>(f => f.DialogResult = DialogResult.Cancel, "MessageBoxForm"))
+                // a temperature that is no number: the question names its box, Cancel leaves the day as it was
+                string question = null;
+                using (Answer<Form>(f => { question = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); f.DialogResult = DialogResult.Cancel; }, "MessageBoxForm"))
                 using (Answer<FrmTemperatur>(f => { f.txtTempSyrevik.Text = "warm"; f.btnOK.PerformClick(); }))
                     Grid(Globals.Row.Syrevik_C, 3, MouseButtons.Right);
+                Assert.Contains("txtTempSyrevik", question);
                 Assert.Null(Slot(c, 3, Data.DayDetail.SyrevikTemp));
                 Assert.Null(Cell(Globals.Row.Syrevik_C, 3).Tag);
             });
@@ -171,12 +176,15 @@ namespace Syrevik.Tests
                 Assert.Equal(3L, Slot(c, 2, Data.DayDetail.Menstruation));
                 Assert.Equal("X", Cell(Globals.Row.Blutung, 2).Value);
 
-                // intercourse: the grid's own click already goes through the row handler
+                // intercourse: a right click opens the row's menu only, its item stores the choice
                 Grid(Globals.Row.GV, 5, MouseButtons.Right);
                 Assert.True(App.Form.mnuRowGV.Visible);
                 App.Form.mnuRowGV_1.PerformClick();
                 Assert.Equal(1L, Slot(c, 5, Data.DayDetail.Sex));
                 Assert.Equal("GV", Cell(Globals.Row.GV, 5).Value);
+                Grid(Globals.Row.GV, 5, MouseButtons.Right);
+                App.Form.mnuRowGV.Close();
+                Assert.Equal(1L, Slot(c, 5, Data.DayDetail.Sex));
 
                 // pain, breast symptoms, fertility: their menus open alike
                 foreach (Globals.Row row in new[] { Globals.Row.Mittelschmerz, Globals.Row.BS, Globals.Row.Fruchtbarkeit })
@@ -185,8 +193,10 @@ namespace Syrevik.Tests
                     Assert.True(App.Form.dgvCyclus.Rows[(int)row].ContextMenuStrip.Visible);
                     App.Form.dgvCyclus.Rows[(int)row].ContextMenuStrip.Close();
                 }
-                App.Form.mnuFruchtbarkeit_2.PerformClick();
-                Assert.Equal("2", Slot(c, 5, Data.DayDetail.Fruchtbarkeit));
+                // the fertility row is the analysis': its items store nothing of their own
+                App.Form.mnuFruchtbarkeit_1.PerformClick();
+                Assert.Null(Slot(c, 5, Data.DayDetail.Fruchtbarkeit));
+                Assert.Null(Cell(Globals.Row.Fruchtbarkeit, 5).Value);
             });
         }
 
@@ -196,10 +206,11 @@ namespace Syrevik.Tests
             App.Do(() =>
             {
                 int c = Show(4);
-                using (Answer<FrmRowCervix>(f => { ((CheckBox)f.Controls[1]).Checked = true; f.txtMemo.Text = "glasig"; f.btnOK.PerformClick(); }))
+                // "S:cremig" is bit 13 of group 3, by its name chk_3_13
+                using (Answer<FrmRowCervix>(f => { ((CheckBox)f.Controls["chk_3_13"]).Checked = true; f.txtMemo.Text = "glasig"; f.btnOK.PerformClick(); }))
                     Grid(Globals.Row.Cervix, 6, MouseButtons.Right);
-                Assert.Equal((2L << 9) + 1 + "§glasig", Slot(c, 6, Data.DayDetail.Cervix));
-                Assert.Equal("t", Cell(Globals.Row.Cervix, 6).Value);
+                Assert.Equal((2L << 21) + 3 + "§glasig", Slot(c, 6, Data.DayDetail.Cervix));
+                Assert.Equal("S", Cell(Globals.Row.Cervix, 6).Value);
 
                 using (Answer<FrmRowGMHals>(f => { ((RadioButton)f.gbFest.Controls[1]).Checked = true; ((RadioButton)f.gbLage.Controls[2]).Checked = true; ((RadioButton)f.gbOeffnung.Controls[3]).Checked = true; f.btnOK.PerformClick(); }))
                     Grid(Globals.Row.GMHals, 6, MouseButtons.Right);

@@ -91,8 +91,6 @@ namespace Syrevik.UI.Forms
             // 
             // grpEdit
             // 
-            this.grpEdit.Controls.Add(this.lblName);
-            this.grpEdit.Controls.Add(this.txtName);
             this.grpEdit.Controls.Add(this.lblHL);
             this.grpEdit.Controls.Add(this.nudHL);
             this.grpEdit.Controls.Add(this.lblNoOfDays);
@@ -176,6 +174,8 @@ namespace Syrevik.UI.Forms
             this.Controls.Add(this.chkChildren);
             this.Controls.Add(this.lblComment);
             this.Controls.Add(this.txtComment);
+            this.Controls.Add(this.lblName);
+            this.Controls.Add(this.txtName);
             this.Controls.Add(this.grpEdit);
             this.Controls.Add(this.lblAdd);
             this.Controls.Add(this.lblChange);

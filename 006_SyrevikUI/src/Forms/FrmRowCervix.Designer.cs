@@ -582,7 +582,6 @@ namespace Syrevik.UI.Forms
             this.BackgroundImage = null;
             this.CancelButton = this.btnCancel;
             this.ControlBox = false;
-            this.Controls.Add(this.chk_4_30);
             this.Controls.Add(this.chk_1_0);
             this.Controls.Add(this.chk_1_1);
             this.Controls.Add(this.chk_1_2);
@@ -613,8 +612,9 @@ namespace Syrevik.UI.Forms
             this.Controls.Add(this.chk_4_27);
             this.Controls.Add(this.chk_4_28);
             this.Controls.Add(this.chk_4_29);
-            this.Controls.Add(this.chk_5_32);
+            this.Controls.Add(this.chk_4_30);
             this.Controls.Add(this.chk_5_31);
+            this.Controls.Add(this.chk_5_32);
             this.Controls.Add(this.lblMemo);
             this.Controls.Add(this.txtMemo);
             this.Controls.Add(this.btnCancel);

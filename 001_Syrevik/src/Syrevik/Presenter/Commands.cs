@@ -978,12 +978,12 @@ namespace Syrevik.Presenter
                     case (int)Globals.Row.Schleim:
                     case (int)Globals.Row.Wert:
                     case (int)Globals.Row.MuttermundOeffnung:
-                    case (int)Globals.Row.Sex:
                     case (int)Globals.Row.Bemerkungen:
                         Presenter.mnuRowClick(sender, e);   
                         break;
 
                     case (int)Globals.Row.Blutung:
+                    case (int)Globals.Row.Sex:
                         break;
                 }
                 // A row's own menu (mnuRowBlutung, mnuRowGV, ...): Mono's grid does not open it by itself.

@@ -1590,10 +1590,9 @@ namespace Syrevik.Presenter
 					Model.Data.Do(RM.Msg(RM.Text.PresenterRemoveCyc), Model.Data.Command.Write, Model.Data.Refresh.CyclDetails,
 							new CellIndex(i, -1, -1));
 					lstCyclusDetails_Init();
-					// After a removal the cycle at i - 1 is shown, which assumes the removed cycle
-					// was not the first.
+					// After a removal the cycle at i - 1 is shown, or the one that is first now.
 					if (Model.Data.CyclCount > 0)
-						Data2dgvCyclus(Model.Data.Node(Model.Data.CyclIndex(i - 1), false));
+						Data2dgvCyclus(Model.Data.Node(Model.Data.CyclIndex(Math.Max(i - 1, 0)), false));
 				}
 			}
 			catch (Exception x)
@@ -2271,10 +2270,9 @@ namespace Syrevik.Presenter
 		/// <param name="e"></param>
 		public static void mnuRowClick(object sender, EventArgs e)
 		{
-			// Fruchtbarkeit items are meant to be skipped here. The name test uses Substring(0,
-			// 8), but "mnuFrucht" has 9 characters, and a name shorter than 8 characters throws.
+			// Fruchtbarkeit items are skipped here; a name shorter than 9 characters throws.
 			if (sender.GetType().ToString() == "System.Windows.Forms.ToolStripMenuItem" &&
-					((ToolStripItem)sender).Name.Substring(0, 8) == "mnuFrucht") return;
+					((ToolStripItem)sender).Name.Substring(0, 9) == "mnuFrucht") return;
 			// Menu clicks are treated as a right click at the origin so they take the editing path
 			// below.
 			MouseEventArgs mouseEventArgs = new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0);
@@ -2530,7 +2528,7 @@ namespace Syrevik.Presenter
 												continue;
 											}
 									}
-									DisplaySeries(tnChild);
+									DisplaySeries(Model.Data.Node(Model.Data.CyclIndex(iCycl), false));
 									Model.Data.Do(RM.Msg(RM.Text.PresenterTempChanges),
 										 Model.Data.Command.Write, Model.Data.Refresh.Cells, cellLocation);
 									break;
@@ -2562,7 +2560,7 @@ namespace Syrevik.Presenter
 										DayChangedEvent("Presenter",
 										new DayEventArgs(cellLocation));
 
-										DisplaySeries(tnChild);
+										DisplaySeries(Model.Data.Node(Model.Data.CyclIndex(iCycl), false));
 										Model.Data.Do(RM.Msg(RM.Text.PresenterTempChanges),
 													 Model.Data.Command.Write, Model.Data.Refresh.Cells, cellLocation);
 									}
@@ -2872,13 +2870,13 @@ namespace Syrevik.Presenter
 				{
 					if (tbxDate.Text != "" && !DateTime.TryParse(tbxDate.Text, out dtZeit))
 					{
-						if (MessageBox.Show(RM.Msg(RM.Text.DiagRetryTemp, tbx.Name), "TalvoVik Syrevik", MessageBoxButtons.RetryCancel) == DialogResult.Retry)
+						if (MessageBox.Show(RM.Msg(RM.Text.DiagRetryTemp, tbxDate.Name), "TalvoVik Syrevik", MessageBoxButtons.RetryCancel) == DialogResult.Retry)
 							return Signal.PRESENTER.DataExists;
 						return Signal.PRESENTER.Aborted;
 					}
 					if (!float.TryParse(tbx.Text, out fTemp))
 					{
-						if (MessageBox.Show(RM.Msg(RM.Text.DiagRetryTemp, tbxDate.Name), "TalvoVik Syrevik", MessageBoxButtons.RetryCancel) == DialogResult.Retry)
+						if (MessageBox.Show(RM.Msg(RM.Text.DiagRetryTemp, tbx.Name), "TalvoVik Syrevik", MessageBoxButtons.RetryCancel) == DialogResult.Retry)
 							return Signal.PRESENTER.DataExists;
 						return Signal.PRESENTER.Aborted;
 					}
