@@ -78,6 +78,7 @@ namespace Syrevik.Tests
                     w.txtID.Text = "Assistent";
                     w.dtpFirstDay.Value = new DateTime(2025, 1, 6);
                     w.txtComment.Text = "neu";
+                    w.chkAutoMax.Checked = true;
                     Button next = (Button)w.Controls.Find("cmdNext", true)[0];
                     next.PerformClick();
                     next.PerformClick();
@@ -88,6 +89,7 @@ namespace Syrevik.Tests
                 Assert.Equal("Assistent", Tree[c].Text);
                 Assert.Equal("oral", Data.CyclDetailsGet(c, Data.CyclDetail.MessPerson));
                 Assert.Equal("neu", Data.CyclDetailsGet(c, Data.CyclDetail.Comment));
+                Assert.True(Reg.GetValue("DiagramTempHigh", 0) < 0);
                 Assert.Equal(c, Globals.iZyklusDisplayed);
                 Assert.Equal("Zyklus Assistent", Data.UnDoDescription.Description);
             });

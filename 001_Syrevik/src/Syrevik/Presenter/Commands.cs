@@ -293,7 +293,7 @@ namespace Syrevik.Presenter
 			CyclusDetails c = new CyclusDetails();
 			Presenter.SetCyclusDetails (c, frmStartWizard.txtComment.Text, frmStartWizard.chkChild.Checked ? "+" : "-", frmStartWizard.cboType.Text, (int)frmStartWizard.nudNoOfDays.Value, 0, frmStartWizard.dtpFirstDay.Value, frmStartWizard.txtID.Text);
 
-			SetSettings((double)frmStartWizard.nudHighTemp.Value, (double)frmStartWizard.nudLowTemp.Value, frmStartWizard.dtpTimeOfTemp.Value,
+			SetSettings((double)frmStartWizard.nudHighTemp.Value*(frmStartWizard.chkAutoMax.Checked ? -1 : 1), (double)frmStartWizard.nudLowTemp.Value, frmStartWizard.dtpTimeOfTemp.Value,
 				frmStartWizard.dtpZStart.Value, frmStartWizard.dtpZStop.Value, (int)frmStartWizard.nudNoOfDays.Value);
 			// CyclUpdate returns the index of the new cycle. If a cycle comes before it, that
 			// earlier cycle's length is closed to the gap in days between the two start dates. For
