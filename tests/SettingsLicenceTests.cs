@@ -117,6 +117,7 @@ namespace Syrevik.Tests
                     Assert.True(Reg.GetValue("DiagramTempHigh", 0) < 0);
                     Assert.Equal(45, Reg.GetValue("RegCyclusMaxDays", 0));
                     Assert.Equal(new[] { 0, 1, 2, 3, 5, 4, 6, 7, 8, 9, 10 }, Reg.GetValue("RegOrderRows", new int[0]));
+                    Assert.False(Reg.GetValue("RegRowsVisible", new bool[0])[5]);
 
                     Click(App.Form.tvMaster.Nodes[1].Nodes[0]);
                     Assert.Equal(45, App.Form.dgvCyclus.Columns.Count);

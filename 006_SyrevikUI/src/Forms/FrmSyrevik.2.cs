@@ -81,7 +81,7 @@ namespace Syrevik.UI.Forms {
                     dgvCyclus.Rows[i].HeaderCell.Value = dgvRowsStandard[i].HeaderCell.Value;
                     dgvCyclus.Rows[i].HeaderCell.ToolTipText = dgvRowsStandard[i].HeaderCell.ToolTipText;
                     dgvCyclus.Rows[i].ContextMenuStrip = dgvRowsStandard[i].ContextMenuStrip;
-                    if (dgvCyclus.Rows[i].Visible = Globals.rowVisible[Globals.rowOrder[i]]) rowsVisible++;
+                    if (dgvCyclus.Rows[i].Visible = Globals.rowVisible[i]) rowsVisible++;
                 }
                 // The extra row counts the column header. For example, height 400, 5 visible rows
                 // of 22 px: 400 - 6*22 - 5 = 263. The next line then replaces this with the stored

@@ -1013,7 +1013,7 @@ namespace Syrevik.Presenter
                 for (int i = 0; i < frmSyrevik.lvRowsOrder.Items.Count; i++)
                 {
                     Globals.rowOrder[i] = (int) frmSyrevik.lvRowsOrder.Items[i].Tag;
-                    Globals.rowVisible[i] = frmSyrevik.lvRowsOrder.Items[i].Checked;
+                    Globals.rowVisible[(int) frmSyrevik.lvRowsOrder.Items[i].Tag] = frmSyrevik.lvRowsOrder.Items[i].Checked;
                 }
                 Reg.SetValue("RegOrderRows", Globals.rowOrder);
                 Reg.SetValue("RegRowsVisible", Globals.rowVisible);
