@@ -172,7 +172,7 @@ namespace Syrevik.Tests
                     App.Form.mnuSettingsLifetime.PerformClick();
                     Assert.Equal("tabLifeTime", App.Form.tabSelect.SelectedTab.Name);
                     App.Form.mnuSettingsSampling.PerformClick();
-                    Assert.Equal("tabViewSettings", App.Form.tabSelect.SelectedTab.Name);
+                    Assert.Equal("tabSettings", App.Form.tabSelect.SelectedTab.Name);
                 });
                 // the status window, not rebuilt, keeps one handler per menu
                 var seen = Modal(() => Presenter.Presenter.frmStatusTemps.mnuFileExport.PerformClick(),

@@ -751,12 +751,12 @@ namespace Syrevik.Presenter
 
 		private static void mnuSettingsSampling_Click(object Sender, EventArgs e)
         {
-            Presenter.showViewSettings_Tab();
+            Presenter.showMasterSettings(null);
 		}
 		
 		private static void mnuSettingsScaling_Click(object Sender, EventArgs e)
 		{
-			Presenter.showMasterSettings(null);
+			Presenter.showViewSettings_Tab();
 		}
 
 		private static void mnuSupport_Click(object sender, EventArgs e)
