@@ -295,7 +295,7 @@ namespace Syrevik.Presenter
 			CyclusDetails c = new CyclusDetails();
 			Presenter.SetCyclusDetails (c, frmStartWizard.txtComment.Text, frmStartWizard.chkChild.Checked ? "+" : "-", frmStartWizard.cboType.Text, (int)frmStartWizard.nudNoOfDays.Value, 0, frmStartWizard.dtpFirstDay.Value, frmStartWizard.txtID.Text);
 
-			SetSettings((double)frmStartWizard.nudHighTemp.Value, (double)frmStartWizard.nudLowTemp.Value, frmStartWizard.dtpTimeOfTemp.Value,
+			SetSettings((double)frmStartWizard.nudHighTemp.Value*(frmStartWizard.chkAutoMax.Checked ? -1 : 1), (double)frmStartWizard.nudLowTemp.Value, frmStartWizard.dtpTimeOfTemp.Value,
 				frmStartWizard.dtpZStart.Value, frmStartWizard.dtpZStop.Value, (int)frmStartWizard.nudNoOfDays.Value);
 			// CyclUpdate returns the index of the new cycle. If a cycle comes before it, that
 			// earlier cycle's length is closed to the gap in days between the two start dates. For
@@ -753,12 +753,12 @@ namespace Syrevik.Presenter
 
 		private static void mnuSettingsSampling_Click(object Sender, EventArgs e)
         {
-            Presenter.showViewSettings_Tab();
+            Presenter.showMasterSettings(null);
 		}
 		
 		private static void mnuSettingsScaling_Click(object Sender, EventArgs e)
 		{
-			Presenter.showMasterSettings(null);
+			Presenter.showViewSettings_Tab();
 		}
 
 		private static void mnuSupport_Click(object sender, EventArgs e)
@@ -1015,7 +1015,7 @@ namespace Syrevik.Presenter
                 for (int i = 0; i < frmSyrevik.lvRowsOrder.Items.Count; i++)
                 {
                     Globals.rowOrder[i] = (int) frmSyrevik.lvRowsOrder.Items[i].Tag;
-                    Globals.rowVisible[i] = frmSyrevik.lvRowsOrder.Items[i].Checked;
+                    Globals.rowVisible[(int) frmSyrevik.lvRowsOrder.Items[i].Tag] = frmSyrevik.lvRowsOrder.Items[i].Checked;
                 }
                 Reg.SetValue("RegOrderRows", Globals.rowOrder);
                 Reg.SetValue("RegRowsVisible", Globals.rowVisible);
