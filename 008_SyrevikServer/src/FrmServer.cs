@@ -628,10 +628,12 @@ namespace Syrevik.Server
                 Globals.sCUDefault = "de-CH";
             if (Globals.sCUDefault.Substring(0, 2) == Globals.sCU.Substring(0, 2))
                 Globals.sCU = Globals.sCUDefault;
-            thisThread.CurrentCulture = new CultureInfo(Globals.sCU);
+            // Set for every thread: requests and their tray messages run on pool threads, and
+            // Mono sets a Thread's culture only for the calling thread.
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo(Globals.sCU);
             // The UI culture uses only the language part, so menu texts come from language
             // resources and not region ones.
-            thisThread.CurrentUICulture = new CultureInfo(Globals.sCU.Substring(0, 2));
+            CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo(Globals.sCU.Substring(0, 2));
             // Menu items are re-read from resources so their captions follow the new language
             // without rebuilding the menu.
             foreach (ToolStripItem mi in this.mnuSysTray.Items)
