@@ -163,15 +163,18 @@ namespace Syrevik.Tests
             Ipc.Init(Requester.Server);
             try
             {
-                string ui = null;
-                App.Do(() => { App.Form.mnuSupportLanguageEnglish.PerformClick(); ui = System.Threading.Thread.CurrentThread.CurrentUICulture.Name; });
+                string ui = null, message = null;
+                App.Do(() => { App.Form.mnuSupportLanguageEnglish.PerformClick(); ui = System.Threading.Thread.CurrentThread.CurrentUICulture.Name; message = RM.Msg(RM.Text.Blutung); });
                 Assert.Equal("en", ui);
+                Assert.Equal("Bleeding", message);
                 Assert.True(sent.WaitOne(10000));
                 Assert.Equal(Signal.IPC.P17_SendCommand, (Signal.IPC)toServer.ErrNo);
                 Assert.Equal("Language:en-US", toServer.Message);
                 App.Do(() =>
                 {
                     Assert.Equal("en-US", Reg.GetValue("RegLanguage", ""));
+                    // the window speaks English
+                    Assert.Equal("Sampling interval", App.Form.mnuSettingsSampling.Text);
                     Assert.False(App.Form.mnuSupportLanguageEnglish.Available);
                     Assert.True(App.Form.mnuSupportLanguageGerman.Available);
                     Assert.Equal(2, App.Form.tvMaster.Nodes.Count);
