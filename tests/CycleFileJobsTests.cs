@@ -286,7 +286,8 @@ namespace Syrevik.Tests
         public void TemperatureFileImportPutsEachNightsLowestAndMeasuringTimeValueOnItsDay()
         {
             string file = Path.Combine(dir, "temps.txt");
-            List<string> lines = new List<string> { "\tTalvoVik Syrevik\t\tde-DE" };
+            // a line with a bad temperature, skipped with OK, before the nights
+            List<string> lines = new List<string> { "\tTalvoVik Syrevik\t\tde-DE", "02.11.2025 22:30:00\t36,x0" };
             foreach (int night in new[] { 3, 4 })
                 for (DateTime t = new DateTime(2025, 11, night - 1, 23, 0, 0); t <= new DateTime(2025, 11, night, 8, 0, 0); t = t.AddMinutes(30))
                 {
@@ -298,6 +299,7 @@ namespace Syrevik.Tests
             {
                 Show(new DateTime(2025, 11, 2), "vaginal");
                 using (FileDialog(file))
+                using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
                     App.Form.mnuFileImport.PerformClick();
 
                 int c = Cycl(new DateTime(2025, 11, 2));

@@ -505,8 +505,9 @@ namespace Syrevik.Presenter
                                     }
                                     try
 								    {
-								        dtTimeList.Add(DateTime.Parse(arrayLine[0], cultureInfo));
+								        DateTime dt = DateTime.Parse(arrayLine[0], cultureInfo);
 								        tempList.Add(double.Parse(arrayLine[1], cultureInfo.NumberFormat));
+								        dtTimeList.Add(dt);
 								    } catch (FormatException ex)
 								    {
 		                                if (MessageBox.Show (RM.Msg(RM.Text.ErrorImport, line, tempList.Count.ToString()), "Import Error: " + ex.Message, MessageBoxButtons.OKCancel, MessageBoxIcon.Error) != DialogResult.OK)
