@@ -204,6 +204,8 @@ namespace Syrevik.Tests
             Assert.Equal("7: 2026-01-05", Data.CyclDetailsGet(0)[(int)Data.CyclDetail.Name]);
             Assert.Equal(new DateTime(2026, 1, 5), Data.CyclDetailsGet(0)[(int)Data.CyclDetail.DatFirstDay]);
             Assert.Equal(4, Data.DayCount(0));
+            // its length, the number of its last day, keeps it through the next temperature import
+            Assert.Equal("4", Data.CyclDetailsGet(0, Data.CyclDetail.Days));
             // the unreadable temperature is skipped, the rest of its line kept
             Assert.Null(Data.DayDetailsGet(0, 4)[(int)Data.DayDetail.WakeTemp]);
             Assert.NotNull(Data.DayDetailsGet(0, 4)[(int)Data.DayDetail.WakeTime]);

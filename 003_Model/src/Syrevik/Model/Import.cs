@@ -104,6 +104,7 @@ namespace Syrevik.Model
                 if(dlg == DialogResult.No) continue;
               }
             Data.DayUpdate(iCyclNr, (int)tage[1], tage);
+            Data.CyclDetailsUpdate(iCyclNr, Data.CyclDetail.Days, Data.DayCount(iCyclNr));
             Events.OnPresenterRequest(this, new SyrevikEventArgs(String.Format("Analysiere Zyklus {0} Tag {1}", (string)zyklus[7], (int)tage[1]), Syrevik.Utils.Signal.IMPORT.ProgressVal));
           }
         }
