@@ -366,6 +366,8 @@ namespace Syrevik.Tests
                 Func<string, string> cell = r => Regex.Match(sheet, "<c r=\"" + r + "\"[^>]*>\\s*<v>([^<]*)</v>").Groups[1].Value;
                 // row 25 is the Syrevik temperature row, column C its second day
                 Assert.Equal("36.55", cell("C25"));
+                // row 23 the days of the month, Saturday and Sunday with theirs
+                Assert.Equal(new[] { "6", "7", "8" }, new[] { "F23", "G23", "H23" }.Select(cell));
                 Assert.Contains("für Excel", Regex.Matches(strings, "<t>([^<]*)</t>").Cast<Match>().ElementAt(int.Parse(cell("C1"))).Value);
             }
         }
