@@ -305,7 +305,8 @@ namespace Syrevik.Tests
         public void TemperatureFileImportPutsEachNightsLowestAndMeasuringTimeValueOnItsDay()
         {
             string file = Path.Combine(dir, "temps.txt");
-            List<string> lines = new List<string> { "\tTalvoVik Syrevik\t\tde-DE" };
+            // a line with a bad temperature, skipped with OK, before the nights
+            List<string> lines = new List<string> { "\tTalvoVik Syrevik\t\tde-DE", "02.11.2025 22:30:00\t36,x0" };
             foreach (int night in new[] { 3, 4 })
                 for (DateTime t = new DateTime(2025, 11, night - 1, 23, 0, 0); t <= new DateTime(2025, 11, night, 8, 0, 0); t = t.AddMinutes(30))
                 {
@@ -317,6 +318,7 @@ namespace Syrevik.Tests
             {
                 Show(new DateTime(2025, 11, 2), "vaginal");
                 using (FileDialog(file))
+                using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
                     App.Form.mnuFileImport.PerformClick();
 
                 int c = Cycl(new DateTime(2025, 11, 2));
@@ -383,6 +385,8 @@ namespace Syrevik.Tests
                 Func<string, string> cell = r => Regex.Match(sheet, "<c r=\"" + r + "\"[^>]*>\\s*<v>([^<]*)</v>").Groups[1].Value;
                 // row 25 is the Syrevik temperature row, column C its second day
                 Assert.Equal("36.55", cell("C25"));
+                // row 23 the days of the month, Saturday and Sunday with theirs
+                Assert.Equal(new[] { "6", "7", "8" }, new[] { "F23", "G23", "H23" }.Select(cell));
                 Assert.Contains("für Excel", Regex.Matches(strings, "<t>([^<]*)</t>").Cast<Match>().ElementAt(int.Parse(cell("C1"))).Value);
             }
         }
