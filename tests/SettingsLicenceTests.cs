@@ -155,10 +155,10 @@ namespace Syrevik.Tests
                 if (Globals.sCUDefault == null) Globals.sCU = Globals.sCUDefault = System.Threading.Thread.CurrentThread.CurrentCulture.IetfLanguageTag;
             });
             SetView(() => App.Form.chkAutoMax.Checked = true);
-            // the server's side of the IPC, to see the switch reach it
+            // the server's side of the IPC, to see the switch reach it (an earlier switch's message may still be under way)
             SyrevikEventArgs toServer = null;
             System.Threading.ManualResetEvent sent = new System.Threading.ManualResetEvent(false);
-            EventHandler<SyrevikEventArgs> server = (s, e) => { if ((e.Message ?? "").StartsWith("Language")) { toServer = e; sent.Set(); } };
+            EventHandler<SyrevikEventArgs> server = (s, e) => { if (e.Message == "Language:en-US") { toServer = e; sent.Set(); } };
             Events.OnServerRequestEvent += server;
             Ipc.Init(Requester.Server);
             try
@@ -169,7 +169,6 @@ namespace Syrevik.Tests
                 Assert.Equal("Bleeding", message);
                 Assert.True(sent.WaitOne(10000));
                 Assert.Equal(Signal.IPC.P17_SendCommand, (Signal.IPC)toServer.ErrNo);
-                Assert.Equal("Language:en-US", toServer.Message);
                 App.Do(() =>
                 {
                     Assert.Equal("en-US", Reg.GetValue("RegLanguage", ""));
