@@ -163,7 +163,22 @@ namespace Syrevik.Tests
                 Assert.Equal("dazu", Data.CyclDetailsGet(c, Data.CyclDetail.Comment));
                 Assert.Equal("28", Data.CyclDetailsGet(prev, Data.CyclDetail.Days));
                 Assert.Same(Tree[c], App.Form.tvMaster.SelectedNode);
+                EntryUndoRedoAndEntry(c);
             });
+        }
+
+        /// <summary>an entry on the shown cycle, its undo and redo: the tree keeps that cycle, and the next entry lands in it</summary>
+        static void EntryUndoRedoAndEntry(int c)
+        {
+            DayJobsTests.Grid(Globals.Row.Blutung, 2, MouseButtons.Right);
+            App.Form.mnuRowBlutung_4.PerformClick();
+            App.Form.mnuEditUndo.PerformClick();
+            Assert.Same(Tree[c], App.Form.tvMaster.SelectedNode);
+            App.Form.mnuEditRedo.PerformClick();
+            Assert.Same(Tree[c], App.Form.tvMaster.SelectedNode);
+            DayJobsTests.Grid(Globals.Row.Blutung, 3, MouseButtons.Right);
+            App.Form.mnuRowBlutung_4.PerformClick();
+            Assert.Equal(4L, Data.DayDetailsGet(c, 3)[(int)Data.DayDetail.Menstruation]);
         }
 
         [Fact]
@@ -198,8 +213,9 @@ namespace Syrevik.Tests
         {
             App.Do(() =>
             {
+                Show(new DateTime(2025, 6, 23), "oral");
                 int before = Show(new DateTime(2025, 5, 5), "oral");
-                int c = Show(new DateTime(2025, 6, 2), "TalvoVik Syrevik");
+                Show(new DateTime(2025, 6, 2), "TalvoVik Syrevik");
                 int count = Data.CyclCount;
                 using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
                     App.Form.mnuCyclusDelete.PerformClick();
@@ -210,6 +226,7 @@ namespace Syrevik.Tests
                 // the cycle before is drawn to its end, its measuring line 0.2 above (not a TalvoVik cycle)
                 Assert.Same(Tree[before], App.Form.tvMaster.SelectedNode);
                 Assert.Equal(RM.Msg(RM.Text.DiagHms) + (0.2).ToString() + "    .", App.Form.chtCalendar.Series[(int)P.Series.Messlinien].Points[2].Label);
+                EntryUndoRedoAndEntry(before);
 
                 // the first cycle: the one that is first now is shown
                 Show(new DateTime(2000, 1, 3), "oral");

@@ -29,7 +29,7 @@ namespace Syrevik.Tests
         }
 
         /// <summary>a mouse button let go over a day's cell of a row, as dgvCyclus raises it</summary>
-        static void Grid(Globals.Row row, int day, MouseButtons button)
+        internal static void Grid(Globals.Row row, int day, MouseButtons button)
         {
             DataGridView g = App.Form.dgvCyclus;
             Rectangle r = g.GetCellDisplayRectangle(day - 1, (int)row, false);

@@ -1537,7 +1537,7 @@ namespace Syrevik.Presenter
 									Model.Data.CyclDetailsUpdate(Globals.iZyklusDisplayed - 1, Model.Data.CyclDetail.Days, iDays);
 								}
 								initMasterTree();
-								Data2dgvCyclus(frmSyrevik.tvMaster.Nodes[(int)Master.Calendar].Nodes[Globals.iZyklusDisplayed]);
+								DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Master.Calendar].Nodes[Globals.iZyklusDisplayed]);
 								break;
 							}
 					}
@@ -1592,7 +1592,7 @@ namespace Syrevik.Presenter
 					lstCyclusDetails_Init();
 					// After a removal the cycle at i - 1 is shown, or the one that is first now.
 					if (Model.Data.CyclCount > 0)
-						Data2dgvCyclus(Model.Data.Node(Model.Data.CyclIndex(Math.Max(i - 1, 0)), false));
+						DisplayZyklus(Model.Data.Node(Model.Data.CyclIndex(Math.Max(i - 1, 0)), false));
 				}
 			}
 			catch (Exception x)

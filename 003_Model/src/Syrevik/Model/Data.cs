@@ -195,11 +195,14 @@ namespace Syrevik.Model
             return sb.ToString();
         }
 
+        /// <summary>The snapshot's data; the cycle on display (Reg "ZyklusID") is no step of its own and stays.</summary>
         private static void Restore(string xml)
         {
+            int shown = Reg.GetValue("ZyklusID", -1);
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xml);
             ReadXML(doc);
+            Reg.SetValue("ZyklusID", shown);
         }
         #endregion
 
