@@ -150,6 +150,28 @@ namespace Syrevik.Tests
         }
 
         [Fact]
+        public void AMessageThatArrivesBeforeTheServersHandlerIsRaisedOnceTheHandlerIsAttached()
+        {
+            SyrevikEventArgs got = null;
+            ManualResetEvent arrived = new ManualResetEvent(false);
+            EventHandler<SyrevikEventArgs> handler = (s, e) => { got = e; arrived.Set(); };
+            // like FrmServer's constructor: the IPC starts before its handler is attached
+            Ipc.Init(Requester.Server);
+            Ipc.setMsg2Server(new SyrevikEventArgs("Status abfrage", Signal.IPC.START_READ));
+            Thread.Sleep(1500);
+            Events.OnServerRequestEvent += handler;
+            try
+            {
+                Assert.True(arrived.WaitOne(10000));
+                Assert.Equal(Signal.IPC.START_READ, (Signal.IPC)got.ErrNo);
+            }
+            finally
+            {
+                Events.OnServerRequestEvent -= handler;
+            }
+        }
+
+        [Fact]
         public void ClosingTheCalendarSendsPresenterExit()
         {
             SyrevikEventArgs got = null;

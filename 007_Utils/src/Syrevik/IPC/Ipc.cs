@@ -23,7 +23,7 @@ namespace Syrevik.IPC
     /// Globals.WIN_MSG_TALVOVIK), the calendar on the port above it. Sending only queues the message;
     /// one thread delivers the queue in order and retries a message for a peer that is not up yet for
     /// a few seconds. Each received message is raised on its own thread, with the sender
-    /// "Syrevik.IPC.IPC".
+    /// "Syrevik.IPC.IPC"; one that comes before its side's handler is attached waits for it as long.
     /// </summary>
     public static class Ipc
     {
@@ -249,6 +249,9 @@ namespace Syrevik.IPC
 
         private static void raise(Requester who, SyrevikEventArgs e)
         {
+            DateTime giveUp = DateTime.Now.AddSeconds(RetrySeconds);
+            while (!Events.Handled(who == Requester.Server) && DateTime.Now < giveUp)
+                Thread.Sleep(RetryMilliseconds);
             try
             {
                 if (who == Requester.Server)

@@ -45,6 +45,12 @@ namespace Syrevik.Utils
         public static event EventHandler OnPresenterFormsRequestEvent;
         public static event EventHandler<SyrevikEventArgs> OnServerRequestEvent;
 
+        /// <summary>whether a handler for the server's requests (or for the calendar's) is attached</summary>
+        internal static bool Handled(bool server)
+        {
+            return (server ? OnServerRequestEvent : OnPresenterRequestEvent) != null;
+        }
+
         public static void OnPresenterRequest(object sender, SyrevikEventArgs e)
         {
             EventHandler<SyrevikEventArgs> handler = OnPresenterRequestEvent;
