@@ -37,6 +37,8 @@ namespace Syrevik.Tests
             return t;
         }
 
+        static Timer CancelDialog() { return Answer("DialogForm", f => ((Button)f.CancelButton).PerformClick()); }
+
         /// <summary>a file dialog (under Mono a form of its own) given the file as the user types it in</summary>
         static Timer FileDialog(string file)
         {
@@ -247,6 +249,8 @@ namespace Syrevik.Tests
                 Show(new DateTime(2025, 8, 4), "oral");
                 App.Form.mnuCyclus.PerformClick();
                 App.Form.mnuCyclusSelectInput.SelectedIndex = c + 1;
+                // the prompt "Zyklus auswählen" selects no cycle
+                App.Form.mnuCyclusSelectInput.SelectedIndex = 0;
 
                 Assert.Equal(c, Globals.iZyklusDisplayed);
                 Assert.Same(Tree[c], App.Form.tvMaster.SelectedNode);
@@ -321,7 +325,7 @@ namespace Syrevik.Tests
         [Fact]
         public void TemperatureFileImportPutsEachNightsLowestAndMeasuringTimeValueOnItsDay()
         {
-            string file = Path.Combine(dir, "temps.txt");
+            string file = Path.Combine(dir, "temps.txt"), csv = Path.Combine(dir, "temps.csv");
             // a line with a bad temperature, skipped with OK, before the nights
             List<string> lines = new List<string> { "\tTalvoVik Syrevik\t\tde-DE", "02.11.2025 22:30:00\t36,x0" };
             foreach (int night in new[] { 3, 4 })
@@ -347,6 +351,23 @@ namespace Syrevik.Tests
                 Assert.Equal(36.34f, day3[(int)Data.DayDetail.MorningTemp]);
                 Assert.Null(Data.DayDetailsGet(c, 1));
                 Assert.Equal(36.34f, ((Temperatur)App.Form.dgvCyclus.Rows[(int)Globals.Row.Syrevik_C].Cells[2].Tag).T);
+
+                // the import again, cancelled: nothing is read
+                Data.DayDetailsUpdate(c, 2, Data.DayDetail.MorningTemp, null);
+                using (CancelDialog())
+                using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
+                    App.Form.mnuFileImport.PerformClick();
+                Assert.Null(Data.DayDetailsGet(c, 2)[(int)Data.DayDetail.MorningTemp]);
+
+                // the logger's .csv as the export writes it under a German culture: 20 lines, then dates with dots
+                lines = Enumerable.Repeat("", 20).ToList();
+                for (DateTime t = new DateTime(2025, 11, 4, 23, 0, 0); t <= new DateTime(2025, 11, 5, 8, 0, 0); t = t.AddMinutes(30))
+                    lines.Add(t.ToString("dd.MM.yyyy HH:mm:ss") + ",C," + (t.Hour == 3 && t.Minute == 30 ? "36,350" : "36,600"));
+                File.WriteAllLines(csv, lines);
+                using (FileDialog(csv))
+                using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
+                    App.Form.mnuFileImport.PerformClick();
+                Assert.Equal(36.35f, Data.DayDetailsGet(c, 4)[(int)Data.DayDetail.MorningTemp]);
             });
         }
 
@@ -421,10 +442,17 @@ namespace Syrevik.Tests
                 Data.DayDetailsUpdate(c, 3, Data.DayDetail.SyrevikTime, new DateTime(2023, 2, 8, 6, 15, 0));
                 Data.DayDetailsUpdate(c, 3, Data.DayDetail.Cervix, (long)Globals.MukusTyp.Fruchtbar);
                 Data.DayDetailsUpdate(c, 4, Data.DayDetail.Menstruation, 1L);
+                Data.DayDetailsUpdate(c, 5, Data.DayDetail.SyrevikTemp, 36.6f);
+                Data.DayDetailsUpdate(c, 5, Data.DayDetail.SyrevikTime, new DateTime(2023, 2, 10, 6, 0, 0));
+                Data.DayDetailsUpdate(c, 5, Data.DayDetail.HasMuc, true);
                 using (FileDialog(file))
                     App.Form.mnuFileExportDiverse.PerformClick();
+                // the export again, cancelled: the file stays as it was
+                Data.DayDetailsUpdate(c, 1, Data.DayDetail.SyrevikTemp, 36.9f);
+                using (CancelDialog())
+                    App.Form.mnuFileExportDiverse.PerformClick();
             });
-            Assert.Equal(new[] { "02/06/2023,36.4,N,05:30", "02/08/2023,36.5,Y,06:15" }, File.ReadAllLines(file));
+            Assert.Equal(new[] { "02/06/2023,36.4,N,05:30", "02/08/2023,36.5,Y,06:15", "02/10/2023,36.6,Y,06:00" }, File.ReadAllLines(file));
         }
     }
 }

@@ -201,6 +201,24 @@ namespace Syrevik.Tests
         }
 
         [Fact]
+        public void ADayEventOfTheLabelColumnDrawsNothingAndTheNextDaysStillDraw()
+        {
+            App.Do(() =>
+            {
+                int c = Show(10);
+                Syrevik.Presenter.DayChanged.CellDayChanged("Presenter", new P.DayEventArgs(new CellIndex(c, (int)Globals.Row.Blutung, 0)));
+                Cell(Globals.Row.Blutung, 3).Tag = 3L;
+                Syrevik.Presenter.DayChanged.CellDayChanged("Presenter", new P.DayEventArgs(new CellIndex(c, (int)Globals.Row.Blutung, 3)));
+                Assert.Equal("X", Cell(Globals.Row.Blutung, 3).Value);
+                // a fertility cell without rules keeps no Tag and takes the colour of the last fill
+                Cell(Globals.Row.Fruchtbarkeit, 4).Tag = null;
+                Syrevik.Presenter.DayChanged.CellDayChanged("Presenter", new P.DayEventArgs(new CellIndex(c, (int)Globals.Row.Fruchtbarkeit, 4)));
+                Assert.Null(Cell(Globals.Row.Fruchtbarkeit, 4).Tag);
+                Assert.Equal(Globals.oldFertilityColor, Cell(Globals.Row.Fruchtbarkeit, 4).Style.BackColor);
+            });
+        }
+
+        [Fact]
         public void MucusCervixAndNoteDialogsStoreTheirEntries()
         {
             App.Do(() =>
@@ -211,6 +229,11 @@ namespace Syrevik.Tests
                     Grid(Globals.Row.Cervix, 6, MouseButtons.Right);
                 Assert.Equal((2L << 21) + 3 + "§glasig", Slot(c, 6, Data.DayDetail.Cervix));
                 Assert.Equal("S", Cell(Globals.Row.Cervix, 6).Value);
+                // the finding of bit 30 (1L << 39) is (S+), of bit 31 S++
+                Data.DayDetailsUpdate(c, 7, Data.DayDetail.Cervix, 2L << 38);
+                Data.DayDetailsUpdate(c, 8, Data.DayDetail.Cervix, 2L << 39);
+                P.DisplayZyklus(Data.Node(Data.CyclIndex(c), false));
+                Assert.Equal(new[] { "(S+)", "S++" }, new[] { Cell(Globals.Row.Cervix, 7).Value, Cell(Globals.Row.Cervix, 8).Value });
 
                 using (Answer<FrmRowGMHals>(f => { ((RadioButton)f.gbFest.Controls[1]).Checked = true; ((RadioButton)f.gbLage.Controls[2]).Checked = true; ((RadioButton)f.gbOeffnung.Controls[3]).Checked = true; f.btnOK.PerformClick(); }))
                     Grid(Globals.Row.GMHals, 6, MouseButtons.Right);

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Syrevik.IPC;
 using Syrevik.Model;
@@ -185,6 +187,10 @@ namespace Syrevik.Tests
                     Assert.Equal("tabLifeTime", App.Form.tabSelect.SelectedTab.Name);
                     App.Form.mnuSettingsSampling.PerformClick();
                     Assert.Equal("tabSettings", App.Form.tabSelect.SelectedTab.Name);
+                    // the window itself, not rebuilt, saves once on closing
+                    object closing = typeof(Form).GetField("FormClosingEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    var events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(App.Form, null);
+                    Assert.Single(events[closing].GetInvocationList(), d => d.Method.Name == "frmSyrevik_FormClosing");
                 });
                 // the status window, not rebuilt, keeps one handler per menu
                 var seen = Modal(() => Presenter.Presenter.frmStatusTemps.mnuFileExport.PerformClick(),

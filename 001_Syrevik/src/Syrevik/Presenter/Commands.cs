@@ -70,6 +70,8 @@ namespace Syrevik.Presenter
 			/// <summary>
 			/// Eventhandler für Computerstörungen
 			/// </summary>
+			// The form itself is not rebuilt by a language switch: its handler is attached once.
+			frmSyrevik.FormClosing -= new FormClosingEventHandler(frmSyrevik_FormClosing);
 			frmSyrevik.FormClosing += new FormClosingEventHandler(frmSyrevik_FormClosing);
 
 			///DataSyrevikMenu File
@@ -397,7 +399,8 @@ namespace Syrevik.Presenter
 		{
 			OpenFileDialog dlgOpen = Presenter.frmStatusTemps.dlgOpen;
             dlgOpen.InitialDirectory = Reg.GetValue("ImportPath", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-			dlgOpen.ShowDialog();
+			if (dlgOpen.ShowDialog() != DialogResult.OK)
+				return;
             fileReader = null;
 			try
 			{
@@ -438,9 +441,10 @@ namespace Syrevik.Presenter
                             {
                                 line = fileReader.ReadLine();
                                 arrayLine = line.Split(',');
-                                // Dots in the time field are read as colons, so "7.30" parses as
-                                // "7:30".
-                                dtTimeList.Add(DateTime.Parse(arrayLine[0].Replace('.', ':')));
+                                // Dots in the time after the date are read as colons, so "7.30"
+                                // parses as "7:30"; the date keeps its own dots.
+                                int iTime = arrayLine[0].IndexOf(' ');
+                                dtTimeList.Add(DateTime.Parse(arrayLine[0].Substring(0, iTime + 1) + arrayLine[0].Substring(iTime + 1).Replace('.', ':')));
                                 // Four fields mean the value was split at a decimal comma. The
                                 // fraction is padded to at least three digits and read as
                                 // thousandths, so "36" and "5" give 36 + 500/1000 = 36.5.
@@ -519,10 +523,7 @@ namespace Syrevik.Presenter
 								    }
 		                            catch (Exception ex)
 								    {
-		                                // al[1] is still null at this point, so building this
-		                                // message throws before it is shown. The outer catch then
-		                                // ends the read.
-		                                if (MessageBox.Show (RM.Msg(RM.Text.ErrorImportWrongFormat, al[1].Count.ToString(), line), "Import Error: " + ex.Message, MessageBoxButtons.OKCancel, MessageBoxIcon.Error) != DialogResult.OK)
+		                                if (MessageBox.Show (RM.Msg(RM.Text.ErrorImportWrongFormat, dtTimeList.Count.ToString(), line), "Import Error: " + ex.Message, MessageBoxButtons.OKCancel, MessageBoxIcon.Error) != DialogResult.OK)
 									    {
 										    return;
 									    }
@@ -559,6 +560,11 @@ namespace Syrevik.Presenter
 			{
                 Tracing.Write(TracingLevel.ERROR, "Import Data", ex);
 			}
+			finally
+			{
+				if (fileReader != null)
+					fileReader.Close();
+			}
         }
 
         /// <summary>
@@ -569,7 +575,8 @@ namespace Syrevik.Presenter
 		{
 			SaveFileDialog dlgSave = Presenter.frmStatusTemps.dlgSave;
             dlgSave.InitialDirectory = Reg.GetValue("ExportPath", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-			dlgSave.ShowDialog();
+			if (dlgSave.ShowDialog() != DialogResult.OK)
+				return;
             fileReader = null;
 			try
 			{
@@ -663,7 +670,8 @@ namespace Syrevik.Presenter
 		{
 			SaveFileDialog dlgFileSaveExportDiverse = frmSyrevik.dlgFileSaveExportDiverse;
             dlgFileSaveExportDiverse.InitialDirectory = Reg.GetValue("ExportPath", Environment.GetFolderPath(Environment.SpecialFolder.Personal));
-			dlgFileSaveExportDiverse.ShowDialog();
+			if (dlgFileSaveExportDiverse.ShowDialog() != DialogResult.OK)
+				return;
 			try
 			{
 				if (dlgFileSaveExportDiverse.FileName == "")
@@ -686,7 +694,7 @@ namespace Syrevik.Presenter
 							if (detail[(int)Data.DayDetail.HasMuc] == null)
 								lineWriter.AppendFormat ("N,");
 							else if (detail[(int)Data.DayDetail.HasMuc].GetType() == typeof(bool))
-								lineWriter.AppendFormat((bool)detail[(int)Data.DayDetail.HasMuc] ? "N," : "Y,");
+								lineWriter.AppendFormat((bool)detail[(int)Data.DayDetail.HasMuc] ? "Y," : "N,");
 							else
 								lineWriter.AppendFormat((long)detail[(int)Data.DayDetail.HasMuc] == (long)Globals.MukusTyp.Fruchtbar ? "Y," : "N,");
 							lineWriter.AppendFormat (CultureInfo.InvariantCulture, "{0:hh:mm}", detail[(int)Data.DayDetail.MorningTime]);
@@ -896,8 +904,10 @@ namespace Syrevik.Presenter
 		private static void mnuCyclusSelectInput_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Entry 0 is the "Zyklus auswählen" prompt, so the list index is one more than the
-			// cycle node index. Picking the prompt gives -1 and throws.
+			// cycle node index. The prompt, or no entry, selects no cycle.
 			int nodeNo = frmSyrevik.mnuCyclusSelectInput.SelectedIndex - 1;
+			if (nodeNo < 0)
+				return;
 			frmSyrevik.tvMaster.SelectedNode = frmSyrevik.tvMaster.Nodes[(int)Globals.Rooty.root3].Nodes[nodeNo];
 			frmSyrevik.mnuCyclus.HideDropDown();
 			Presenter.tvMaster_NodeMouseClick("mnuCyclus", new TreeNodeMouseClickEventArgs(frmSyrevik.tvMaster.SelectedNode, MouseButtons.Left, 1, 0, 0));
@@ -1495,7 +1505,7 @@ namespace Syrevik.Presenter
                                         if (Globals.iZyklusDisplayed != i)
 						                    Presenter.DisplayZyklus(Data.Node(Data.CyclIndex(i), false));
 									    // Adding 12 hours moves evening readings after noon onto
-									    // the next day. Day 1 is the start date.
+									    // the next day. Day 1 is the start date, in grid column 0.
 									    int dayNdx = new TimeSpan(Temperatur.Zeit.AddHours(12).Ticks - start.Date.Ticks).Days + 1;
 										if (dayNdx >= Globals.maximaleZyklusLaenge) continue;
 										try
@@ -1512,7 +1522,7 @@ namespace Syrevik.Presenter
 														bAlreadySet = true;
 														break;
 													}
-													datagridviewcell = frmSyrevik.dgvCyclus.Rows[(int)Globals.Row.Temp].Cells[dayNdx]; 
+													datagridviewcell = frmSyrevik.dgvCyclus.Rows[(int)Globals.Row.Temp].Cells[dayNdx - 1]; 
 													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.MorningTemp, Temperatur.T);
 													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.MorningTime, Temperatur.Zeit);
                                                     // The raw samples behind this syrevik value are stored
@@ -1530,7 +1540,7 @@ namespace Syrevik.Presenter
 														bAlreadySet = true;
 														break;
 													}
-													datagridviewcell = frmSyrevik.dgvCyclus.Rows[(int)Globals.Row.Wert].Cells[dayNdx]; 
+													datagridviewcell = frmSyrevik.dgvCyclus.Rows[(int)Globals.Row.Wert].Cells[dayNdx - 1]; 
 													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.EveningTemp, Temperatur.T);
 													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.EveningTime, Temperatur.Zeit);
 													break;

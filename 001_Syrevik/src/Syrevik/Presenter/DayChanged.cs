@@ -21,6 +21,8 @@ namespace Syrevik.Presenter
         /// cannot leave it set.
         /// </summary>
         private static bool DayChangedRunning;
+
+        private static readonly Font fontTemps = new Font("Arial", 6f);
         
         public static void DayChangedInit()
         {
@@ -44,11 +46,12 @@ namespace Syrevik.Presenter
             // Day is 1-based: day 1 is grid column 0.
             int index = e.cellIndex.Day;
             Globals.Row row = (Globals.Row)e.cellIndex.Row;
-            DataGridViewCell cell = fB.dgvCyclus.Rows[(int)row].Cells[index - 1];
+            DataGridViewCell cell = null;
             try
             {
-                if (index >= 0) // if == -1 Column == Label
+                if (index > 0) // if == 0 Column == Label
                 {
+                    cell = fB.dgvCyclus.Rows[(int)row].Cells[index - 1];
                     #region setting 0
                     // Empty Tags on menu-driven rows become int 0, so the parse below selects the
                     // first menu item.
@@ -62,7 +65,6 @@ namespace Syrevik.Presenter
                             case Globals.Row.GM_Hals:
                             case Globals.Row.Verhalten:
                             case Globals.Row.ZG:
-                            case Globals.Row.Fruchtbarkeit:
                                 cell.Tag = 0;
                                 break;
                         }
@@ -126,7 +128,7 @@ namespace Syrevik.Presenter
                                             i = 6;
                                         if (bit == 14)
                                             i = 5;
-                                        if (bit > 29)
+                                        if (bit > 30)
                                             i = 7;
                                        
                                         cell.ToolTipText += Globals.frmRowCervixTooltips[bit] + ": " + strings[1];
@@ -233,12 +235,13 @@ namespace Syrevik.Presenter
                             int len = rText.Text.Length;
                             len = Math.Min(3, len);
                             cell.Value = rText.Text;
+                            rText.Dispose();
                             break;
                         #endregion Kommentar
 
                         #region Fruchtbarkeit
                         case Globals.Row.Fruchtbarkeit:
-                            if (cell.Tag != null)
+                            if (cell.Tag != null && (string)cell.Tag != "")
                             {
                                 // The last character of the Tag is dropped, and rules are
                                 // separated by '*'. Each rule reads "name;plus;forward". For
@@ -260,9 +263,9 @@ namespace Syrevik.Presenter
                                         {
                                             String[] e2 = (s).Split(';');
                                             cell.ToolTipText += "\n" + e2[0];
-                                            e1[j + 1] = cell.ContextMenuStrip.Items.Add(cell.ToolTipText, null, Commands.mnuFruchtbarkeit_Click);
+                                            e1[j + 1] = cell.ContextMenuStrip.Items.Add(e2[0], null, Commands.mnuFruchtbarkeit_Click);
                                             e1[j + 1].Tag = e2[0].Substring(2);
-                                            e1[j + 1].ToolTipText = "Link zur Erklärung von Regel " + e1[j].Tag;
+                                            e1[j + 1].ToolTipText = "Link zur Erklärung von Regel " + e1[j + 1].Tag;
                                             e1[j + 1].Visible = true;
                                             e1[j + 1].ForeColor = SystemColors.HotTrack;
                                             e1[j + 1].Font = fB.mnuFruchtbarkeit_1.Font;
@@ -291,7 +294,7 @@ namespace Syrevik.Presenter
                                                         SetCell(c, e2[1] == "True");
                                                     // When this Tag is "UB", each forward step also
                                                     // fills the empty cells behind it with "+".
-                                                    if ((string)e1[j].Tag == "UB")
+                                                    if ((string)e1[j + 1].Tag == "UB")
                                                         for (int i2 = (i1 - 1); i2 > 0; i2--)
                                                         {
                                                             c = fB.dgvCyclus.Rows[(int)row].Cells[i2 - 1];
@@ -324,6 +327,7 @@ namespace Syrevik.Presenter
             {
                 if (cell == null)
                     Tracing.Write(TracingLevel.WARNING,"cell=null!");
+                else
                 Tracing.Write(TracingLevel.WARNING, string.Format("cell[{1}]='{0}'", cell.Tag, row), exc);
             }
             finally
@@ -391,7 +395,7 @@ namespace Syrevik.Presenter
             try
             {
                 cell.Style.ForeColor = Color.Blue;
-                cell.Style.Font = new Font("Arial", 6f);
+                cell.Style.Font = fontTemps;
                     cell.Style.Alignment = DataGridViewContentAlignment.BottomRight;
                     if (cell.Tag == null)
                     {

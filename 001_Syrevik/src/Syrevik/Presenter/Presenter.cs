@@ -326,7 +326,8 @@ namespace Syrevik.Presenter
 
 		private static void lstCyclusDetails_ColumnReordered(object sender, ColumnReorderedEventArgs e)
 		{
-			ColumnReihenfolge("set");
+			// The event comes before the columns take their new DisplayIndex: the order is stored after it.
+			frmSyrevik.BeginInvoke(new MethodInvoker(delegate { ColumnReihenfolge("set"); }));
 		}
 
 		public static void ColumnReihenfolge(string sFunction)

@@ -97,7 +97,6 @@ namespace Syrevik.Presenter.CommandClasses
                 OperationBase.redoList.Add(redoMethod);
                 OperationBase.undoList.RemoveAt(OperationBase.undoList.Count - 1);
                 retval = true;
-                IsModified = OperationBase.undoList.Count > 0;
             }
             if (oldIsModified != IsModified && modifiedChanged != null)
                 modifiedChanged(parent, new CommandEventArgs(IsModified));
