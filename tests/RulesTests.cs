@@ -30,6 +30,28 @@ namespace Syrevik.Tests
         }
 
         [Fact]
+        public void RulesTakeTheMinus8AndMinus20DaysFromTheTwelveCyclesBefore()
+        {
+            DateTime first = new DateTime(2025, 1, 6);
+            for (int k = 0; k < 12; k++)
+            {
+                // regular cycles; the earliest 1st hM is 11 (minus 8: day 3), the shortest cycle 26 (minus 20: day 6)
+                int days = k == 4 ? 26 : 28;
+                Data.CyclUpdate(new object[] { null, first, k == 7 ? 11 : 14, days, "TalvoVik Syrevik", "-", "", "Zyklus " + k });
+                first = first.AddDays(days);
+            }
+            int c = Data.CyclUpdate(new object[] { null, first, 0, 28, "TalvoVik Syrevik", "-", "", "Zyklus 12" });
+            for (int day = 1; day <= 5; day++)
+                Data.DayDetailsUpdate(c, day, Data.DayDetail.SyrevikTemp, 36.40f);
+
+            new Rules((TreeNodeCollection)Data.CyclDetailsGet(c)[(int)Data.CyclDetail.Nodes], c);
+
+            // with a 1st hM in the cycle that R_UZ reads, the blurred window runs up to the minus-20 day
+            Assert.Equal("NFP4T;False;False*uleft;True;True*", Data.DayDetailsGet(c, 3)[(int)Data.DayDetail.Fruchtbarkeit]);
+            Assert.Equal("NFP20;False;False*uleft;False;True*", Data.DayDetailsGet(c, 6)[(int)Data.DayDetail.Fruchtbarkeit]);
+        }
+
+        [Fact]
         public void CalculationsPickTheNightMinimumAndTheReadingAtTheMeasuringTime()
         {
             Globals.dTmin = 36.0;

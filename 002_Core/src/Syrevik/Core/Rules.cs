@@ -53,17 +53,19 @@ namespace Syrevik.Core
                 lstRegeln[r1.iDay].Add(Model.Data.Fertility.Rules.NFP4T, r1);
                 if (R_UZ()) // Unschärfe berechnen
                 {
-                    // The same key is added again further below in this block, which makes Add
-                    // throw; the catch only logs this, and the entries already added are kept.
+                    // When scope below stays this day, the same key is added again to it, which makes
+                    // Add throw; the catch only logs this, and the entries already added are kept.
                     lstRegeln[r1.iDay].Add(Model.Data.Fertility.Rules.uleft, new RuleDay() { iDay = 1, bFertile = true, bDirection = true }); // uleft only != null if Regel existiert!!!
                     int scope = r1.iDay;
                     r1 = R_20();
                     if (r1 != null) // uleft zumindest NFP20
                     {
+                        if (lstRegeln[r1.iDay] == null) lstRegeln[r1.iDay] = new Dictionary<Model.Data.Fertility.Rules, RuleDay>();
                         lstRegeln[r1.iDay].Add(Model.Data.Fertility.Rules.NFP20, r1);
                         scope = Math.Max(scope, r1.iDay);
                     }
-                    lstRegeln[r1.iDay].Add(Model.Data.Fertility.Rules.uleft, new RuleDay() { iDay = scope, bFertile = false, bDirection = true });
+                    if (lstRegeln[scope] == null) lstRegeln[scope] = new Dictionary<Model.Data.Fertility.Rules, RuleDay>();
+                    lstRegeln[scope].Add(Model.Data.Fertility.Rules.uleft, new RuleDay() { iDay = scope, bFertile = false, bDirection = true });
                 }
             }
             catch (Exception ex)
@@ -211,12 +213,12 @@ namespace Syrevik.Core
         {
             // max 20. Mensios in den letten 12 in ein Fenster
             int hLmax = 100;
-            if (mNodes.Count > 11)
+            if (mZyklusID > 11)
             {
-                // Returns null when 12 cycles span less than 12 times the maximum cycle length.
-                if ((DateTime)Model.Data.CyclDetailsGet(mNodes.Count)[1] - (DateTime)Model.Data.CyclDetailsGet(mNodes.Count - 12)[1] < TimeSpan.FromDays(12 * Globals.maximaleZyklusLaenge))
+                // Returns null when the 12 cycles before this one span more than 12 times the maximum cycle length.
+                if ((DateTime)Model.Data.CyclDetailsGet(mZyklusID)[1] - (DateTime)Model.Data.CyclDetailsGet(mZyklusID - 12)[1] > TimeSpan.FromDays(12 * Globals.maximaleZyklusLaenge))
                     return null;
-                for (int zIter = mNodes.Count; zIter < mNodes.Count - 12; zIter--)
+                for (int zIter = mZyklusID - 1; zIter >= mZyklusID - 12; zIter--)
                 {
                     hLmax = Math.Min(hLmax, (int)((Model.Data.CyclDetailsGet(zIter))[(int)Model.Data.CyclDetail.DayCount]));
                 }
@@ -256,12 +258,12 @@ namespace Syrevik.Core
                 return ((int)(wCycl[2]));
             }
             hC = 100;
-            cycl = Math.Min(mNodes.Count, 12);
+            cycl = Math.Min(mZyklusID, 12);
             if (cycl > 11)
             {
                 Int32 zHS = 0;
                 Int32 zHQS = 0;
-                for (int zIter = mNodes.Count; zIter < mNodes.Count - cycl; zIter--)
+                for (int zIter = mZyklusID - 1; zIter >= mZyklusID - cycl; zIter--)
                 {
                     Int32 wLngth = ((int)((Model.Data.CyclDetailsGet(zIter))[3]));
                     zHS += wLngth;
@@ -269,7 +271,7 @@ namespace Syrevik.Core
                     hC = Math.Min(hC, (int)(Model.Data.CyclDetailsGet(zIter)[2]));
                 }
                 // zähle maxHLmax: wenn die letzten 12 Zyklen im Tagemittel überdurchschnitt. abwichen: integriere die ersten 6 Tage als fertil nachträglich gnz aus Sicherheitsgründen
-                if (Math.Sqrt(zHQS / 11d - zHS * zHS / 12d) < 10)
+                if (Math.Sqrt((zHQS - zHS * zHS / 12d) / 11d) < 10)
                     return hC;
             }
             return -1;
@@ -361,9 +363,9 @@ namespace Syrevik.Core
 
             for (int iCnt = 1; iCnt < dayMax; iCnt++)
             {
-                object[] kk = Model.Data.DayDetailsGet(mZyklusID, iCnt - 1);
+                object[] kk = Model.Data.DayDetailsGet(mZyklusID, iCnt);
                 long lEins = default(long);
-                if ((!object.ReferenceEquals(Model.Data.DayDetailsGet(mZyklusID, iCnt - 1), null)) ? !object.ReferenceEquals((Model.Data.DayDetailsGet(mZyklusID, iCnt - 1))[(int)Model.Data.DayDetail.ZW_ZH], null) : false)
+                if ((!object.ReferenceEquals(Model.Data.DayDetailsGet(mZyklusID, iCnt), null)) ? !object.ReferenceEquals((Model.Data.DayDetailsGet(mZyklusID, iCnt))[(int)Model.Data.DayDetail.ZW_ZH], null) : false)
                 {
                     object lObj = kk[(int)Model.Data.DayDetail.ZW_ZH];
                     if (lObj.GetType() == typeof(string))
