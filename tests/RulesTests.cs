@@ -52,6 +52,40 @@ namespace Syrevik.Tests
         }
 
         [Fact]
+        public void FloatingMeansAveragesTheGivenValuesAndLeavesThemAlone()
+        {
+            double[] temps = { 0, 3, 0, 3, 0 };
+            Assert.Equal(new double[] { 0, 1, 2, 1, 0 }, Calculations.FloatingMeans(temps));
+            Assert.Equal(new double[] { 0, 3, 0, 3, 0 }, temps);
+        }
+
+        [Fact]
+        public void HourlyReadingsFindTheReadingAtTheMeasuringTime()
+        {
+            Globals.ZStop = new DateTime(2000, 1, 1, 8, 0, 0);
+            Globals.ZWindow = new TimeSpan(-5, 0, 0);
+            Globals.Messzeit = new DateTime(2000, 1, 1, 6, 40, 0);
+            DateTime d1 = new DateTime(2026, 3, 1, 22, 0, 0);
+            Temperatur[] raw = new Temperatur[13];
+            // newest first, as SelectTempsInRange gives them: 10:00 back to 22:00 the evening before
+            for (int i = 0; i < raw.Length; i++)
+                raw[i] = new Temperatur(i == 6 ? 36.30f : i == 3 ? 36.55f : 36.70f, d1.AddHours(12 - i), i, 0);
+
+            Temperatur[] t2 = Calculations.GetSyrevikTemps(raw);
+
+            Assert.Equal(new[] { 36.30f, 36.55f }, Array.ConvertAll(t2, t => t.T));
+            Assert.Equal(TempTyp.Messzeit, t2[1].tempTyp);
+        }
+
+        [Fact]
+        public void ReadingsOldestFirstGiveNoSyrevikTemperatures()
+        {
+            DateTime d1 = new DateTime(2026, 3, 2, 5, 0, 0);
+            Assert.Empty(Calculations.GetSyrevikTemps(new[] {
+                new Temperatur(36.5f, d1, 0, 0), new Temperatur(36.5f, d1.AddDays(1), 1, 1), new Temperatur(36.5f, d1.AddDays(2), 2, 2) }));
+        }
+
+        [Fact]
         public void CalculationsPickTheNightMinimumAndTheReadingAtTheMeasuringTime()
         {
             Globals.dTmin = 36.0;

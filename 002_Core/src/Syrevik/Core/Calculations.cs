@@ -82,7 +82,7 @@ namespace Syrevik.Core
             // Each day gets two slots, the even one for the day's minimum and the odd one for the
             // reading at the measuring time; e.g. 3 days give 8 slots.
             Temperatur[] interpret = new Temperatur[2 * tageAnz + 2];
-            Temperatur[] tTempsZ = null;
+            Temperatur[] tTempsZ = new Temperatur[0];
             int currCount = 0;
             // iTage starts at -2 so that the first new day moves it to slot 0.
             int lastCount = -2;
@@ -94,7 +94,7 @@ namespace Syrevik.Core
             float fTlast = 42f;
             // Half the minute gap between the two oldest readings plus one; a 30-minute gap gives
             // 16. With a single reading the value is 8.
-            int messzeitLaenge = (mTempAnz <= 0) ? 8 : ((tTemps[mTempAnz - 1].Zeit - tTemps[mTempAnz].Zeit).Minutes / 2) + 1;
+            int messzeitLaenge = (mTempAnz <= 0) ? 8 : (int)((tTemps[mTempAnz - 1].Zeit - tTemps[mTempAnz].Zeit).TotalMinutes / 2) + 1;
             // arbeitet die Temps rückwärts-
 
             try // zunächst die Objektstruktur: Min und Messwert pro (Meßfenster-) Tag-
@@ -211,12 +211,13 @@ namespace Syrevik.Core
         public static double[] FloatingMeans(double[] Temps)
         {
             // die ersten und letzten 1 bekommen den Einheitswert, deswegen beginnen wir bei 1
+            double[] wMeans = (double[])Temps.Clone();
             for (int i = 1; i < Temps.Length - 1; i++)
             {
                 // The first and last values are left unchanged.
-                Temps[i] = (Temps[i] + Temps[i - 1] + Temps[i + 1]) / 3; ;
+                wMeans[i] = (Temps[i] + Temps[i - 1] + Temps[i + 1]) / 3; ;
             }
-            return Temps;
+            return wMeans;
         }
 
     } // static class
