@@ -30,6 +30,62 @@ namespace Syrevik.Tests
         }
 
         [Fact]
+        public void RulesTakeTheMinus8AndMinus20DaysFromTheTwelveCyclesBefore()
+        {
+            DateTime first = new DateTime(2025, 1, 6);
+            for (int k = 0; k < 12; k++)
+            {
+                // regular cycles; the earliest 1st hM is 11 (minus 8: day 3), the shortest cycle 26 (minus 20: day 6)
+                int days = k == 4 ? 26 : 28;
+                Data.CyclUpdate(new object[] { null, first, k == 7 ? 11 : 14, days, "TalvoVik Syrevik", "-", "", "Zyklus " + k });
+                first = first.AddDays(days);
+            }
+            int c = Data.CyclUpdate(new object[] { null, first, 0, 28, "TalvoVik Syrevik", "-", "", "Zyklus 12" });
+            for (int day = 1; day <= 5; day++)
+                Data.DayDetailsUpdate(c, day, Data.DayDetail.SyrevikTemp, 36.40f);
+
+            new Rules((TreeNodeCollection)Data.CyclDetailsGet(c)[(int)Data.CyclDetail.Nodes], c);
+
+            // with a 1st hM in the cycle that R_UZ reads, the blurred window runs up to the minus-20 day
+            Assert.Equal("NFP4T;False;False*uleft;True;True*", Data.DayDetailsGet(c, 3)[(int)Data.DayDetail.Fruchtbarkeit]);
+            Assert.Equal("NFP20;False;False*uleft;False;True*", Data.DayDetailsGet(c, 6)[(int)Data.DayDetail.Fruchtbarkeit]);
+        }
+
+        [Fact]
+        public void FloatingMeansAveragesTheGivenValuesAndLeavesThemAlone()
+        {
+            double[] temps = { 0, 3, 0, 3, 0 };
+            Assert.Equal(new double[] { 0, 1, 2, 1, 0 }, Calculations.FloatingMeans(temps));
+            Assert.Equal(new double[] { 0, 3, 0, 3, 0 }, temps);
+        }
+
+        [Fact]
+        public void HourlyReadingsFindTheReadingAtTheMeasuringTime()
+        {
+            Globals.ZStop = new DateTime(2000, 1, 1, 8, 0, 0);
+            Globals.ZWindow = new TimeSpan(-5, 0, 0);
+            Globals.Messzeit = new DateTime(2000, 1, 1, 6, 40, 0);
+            DateTime d1 = new DateTime(2026, 3, 1, 22, 0, 0);
+            Temperatur[] raw = new Temperatur[13];
+            // newest first, as SelectTempsInRange gives them: 10:00 back to 22:00 the evening before
+            for (int i = 0; i < raw.Length; i++)
+                raw[i] = new Temperatur(i == 6 ? 36.30f : i == 3 ? 36.55f : 36.70f, d1.AddHours(12 - i), i, 0);
+
+            Temperatur[] t2 = Calculations.GetSyrevikTemps(raw);
+
+            Assert.Equal(new[] { 36.30f, 36.55f }, Array.ConvertAll(t2, t => t.T));
+            Assert.Equal(TempTyp.Messzeit, t2[1].tempTyp);
+        }
+
+        [Fact]
+        public void ReadingsOldestFirstGiveNoSyrevikTemperatures()
+        {
+            DateTime d1 = new DateTime(2026, 3, 2, 5, 0, 0);
+            Assert.Empty(Calculations.GetSyrevikTemps(new[] {
+                new Temperatur(36.5f, d1, 0, 0), new Temperatur(36.5f, d1.AddDays(1), 1, 1), new Temperatur(36.5f, d1.AddDays(2), 2, 2) }));
+        }
+
+        [Fact]
         public void CalculationsPickTheNightMinimumAndTheReadingAtTheMeasuringTime()
         {
             Globals.dTmin = 36.0;
