@@ -281,6 +281,42 @@ namespace Syrevik.Tests
             Assert.Contains("port " + port + " in use", File.ReadAllText(Path.Combine(dir, "Data", "TalvoVik Syrevik Trace Server.log")));
         }
 
+        /// <summary>a FrmServer in this process, its tray icon hidden: Mono's balloon windows outlive the test otherwise</summary>
+        static FrmServer NewServer()
+        {
+            Globals.ServerInit = false;
+            FrmServer frm = new FrmServer();
+            frm.trayIcon.Visible = false;
+            return frm;
+        }
+
+        static void Close(FrmServer frm)
+        {
+            Events.OnServerRequestEvent -= frm.onRequest;
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void ATrayMessageFromAnotherThreadReachesTheTray()
+        {
+            FrmServer frm = NewServer();
+            IntPtr handle = frm.Handle;
+            try
+            {
+                // like an IPC or timer thread: the call is marshalled onto the form's thread
+                Thread ipc = new Thread(() => frm.TrayMsg("Kalender gestartet"));
+                ipc.Start();
+                while (ipc.IsAlive)
+                    System.Windows.Forms.Application.DoEvents();
+
+                Assert.Equal("Kalender gestartet", frm.trayIcon.BalloonTipText);
+            }
+            finally
+            {
+                Close(frm);
+            }
+        }
+
         [Fact]
         public void StartingAMissionIsRefusedUntilTheCalendarAnswersPasswortOk()
         {

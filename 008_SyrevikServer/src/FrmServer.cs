@@ -175,13 +175,14 @@ namespace Syrevik.Server
             // time only.
             if (sOldMessage == sMessage)
                 return;
-            sOldMessage = sMessage;
             // Tray calls come from IPC and timer threads, so the call is marshalled onto the
-            // form's thread before any NotifyIcon property is touched.
+            // form's thread before any NotifyIcon property is touched; the message is kept as the
+            // old one only there, where the marshalled call shows it.
             if (this.InvokeRequired)
                 this.Invoke(new delegateTrayMsg(TrayMsg), new object[] { sMessage });
             else
             {
+                sOldMessage = sMessage;
                 // The IPC status name is cut at its first underscore, so a value such as
                 // P7_TestPressCuff shows as "P7" in the tooltip.
                 string sST = sHeader + " " + this.lastIPC_Status.ToString().Split('_')[0] + " " + Globals.oneWireStatus.ToString();
