@@ -318,6 +318,30 @@ namespace Syrevik.Tests
         }
 
         [Fact]
+        public void CalendarStartReportsACalendarThatComesUpWithinItsWait()
+        {
+            FrmServer frm = NewServer();
+            // Mono looks for Syrevik.exe in the current folder and runs it in the runner's folder, where it ends;
+            // the calendar's IPC, started here, stands for it coming up
+            string folder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Thread calendar = new Thread(() => { Thread.Sleep(1000); Ipc.Init(Requester.Main); });
+            try
+            {
+                calendar.Start();
+                frm.CalendarStart();
+
+                Assert.Equal(RM.Msg(RM.Text.KalenderOk), frm.sHeaderMsg);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = folder;
+                calendar.Join();
+                Close(frm);
+            }
+        }
+
+        [Fact]
         public void StartingAMissionIsRefusedUntilTheCalendarAnswersPasswortOk()
         {
             SyrevikEventArgs got = null;

@@ -349,14 +349,15 @@ namespace Syrevik.Server
                 {
                     StartCalendar.Start();
 
-                    // The launch blocks the calling thread for five seconds in 300 ms steps.
+                    // The launch blocks the calling thread in 300 ms steps until the calendar listens
+                    // on its IPC port, for at most five seconds.
                     DateTime dtime = DateTime.Now.AddSeconds(5);
-                    while (DateTime.Now < dtime)
+                    while (DateTime.Now < dtime && !Syrevik.IPC.Ipc.Listening(Syrevik.IPC.Requester.Main))
                         Thread.Sleep(300);
                     if (DateTime.Now < dtime)
                     {
                         this.sHeaderMsg = RM.Msg(RM.Text.KalenderOk);
-                        this.hndCalendar = StartCalendar.Handle;
+                        this.hndCalendar = StartCalendar.MainWindowHandle;
 
                         this.ActivateWindow(this.hndCalendar);
                     }
