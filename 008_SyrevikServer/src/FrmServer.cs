@@ -175,13 +175,14 @@ namespace Syrevik.Server
             // time only.
             if (sOldMessage == sMessage)
                 return;
-            sOldMessage = sMessage;
             // Tray calls come from IPC and timer threads, so the call is marshalled onto the
-            // form's thread before any NotifyIcon property is touched.
+            // form's thread before any NotifyIcon property is touched; the message is kept as the
+            // old one only there, where the marshalled call shows it.
             if (this.InvokeRequired)
                 this.Invoke(new delegateTrayMsg(TrayMsg), new object[] { sMessage });
             else
             {
+                sOldMessage = sMessage;
                 // The IPC status name is cut at its first underscore, so a value such as
                 // P7_TestPressCuff shows as "P7" in the tooltip.
                 string sST = sHeader + " " + this.lastIPC_Status.ToString().Split('_')[0] + " " + Globals.oneWireStatus.ToString();
@@ -348,14 +349,15 @@ namespace Syrevik.Server
                 {
                     StartCalendar.Start();
 
-                    // The launch blocks the calling thread for five seconds in 300 ms steps.
+                    // The launch blocks the calling thread in 300 ms steps until the calendar listens
+                    // on its IPC port, for at most five seconds.
                     DateTime dtime = DateTime.Now.AddSeconds(5);
-                    while (DateTime.Now < dtime)
+                    while (DateTime.Now < dtime && !Syrevik.IPC.Ipc.Listening(Syrevik.IPC.Requester.Main))
                         Thread.Sleep(300);
                     if (DateTime.Now < dtime)
                     {
                         this.sHeaderMsg = RM.Msg(RM.Text.KalenderOk);
-                        this.hndCalendar = StartCalendar.Handle;
+                        this.hndCalendar = StartCalendar.MainWindowHandle;
 
                         this.ActivateWindow(this.hndCalendar);
                     }
