@@ -33,7 +33,7 @@ namespace Syrevik.Tests
         }
 
         [Fact]
-        public void Wizard_NoCycleType_SetsItsErrorAndNextStays_ThenATypePasses()
+        public void Wizard_NoCycleType_SetsItsErrorAndNextStays_ThenTheFirstTypePassesAndOffersButtonOnly()
         {
             using (var w = new FrmStartWizard())
             {
@@ -49,6 +49,12 @@ namespace Syrevik.Tests
                 next.PerformClick();
                 Assert.Equal("", Error(w, w.cboType));
                 Assert.Equal(1, tab.SelectedIndex);
+
+                // the first type keeps "Nur iButton" on offer, which sets up the sensor alone
+                var buttonOnly = Ctl<Button>(w, "cmdButtonOnly");
+                Assert.True(buttonOnly.Visible);
+                buttonOnly.PerformClick();
+                Assert.Equal(DialogResult.Ignore, w.DialogResult);
             }
         }
 

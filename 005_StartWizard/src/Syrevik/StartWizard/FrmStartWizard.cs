@@ -150,7 +150,7 @@ namespace Syrevik.StartWizard
                 switch (tabWizard.SelectedIndex)
                 {
                     case 0:
-                        lblNoCyclusNow.Visible = cmdButtonOnly.Visible = ((string) cboType.SelectedItem == @"EndoTherm");
+                        lblNoCyclusNow.Visible = cmdButtonOnly.Visible = (cboType.SelectedIndex == 0);
                         if (cboType.SelectedIndex == -1)
                         {
                             errWizard.SetError(cboType, resources.GetString("cboType.Error"));
