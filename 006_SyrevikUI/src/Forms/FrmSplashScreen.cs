@@ -77,13 +77,13 @@ namespace Syrevik.UI.Forms
 
 		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			Process.Start("mailto://support@fabrikam.example");
+			Process.Start("mailto:support@fabrikam.example");
 		}
 
 		private void FrmSplashScreen_Load(object sender, EventArgs e)
 		{
 			linkEndoTherm.Text = "https://www.fabrikam.example/WP/".Substring(8);
-			linkLabel1.Text = ("mailto://support@fabrikam.example").Substring(9);
+			linkLabel1.Text = ("mailto:support@fabrikam.example").Substring(7);
 		}
 	}
 }

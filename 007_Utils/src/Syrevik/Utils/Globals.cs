@@ -15,7 +15,7 @@ namespace Syrevik.Utils
     public static class Globals
     {
         public const string URLHomePage = "https://www.vendor.example/WP/";
-        public const string URLMail = "mailto://support@vendor.example";
+        public const string URLMail = "mailto:support@vendor.example";
         public const string URLTestPW = "http://vendor.example/licencetest?AdapterID=";
         public const string URLUpdate = "http://vendor.example/index.php?id=basalupdate";
         public const string URLVersionsTest = "http://version.syrevik.vendor.example/?Version=";
