@@ -76,9 +76,8 @@ namespace Syrevik.Utils
                 if (rm == null)
                     init();
 
-                // Needs "{1" after position 0; a text with "{1" at the very start is treated as
-                // having no second argument and comes back unformatted.
-                if (rm.GetString(iD.ToString()).IndexOf("{1") > 0)
+                // Needs "{1" anywhere, including at position 0 (word order differs by language).
+                if (rm.GetString(iD.ToString()).IndexOf("{1") > -1)
                 {
                     return String.Format(rm.GetString(iD.ToString()).Replace("\\n", Environment.NewLine), oOut1, oOut2);
                 }
@@ -103,7 +102,7 @@ namespace Syrevik.Utils
 
                 // Same rule for "{2": a text with only {0} and {1} is returned without formatting
                 // and the call is traced.
-                if (rm.GetString(iD.ToString()).IndexOf("{2") > 0)
+                if (rm.GetString(iD.ToString()).IndexOf("{2") > -1)
                 {
                     return String.Format(rm.GetString(iD.ToString()).Replace("\\n", Environment.NewLine), oOut1, oOut2, oOut3);
                 }
