@@ -98,8 +98,8 @@ namespace Syrevik.UI.Forms
         public MsgReturn showDialog(IWin32Window owner, MessageBoxButtons mbBtn, MessageBoxIcon mbIcon)
         {
             // Error and Stop share Hand's value, Information shares Asterisk's and Warning shares
-            // Exclamation's, so those values are mapped here as well. None keeps whatever image
-            // the resources gave picBox.
+            // Exclamation's, so those values are mapped here as well. None shows no image, also
+            // on an instance that showed an icon before.
             switch (mbIcon)
             {
                 case MessageBoxIcon.Hand:
@@ -115,6 +115,7 @@ namespace Syrevik.UI.Forms
                     picBox.Image = SystemIcons.Warning.ToBitmap();
                     break;
                 case MessageBoxIcon.None:
+                    picBox.Image = null;
                     break;
             }
             // Must be stored before ShowDialog, because btn_Click reads it while the dialog is
