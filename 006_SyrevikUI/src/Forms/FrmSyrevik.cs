@@ -415,7 +415,7 @@ namespace Syrevik.UI.Forms
                 // Only row 0 is put into the grid, as a clone, so the templates stay untouched and
                 // can be cloned again. Because the grid holds a single row at this point, Rows[0]
                 // is the only row whose height can be read.
-                dgvCyclus.Rows.Add(new object[] {dgvRowsStandard[0].Clone()});
+                dgvCyclus.Rows.Add((DataGridViewRow)dgvRowsStandard[0].Clone());
                 // The grid is sized for all eleven template rows plus one pixel, using row 0's
                 // height; with rows of 22 pixels that gives 11*22+1 = 243. Changing the template
                 // count without changing the 11 leaves the grid too short or too tall.
