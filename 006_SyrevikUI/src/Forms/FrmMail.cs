@@ -426,10 +426,12 @@ namespace Syrevik.UI.Forms
         /// </summary>
         private void Mail(string sFrom, string sFromName, string sTo, string sToName, string sSubject, string sBody, string sAttachment, byte[] buffer)
         {
+            SmtpClient myMail = null;
+            MailMessage MyMessage = null;
             try
             {
 
-                SmtpClient myMail = new SmtpClient();
+                myMail = new SmtpClient();
                 // A default SmtpClient takes host, port and credentials from the application's
                 // mailSettings configuration. When none is configured, Host stays null and the
                 // fixed server on port 587 with SSL is used instead.
@@ -445,14 +447,14 @@ namespace Syrevik.UI.Forms
 
                 // Both addresses must be non-empty and well-formed, otherwise MailAddress throws
                 // and the catch below shows the message.
-                MailMessage MyMessage = new MailMessage(new MailAddress(sFrom, sFromName), new MailAddress(sTo, sToName));
+                MyMessage = new MailMessage(new MailAddress(sFrom, sFromName), new MailAddress(sTo, sToName));
                 MyMessage.Subject = sSubject;
                 MyMessage.Body = sBody;
                 if (sAttachment != null)
                 {
                     System.Net.Mime.ContentType ct = new System.Net.Mime.ContentType();
-                    ct.MediaType = "text/plain";
-                    ct.Name = sAttachment;
+                    ct.MediaType = "application/zip";
+                    ct.Name = Path.GetFileName(sAttachment);
                     Attachment mimeAttachment = new Attachment(sAttachment, ct);
                     MyMessage.Attachments.Add(mimeAttachment);
                 }
@@ -462,14 +464,19 @@ namespace Syrevik.UI.Forms
                 MyMessage.ReplyToList.Add(new MailAddress(sFrom, sFromName));
 
                 myMail.Send(MyMessage);
-                // Disposing the message also releases the attachment's file stream.
-                MyMessage.Dispose();
                 MessageBox.Show("Mail gesendet!", "TalvoVik Mail", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch(Exception ex)
             {
                 Tracing.Write(TracingLevel.SOFTERROR,"Mail-Send",ex);
                 MessageBox.Show("Send Mail Error: "+ex.Message, "TalvoVik Mail", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                // Disposing the message also releases the attachment's file stream, after a
+                // failed send as well, so the archive can be deleted.
+                if (MyMessage != null) MyMessage.Dispose();
+                if (myMail != null) myMail.Dispose();
             }
         }
 
@@ -505,6 +512,10 @@ namespace Syrevik.UI.Forms
             catch (Exception ex)
             {
                 Tracing.Write(TracingLevel.SOFTERROR, "FrmMail_Load: (StartFile: " + myProcess.StartInfo.FileName + ") Message: " , ex);
+            }
+            finally
+            {
+                if (myProcess != null) myProcess.Dispose();
             }
         }
     }
