@@ -235,6 +235,39 @@ namespace Syrevik.Tests
         }
 
         [Fact]
+        public void ImportOfAFileWithoutDaysAndOfAnUnreadableTenthColumnEndsWithItsMessages()
+        {
+            List<Enum> signals = RunImport(Csv(), new Dictionary<Signal.IMPORT, DialogResult>());
+            Assert.Contains((Enum)Signal.IMPORT.Finish, signals);
+            Assert.Equal(1, Data.CyclCount);
+            Assert.Equal(0, Data.DayCount(0));
+
+            signals = RunImport(Csv("1,05.01.2026,06:30,\"36,45\",0,,0,0,0,x", "2,06.01.2026,06:30,\"36,50\",0,,0,0,0,1"), new Dictionary<Signal.IMPORT, DialogResult>());
+            Assert.Contains((Enum)Signal.IMPORT.Finish, signals);
+            Assert.Null(Data.DayDetailsGet(0, 1)[(int)Data.DayDetail.Sex]);
+            Assert.Equal((long)Data.GV.ggv, Data.DayDetailsGet(0, 2)[(int)Data.DayDetail.Sex]);
+        }
+
+        [Fact]
+        public void CsvRowsComeBackAsWritten_AnEmptyLastFieldAndALineBreakIncluded()
+        {
+            string file = Path.Combine(dir, "rows.csv");
+            CsvRow[] rows = { new CsvRow { "1", "36,45", "" }, new CsvRow { "Notiz\nzweite Zeile", "\"x\"" }, new CsvRow { "", "" } };
+            using (CsvFileWriter w = new CsvFileWriter(file))
+                foreach (CsvRow r in rows) w.WriteRow(r);
+            CsvRow row = new CsvRow();
+            using (CsvFileReader r = new CsvFileReader(file))
+            {
+                foreach (CsvRow written in rows)
+                {
+                    Assert.Equal(written.Count, r.ReadRow(row));
+                    Assert.Equal(written, row);
+                }
+                Assert.Equal(-1, r.ReadRow(row));
+            }
+        }
+
+        [Fact]
         public void ImportCancelledAtABadTemperatureStops()
         {
             string file = Csv("1,05.01.2026,06:30,\"36,45\",0,,0,0,0,0",

@@ -30,8 +30,7 @@ namespace Syrevik.Model
     /// <param name="row">The row to be written</param>
     public void WriteRow(CsvRow row)
     {
-      // A field is quoted only when it holds a quote or comma, so a value with a line break is
-      // written unquoted and splits the row.
+      // A field is quoted when it holds a quote, comma or line break.
       StringBuilder builder = new StringBuilder();
       bool firstColumn = true;
       foreach (string value in row)
@@ -39,9 +38,9 @@ namespace Syrevik.Model
         // Add separator if this isn't the first value
         if (!firstColumn)
           builder.Append(',');
-        // Implement special handling for values that contain a comma or quote
+        // Implement special handling for values that contain a comma, quote or line break
         // Enclose in quotes and double up any double quotes
-        if (value.IndexOfAny(new char[] { '"', ',' }) != -1)
+        if (value.IndexOfAny(new char[] { '"', ',', '\r', '\n' }) != -1)
           builder.AppendFormat("\"{0}\"", value.Replace("\"", "\"\""));
         else
           builder.Append(value);
@@ -69,20 +68,21 @@ namespace Syrevik.Model
     public int ReadRow(CsvRow row)
     {
       // Returns -1 only at end of stream. An empty line gives 0 fields, because the loop never
-      // runs.
+      // runs. A line ending in a comma ends in an empty field.
       row.LineText = ReadLine();
       if (row.LineText == null)
         return -1;
   
       int pos = 0;
       int rows = 0;
+      bool bComma = false;
   
-      while (pos < row.LineText.Length)
+      while (pos < row.LineText.Length || bComma)
       {
         string value;
   
         // Special handling for quoted field
-        if (row.LineText[pos] == '"')
+        if (pos < row.LineText.Length && row.LineText[pos] == '"')
         {
           // Skip initial quote
           pos++;
@@ -108,6 +108,9 @@ namespace Syrevik.Model
               }
             }
             pos++;
+            // A quoted field with a line break goes on in the next line
+            if (pos == row.LineText.Length && Peek() != -1)
+              row.LineText += Environment.NewLine + ReadLine();
           }
           value = row.LineText.Substring(start, pos - start);
           value = value.Replace("\"\"", "\"");
@@ -131,7 +134,7 @@ namespace Syrevik.Model
         // Eat up to and including next comma
         while (pos < row.LineText.Length && row.LineText[pos] != ',')
           pos++;
-        if (pos < row.LineText.Length)
+        if (bComma = pos < row.LineText.Length)
           pos++;
       }
       // Delete any unused items

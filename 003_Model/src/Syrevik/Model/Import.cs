@@ -93,8 +93,8 @@ namespace Syrevik.Model
             tage[8] = iTag;
             Int32.TryParse(row[8], out iTag);
             tage[12] = iTag;
-            // Parse here is not guarded, so a non-numeric value in column 9 throws.
-            if (iret > 9) tage[13] = System.Int32.Parse(row[9]);
+            // A non-numeric or empty value in column 9 is skipped.
+            if (iret > 9 && Int32.TryParse(row[9], out iTag)) tage[13] = iTag;
             // noch vorhanden
             if (Data.DayDetailsGet(iCyclNr, (int)tage[1]) != null)
               if (bReplaceAll)
@@ -109,9 +109,8 @@ namespace Syrevik.Model
           }
         }
       }
-      // This uses the last file's cycle and day. It throws if no day line was read, because tage
-      // is then null.
-      Data.Do("Import", Data.Command.UnDo_possible, Data.Refresh.Cyclus, new CellIndex(iCyclNr, (int)tage[1], -1));
+      // This uses the last file's cycle and day (day 0 if no day line was read).
+      Data.Do("Import", Data.Command.UnDo_possible, Data.Refresh.Cyclus, new CellIndex(iCyclNr, tage == null ? 0 : (int)tage[1], -1));
       Events.OnPresenterRequest("MessageBox", new SyrevikEventArgs("Import ok", Signal.IMPORT.MsgImp, DialogResult.Ignore));
       Events.OnPresenterRequest(this.GetType().ToString(), new SyrevikEventArgs("Import ready", Syrevik.Utils.Signal.IMPORT.Complete, DialogResult.Ignore));
     }
