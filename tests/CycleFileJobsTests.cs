@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Syrevik.Model;
 using Syrevik.Presenter;
@@ -376,36 +374,23 @@ namespace Syrevik.Tests
         public void ExcelExportFillsTheTemplateWithTheShownCycle()
         {
             string file = Path.Combine(dir, "zyklus.xlsm");
-            string template = Path.Combine(Application.StartupPath, "EndoThermSyrevik.xlsm");
-            bool copied = !File.Exists(template);
-            // the export copies its template from the program's folder: here the test runner's
-            if (copied) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "out", "EndoThermSyrevik.xlsm"), template);
-            try
+            Xlsm.WithTemplate(() => App.Do(() =>
             {
-                App.Do(() =>
-                {
-                    int c = Show(new DateTime(2023, 1, 2), "oral");
-                    Data.CyclDetailsUpdate(c, Data.CyclDetail.Comment, "für Excel");
-                    Data.DayDetailsUpdate(c, 2, Data.DayDetail.SyrevikTemp, 36.55f);
-                    Data.DayDetailsUpdate(c, 2, Data.DayDetail.SyrevikTime, new DateTime(2023, 1, 3, 5, 30, 0));
-                    P.DisplayZyklus(Data.Node(Data.CyclIndex(c), false));
-                    using (FileDialog(file))
-                        App.Form.mnuExcel.PerformClick();
-                });
-            }
-            finally { if (copied) File.Delete(template); }
+                int c = Show(new DateTime(2023, 1, 2), "oral");
+                Data.CyclDetailsUpdate(c, Data.CyclDetail.Comment, "für Excel");
+                Data.DayDetailsUpdate(c, 2, Data.DayDetail.SyrevikTemp, 36.55f);
+                Data.DayDetailsUpdate(c, 2, Data.DayDetail.SyrevikTime, new DateTime(2023, 1, 3, 5, 30, 0));
+                P.DisplayZyklus(Data.Node(Data.CyclIndex(c), false));
+                using (FileDialog(file))
+                    App.Form.mnuExcel.PerformClick();
+            }));
 
-            using (ZipArchive z = ZipFile.OpenRead(file))
-            {
-                string sheet = new StreamReader(z.GetEntry("xl/worksheets/sheet1.xml").Open()).ReadToEnd();
-                string strings = new StreamReader(z.GetEntry("xl/sharedStrings.xml").Open()).ReadToEnd();
-                Func<string, string> cell = r => Regex.Match(sheet, "<c r=\"" + r + "\"[^>]*>\\s*<v>([^<]*)</v>").Groups[1].Value;
-                // row 25 is the Syrevik temperature row, column C its second day
-                Assert.Equal("36.55", cell("C25"));
-                // row 23 the days of the month, Saturday and Sunday with theirs
-                Assert.Equal(new[] { "6", "7", "8" }, new[] { "F23", "G23", "H23" }.Select(cell));
-                Assert.Contains("für Excel", Regex.Matches(strings, "<t>([^<]*)</t>").Cast<Match>().ElementAt(int.Parse(cell("C1"))).Value);
-            }
+            Func<string, string> cell = r => Xlsm.Cell(file, r);
+            // row 25 is the Syrevik temperature row, column C its second day
+            Assert.Equal("36.55", cell("C25"));
+            // row 23 the days of the month, Saturday and Sunday with theirs
+            Assert.Equal(new[] { "6", "7", "8" }, new[] { "F23", "G23", "H23" }.Select(cell));
+            Assert.Contains("für Excel", Xlsm.SharedString(file, cell("C1")));
         }
 
         [Fact]

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Syrevik.Model;
 using Syrevik.Utils;
@@ -21,6 +24,37 @@ namespace Syrevik.Tests
             Data.importXML(Path.Combine(dir, "none.etb"));
             Data.Do("", Data.Command.Read, Data.Refresh.All, null);
             return tv;
+        }
+    }
+
+    /// <summary>The Excel workbook: its template, which the export copies from the program's folder (here the test runner's), and what was written.</summary>
+    static class Xlsm
+    {
+        public static void WithTemplate(Action export)
+        {
+            string template = Path.Combine(Application.StartupPath, "EndoThermSyrevik.xlsm");
+            bool copied = !File.Exists(template);
+            if (copied) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "out", "EndoThermSyrevik.xlsm"), template);
+            try { export(); }
+            finally { if (copied) File.Delete(template); }
+        }
+
+        public static string Part(string file, string name)
+        {
+            using (ZipArchive z = ZipFile.OpenRead(file))
+                return new StreamReader(z.GetEntry(name).Open()).ReadToEnd();
+        }
+
+        /// <summary>the value of a cell of the first sheet, e.g. "C25"</summary>
+        public static string Cell(string file, string r)
+        {
+            return Regex.Match(Part(file, "xl/worksheets/sheet1.xml"), "<c r=\"" + r + "\"[^>]*>\\s*<v>([^<]*)</v>").Groups[1].Value;
+        }
+
+        /// <summary>the shared string of that index</summary>
+        public static string SharedString(string file, string index)
+        {
+            return Regex.Matches(Part(file, "xl/sharedStrings.xml"), "<t>([^<]*)</t>").Cast<Match>().ElementAt(int.Parse(index)).Groups[1].Value;
         }
     }
 
@@ -265,6 +299,30 @@ namespace Syrevik.Tests
                 }
                 Assert.Equal(-1, r.ReadRow(row));
             }
+        }
+
+        [Fact]
+        public void ExcelCellsAndDataSheetGetNumbersWithAPointAndTexts_NoWorkbookStopsTheExport()
+        {
+            string cells = Path.Combine(dir, "cells.xlsm"), sheet = Path.Combine(dir, "sheet.xlsm");
+            DateTime dt = new DateTime(2026, 1, 5, 6, 0, 0);
+            ExcelXML.FileName = null;
+            Assert.Throws<ApplicationException>(() => ExcelXML.InsertIntoCell(1, -22, "Kommentar"));
+            Xlsm.WithTemplate(() =>
+            {
+                ExcelXML.FileName = cells;
+                // B1 and C2 are template cells without a value
+                ExcelXML.InsertIntoCell(0, -23, dt);
+                ExcelXML.InsertIntoCell(1, -22, "Kommentar's");
+                ExcelXML.Save();
+                ExcelXML.FileName = sheet;
+                ExcelXML.Sheet(0, 0, new[] { dt }, new[] { 36.5 }, null);
+                ExcelXML.Save();
+            });
+            Assert.Equal("46027.25", Xlsm.Cell(cells, "B1"));
+            Assert.Equal("Kommentar's", Xlsm.SharedString(cells, Xlsm.Cell(cells, "C2")));
+            Assert.Contains("<c r=\"C2\" t=\"s\">", Xlsm.Part(cells, "xl/worksheets/sheet1.xml"));
+            Assert.Equal("46027.25", Xlsm.Cell(sheet, "A2"));
         }
 
         [Fact]

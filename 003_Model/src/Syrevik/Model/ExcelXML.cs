@@ -149,7 +149,8 @@ namespace Syrevik.Model
     /// <summary>
     /// Writes one value into an existing template cell. A grid cell also gives its ToolTip, and its
     /// Tag or colours select the fill style. Returns false for null or empty input, or when the
-    /// cell does not exist in the sheet.
+    /// cell does not exist in the sheet. Throws ApplicationException when the workbook cannot be
+    /// opened (no file name, or the user cancelled), which ends the export.
     /// </summary>
     public static bool InsertIntoCell(int iSpalte, int iZeile, object oVal)
     {
@@ -166,7 +167,7 @@ namespace Syrevik.Model
       else
         oWert = oVal;
       if (oWert == null) return false;
-      if (xlPackage == null) Open();
+      if (xlPackage == null && !Open()) throw new ApplicationException("Excel file not opened");
       int iSharedStringId = -1;
       try
       {
@@ -283,9 +284,8 @@ namespace Syrevik.Model
         }
         #endregion
 
-        // The sheet cell needs a <v> child for numbers. Strings reach the next step with whatever
-        // vNode already exists.
-        if(vNode==null && (oWert.GetType().ToString() != "System.String"))
+        // The sheet cell needs a <v> child for numbers and for the index of a string.
+        if(vNode==null)
         {
           vNode = docSheet.CreateElement("v", worksheetSchema);
           node.AppendChild(vNode);
@@ -296,7 +296,7 @@ namespace Syrevik.Model
           case "System.String":
             // The lookup runs in docSheet, not in the shared-string document, so it never finds an
             // entry, and a new si is appended on every call.
-            if (node.SelectSingleNode(String.Format("//d:si[d:t='{0}']", oWert),nsManager) == null)
+            if (node.SelectSingleNode(String.Format("//d:si[d:t=concat('{0}','')]", ((string)oWert).Replace("'", "',\"'\",'")),nsManager) == null)
             {
               siNode = docSharedString.CreateElement("si", worksheetSchema);
               sTNode = docSharedString.CreateElement("t", worksheetSchema);
@@ -307,10 +307,11 @@ namespace Syrevik.Model
             // A shared-string index is the zero-based position of the si element in the table.
             iSharedStringId = siNode.SelectNodes("preceding-sibling::d:si", nsManager).Count;
             vNode.InnerText = iSharedStringId.ToString();
+            ((XmlElement)node).SetAttribute("t", "s");
             break;
           // Dates are stored as OLE automation serials, which is the number form Excel uses for
           // dates.
-          case "System.DateTime": { System.DateTime d = (System.DateTime)oWert; vNode.InnerText = d.ToOADate().ToString(); } break;
+          case "System.DateTime": { System.DateTime d = (System.DateTime)oWert; vNode.InnerText = d.ToOADate().ToString(CultureInfo.InvariantCulture); } break;
           case "System.Double": { double d = (double)oWert; vNode.InnerText = d.ToString(iFormat); } break;
           case "System.Int32": { int d = (int)oWert; vNode.InnerText = d.ToString(iFormat); } break;
           case "System.Single": { float d = (float)oWert; vNode.InnerText = d.ToString(iFormat); } break;
@@ -348,7 +349,7 @@ namespace Syrevik.Model
           {
             // '&' and '"' are replaced because the text is spliced into raw XML.
             string e = (string.Format("{0} {1:t}", sEvents[i], times[i])).Replace('&','+');
-            xmlstr += innerXML(ind, -1, e.Replace('"', '\''));
+            xmlstr += innerXML(ind, -1, System.Security.SecurityElement.Escape(e.Replace('"', '\'')));
           }
           ind++;
         }
@@ -359,7 +360,7 @@ namespace Syrevik.Model
           xmlLabels.InnerXml = xmlstr;
           return true;
         }
-        xmlLabels.InnerXml = xmlstr + @"<c:delete val=""1""/><c:txPr><a:bodyPr rot=""-5400000"" vert=""horz""/><a:lstStyle/><a:p><a:pPr><a:defRPr baseline=""0""><a:solidFill><a:srgbClr val=""C00000""/></a:solidFill></a:defRPr></a:pPr><a:endParaRPr lang=""{3}""/></a:p></c:txPr><c:dLblPos val=""t""/>";
+        xmlLabels.InnerXml = xmlstr + @"<c:delete val=""1""/><c:txPr><a:bodyPr rot=""-5400000"" vert=""horz""/><a:lstStyle/><a:p><a:pPr><a:defRPr baseline=""0""><a:solidFill><a:srgbClr val=""C00000""/></a:solidFill></a:defRPr></a:pPr><a:endParaRPr lang=""" + CultureInfo.CurrentCulture.Name + @"""/></a:p></c:txPr><c:dLblPos val=""t""/>";
       }
       catch (Exception ex) { Tracing.Write(TracingLevel.ERR, "ExelXML:Chart: ", ex); }
       return true;
@@ -404,7 +405,7 @@ namespace Syrevik.Model
       innerXml += idx.ToString();
       innerXml += @"""/>";
       innerXml += @"<c:layout><c:manualLayout><c:x val=""-1.5413276465441819E-2""/><c:y val=""";
-      innerXml += y.ToString();
+      innerXml += y.ToString(CultureInfo.InvariantCulture);
       innerXml += @"""/></c:manualLayout></c:layout>";
       innerXml += @"<c:tx><c:rich><a:bodyPr/><a:lstStyle/><a:p><a:r><a:rPr lang=""";
       innerXml += CultureInfo.CurrentCulture.Name;
@@ -427,11 +428,11 @@ namespace Syrevik.Model
       string c2 = @"<c r=""C{0}"" s=""14"" t=""s""><v>1</v></c>";
       if (double.IsNaN(dcol2))
       {
-        innerXml = string.Format(@"<row r=""{0}"" spans=""1:4"">"+c0+c1+c2+"</row>", ind, dTimes.ToString(), dCol1.ToString(iFormat));
+        innerXml = string.Format(@"<row r=""{0}"" spans=""1:4"">"+c0+c1+c2+"</row>", ind, dTimes.ToString(CultureInfo.InvariantCulture), dCol1.ToString(iFormat));
         return innerXml;
       }
       string c3 = @"<c r=""D{0}"" s=""9""><v>{3}</v></c>";
-      innerXml = string.Format(@"<row r=""{0}"" spans=""1:4"">"+c0+c1+c2+c3+"</row>",ind, dTimes.ToString(), dCol1.ToString(iFormat), dcol2.ToString(iFormat));
+      innerXml = string.Format(@"<row r=""{0}"" spans=""1:4"">"+c0+c1+c2+c3+"</row>",ind, dTimes.ToString(CultureInfo.InvariantCulture), dCol1.ToString(iFormat), dcol2.ToString(iFormat));
       return innerXml;
     }
   }
