@@ -89,10 +89,9 @@ namespace Syrevik.Tests
             Assert.Equal(36.95f, float.Parse(again.Days["2026-03-04"]["form_temperatur"], CultureInfo.CurrentCulture));
         }
 
-        [Fact]
-        public void AWrongPasswordGetsTheRefusalAndPostsNothing()
+        /// <summary>runs the export; the titles of the boxes it showed</summary>
+        static List<string> Export()
         {
-            SaveLogin("anna", "falsch");
             var shown = new List<string>();
             using (var closer = new Timer { Interval = 200 })
             {
@@ -108,9 +107,24 @@ namespace Syrevik.Tests
                 closer.Start();
                 new ExportNFP().Kurvenreich();
             }
+            return shown;
+        }
 
-            Assert.Equal(new[] { "TalvoVik Syrevik NFP-Input Error" }, shown);
+        [Fact]
+        public void AWrongPasswordGetsTheRefusalAndPostsNothing()
+        {
+            SaveLogin("anna", "falsch");
+            Assert.Equal(new[] { "TalvoVik Syrevik NFP-Input Error" }, Export());
             Assert.Empty(forum.CyclesOf("anna"));
+        }
+
+        [Fact]
+        public void ACookieThatALaterPageSetsKeepsTheSessionOfTheLogin()
+        {
+            SaveLogin("anna", "geheim");
+            forum.PageCookie = "kurvenreich_ansicht";
+            Assert.Empty(Export());
+            Assert.Equal(3, Assert.Single(forum.CyclesOf("anna")).Days.Count);
         }
     }
 }

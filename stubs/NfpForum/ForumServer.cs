@@ -52,6 +52,9 @@ namespace NfpForum
         /// <summary>request lines are written here when set</summary>
         public TextWriter Log;
 
+        /// <summary>when set, each Kurvenreich page also sets a cookie of this name, as a forum page may after the login</summary>
+        public string PageCookie;
+
         public void AddUser(string name, string password)
         {
             lock (sync) users[name] = password;
@@ -123,7 +126,10 @@ namespace NfpForum
                 if (path.EndsWith("/ucp.php") && req.HttpMethod == "POST")
                     html = Login(form, ctx.Response, ref user);
                 else if (path.EndsWith("/kurvenreich/index.html") || path.EndsWith("/kurvenreich/"))
+                {
                     html = user == null ? LoginRequest("Du musst angemeldet sein, um Kurvenreich zu benutzen.") : Kurvenreich(user, form);
+                    if (PageCookie != null) ctx.Response.Cookies.Add(new Cookie(PageCookie, Guid.NewGuid().ToString("N"), "/"));
+                }
                 else if (path == "/" || path.EndsWith("/index.php") || path.EndsWith("/ucp.php"))
                     html = user == null ? LoginRequest("") : Page("NFP-Forum", "<p>Angemeldet als " + Enc(user) + ". <a href=\"kurvenreich/index.html\">Kurvenreich</a></p>");
                 else

@@ -71,6 +71,9 @@ namespace Syrevik.Model
             catch (Exception ex)
             {
                 Syrevik.Utils.Tracing.Write(Syrevik.Utils.TracingLevel.ERROR, "NFP-Login", ex);
+                MessageBox.Show("Fehler: Anmeldung beim NFP-Forum fehlgeschlagen. Daten werden nicht eingetragen\n" + ex.Message, "TalvoVik Syrevik NFP-Input Error",
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             try
             {
@@ -295,6 +298,7 @@ namespace Syrevik.Model
                     string[] aText = sText.Split('£');
                     tb.Rtf = aText[0];
                     postParametersAdd("form_notizen", tb.Text);
+                    tb.Dispose();
                 }
                 else
                 {
@@ -428,11 +432,10 @@ namespace Syrevik.Model
             //close the stream reader
             sr.Close();
 
-            //if there were any cookies set, reset the CookieContainer and re-add them,
-            //because adding cookies to a collection that already has them throws an exception
+            //if there were any cookies set, add them to the CookieContainer (a cookie of the same
+            //name replaces the old one), so the session cookies of the login stay
             if (response.Cookies.Count > 0)
             {
-                cookies = new CookieContainer();
                 Uri uri = new Uri(URL);
                 //add each cookie to the cookie container
                 foreach (Cookie cookie in response.Cookies)
