@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Syrevik.Model;
 using Syrevik.Utils;
@@ -21,6 +24,37 @@ namespace Syrevik.Tests
             Data.importXML(Path.Combine(dir, "none.etb"));
             Data.Do("", Data.Command.Read, Data.Refresh.All, null);
             return tv;
+        }
+    }
+
+    /// <summary>The Excel workbook: its template, which the export copies from the program's folder (here the test runner's), and what was written.</summary>
+    static class Xlsm
+    {
+        public static void WithTemplate(Action export)
+        {
+            string template = Path.Combine(Application.StartupPath, "EndoThermSyrevik.xlsm");
+            bool copied = !File.Exists(template);
+            if (copied) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "out", "EndoThermSyrevik.xlsm"), template);
+            try { export(); }
+            finally { if (copied) File.Delete(template); }
+        }
+
+        public static string Part(string file, string name)
+        {
+            using (ZipArchive z = ZipFile.OpenRead(file))
+                return new StreamReader(z.GetEntry(name).Open()).ReadToEnd();
+        }
+
+        /// <summary>the value of a cell of the first sheet, e.g. "C25"</summary>
+        public static string Cell(string file, string r)
+        {
+            return Regex.Match(Part(file, "xl/worksheets/sheet1.xml"), "<c r=\"" + r + "\"[^>]*>\\s*<v>([^<]*)</v>").Groups[1].Value;
+        }
+
+        /// <summary>the shared string of that index</summary>
+        public static string SharedString(string file, string index)
+        {
+            return Regex.Matches(Part(file, "xl/sharedStrings.xml"), "<t>([^<]*)</t>").Cast<Match>().ElementAt(int.Parse(index)).Groups[1].Value;
         }
     }
 
@@ -232,6 +266,63 @@ namespace Syrevik.Tests
             Assert.Contains((Enum)Signal.IMPORT.Ignore_TagNr, signals);
             Assert.Equal(1, Data.CyclCount);
             Assert.Equal(37f, Data.DayDetailsGet(0, 1)[(int)Data.DayDetail.WakeTemp]);
+        }
+
+        [Fact]
+        public void ImportOfAFileWithoutDaysAndOfAnUnreadableTenthColumnEndsWithItsMessages()
+        {
+            List<Enum> signals = RunImport(Csv(), new Dictionary<Signal.IMPORT, DialogResult>());
+            Assert.Contains((Enum)Signal.IMPORT.Finish, signals);
+            Assert.Equal(1, Data.CyclCount);
+            Assert.Equal(0, Data.DayCount(0));
+
+            signals = RunImport(Csv("1,05.01.2026,06:30,\"36,45\",0,,0,0,0,x", "2,06.01.2026,06:30,\"36,50\",0,,0,0,0,1"), new Dictionary<Signal.IMPORT, DialogResult>());
+            Assert.Contains((Enum)Signal.IMPORT.Finish, signals);
+            Assert.Null(Data.DayDetailsGet(0, 1)[(int)Data.DayDetail.Sex]);
+            Assert.Equal((long)Data.GV.ggv, Data.DayDetailsGet(0, 2)[(int)Data.DayDetail.Sex]);
+        }
+
+        [Fact]
+        public void CsvRowsComeBackAsWritten_AnEmptyLastFieldAndALineBreakIncluded()
+        {
+            string file = Path.Combine(dir, "rows.csv");
+            CsvRow[] rows = { new CsvRow { "1", "36,45", "" }, new CsvRow { "Notiz\nzweite Zeile", "\"x\"" }, new CsvRow { "", "" } };
+            using (CsvFileWriter w = new CsvFileWriter(file))
+                foreach (CsvRow r in rows) w.WriteRow(r);
+            CsvRow row = new CsvRow();
+            using (CsvFileReader r = new CsvFileReader(file))
+            {
+                foreach (CsvRow written in rows)
+                {
+                    Assert.Equal(written.Count, r.ReadRow(row));
+                    Assert.Equal(written, row);
+                }
+                Assert.Equal(-1, r.ReadRow(row));
+            }
+        }
+
+        [Fact]
+        public void ExcelCellsAndDataSheetGetNumbersWithAPointAndTexts_NoWorkbookStopsTheExport()
+        {
+            string cells = Path.Combine(dir, "cells.xlsm"), sheet = Path.Combine(dir, "sheet.xlsm");
+            DateTime dt = new DateTime(2026, 1, 5, 6, 0, 0);
+            ExcelXML.FileName = null;
+            Assert.Throws<ApplicationException>(() => ExcelXML.InsertIntoCell(1, -22, "Kommentar"));
+            Xlsm.WithTemplate(() =>
+            {
+                ExcelXML.FileName = cells;
+                // B1 and C2 are template cells without a value
+                ExcelXML.InsertIntoCell(0, -23, dt);
+                ExcelXML.InsertIntoCell(1, -22, "Kommentar's");
+                ExcelXML.Save();
+                ExcelXML.FileName = sheet;
+                ExcelXML.Sheet(0, 0, new[] { dt }, new[] { 36.5 }, null);
+                ExcelXML.Save();
+            });
+            Assert.Equal("46027.25", Xlsm.Cell(cells, "B1"));
+            Assert.Equal("Kommentar's", Xlsm.SharedString(cells, Xlsm.Cell(cells, "C2")));
+            Assert.Contains("<c r=\"C2\" t=\"s\">", Xlsm.Part(cells, "xl/worksheets/sheet1.xml"));
+            Assert.Equal("46027.25", Xlsm.Cell(sheet, "A2"));
         }
 
         [Fact]
