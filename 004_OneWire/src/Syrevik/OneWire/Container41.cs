@@ -113,8 +113,7 @@ namespace Syrevik.OneWire
         }
         public void OpenDevice(byte[] PasswordRD, byte[] PasswordWR)
         {
-            // The two passwords are passed to the three-argument overload in swapped order.
-            OpenDevice(PasswordWR, PasswordRD, false);
+            OpenDevice(PasswordRD, PasswordWR, false);
         }
         public bool OpenDevice(bool BaBo)
         {
@@ -374,13 +373,14 @@ namespace Syrevik.OneWire
         /// </summary>
         public void ApplyChanges()
         {
-            // Pages 0..16 are written. Flags stay set after writing, so later calls rewrite those
-            // pages again.
+            // Pages 0..16 are written. A page's flag is cleared once it is written, so later calls
+            // do not rewrite it.
             for (int i = 0; i < 17; i++)
             {
                 if (mabPage[i])
                 {
                     WriteMem(mabytScratchBuffer, i);
+                    mabPage[i] = false;
                 }
             }
 
@@ -1754,8 +1754,9 @@ namespace Syrevik.OneWire
                         DebugHandle(System.DateTime.Now.ToString() + "\tReadMemPage:" + ex.StackTrace,ex);
                     }
                     // On a CRC mismatch the read restarts with a full reset and match at the
-                    // failing page, so the pages already read are not fetched again. Only the
-                    // first-page retry is bounded by Failcount; this path retries with no limit.
+                    // failing page, so the pages already read are not fetched again. The failing
+                    // page is then the first page, whose retries Failcount bounds, so each restart
+                    // gets at least one page further.
                     if (readbuff[33] * 256 + readbuff[32] != (ushort)((CRC16.compute(readbuff, 0, 32)) ^ 0xffff))
                     { 
                         Page = Start;
@@ -1776,11 +1777,11 @@ namespace Syrevik.OneWire
                      DebugHandle(System.DateTime.Now.ToString() + "\tReadMemPage(" + Start.ToString() + "): " + ex.Message,ex);
                 }
             }
-            catch (iButtonException ex) { throw new iButtonException(ex.ErrCode, ex.Message); }
+            catch (iButtonException ex) { bRunningReadMemPage = false; throw new iButtonException(ex.ErrCode, ex.Message); }
             catch { }
-            // The flag is also cleared after a swallowed exception, so a failed read does not
-            // block later reads. It is not cleared on the bBaBo early return or when an
-            // iButtonException is rethrown.
+            // The flag is also cleared after a swallowed exception or before an iButtonException
+            // is rethrown, so a failed read does not block later reads. It is not cleared on the
+            // bBaBo early return.
             bRunningReadMemPage = false;
 
             if (bReadErrors)
@@ -1976,9 +1977,14 @@ namespace Syrevik.OneWire
             }
 
             // Prüfe, ob die Daten im Adapterspeicher identisch mit den Gewünschten sind!
+            // A mismatch counts as a failed try as well; after five the write fails.
             for (int i = 0; i < 32; i++)
                 if (buffer[i + 13] != DataBlock[i+32*Page])
+                {
+                    if (++cnt > 4)
+                        throw new iButtonException(iButtonError.Write_ScratchPad_PF1, "Write to ScratchPad failed (data read back differs)");
                     goto Beginn;
+                }
 
             // COPY_SCRATCH_PAD
             buffer[9] = 0x99;	// Kommando COPY_SCRATCH_PAD	
