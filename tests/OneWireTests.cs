@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Syrevik.Tests
 {
-    /// <summary>Container41 on the stand-in of the 1-Wire adapter API: offline decoding, no adapter, the adapter code check.</summary>
+    /// <summary>Container41 on the stand-in of the 1-Wire adapter API: offline decoding, status, alarm flags, no adapter, the adapter code check.</summary>
     public class OneWireTests
     {
         public OneWireTests() { TestDirs.Use(); }
@@ -62,6 +62,31 @@ namespace Syrevik.Tests
             Assert.Equal(4095, temps.Length);
             Assert.Equal(button.DecodeTemperature(4), temps[0]);
             Assert.Equal(button.DecodeTemperature(3), temps[4094]);
+        }
+
+        [Fact]
+        public void TheStatusOfAMinuteMissionShowsItsInterval()
+        {
+            byte[] map = MakeMap(5, 15, new DateTime(2024, 3, 17, 6, 45, 30), k => 36.5);
+            map[533] = 0x02;   // mission in progress, EHSS off: the rate is in minutes
+            Container41 button = new Container41();
+            button.MemoryMap = map;
+            button.OpenDevice(true);
+
+            Assert.Contains("00:15:00", button.StatusMsg);
+        }
+
+        [Fact]
+        public void TheAlarmFlagsAreReadFromTheirOwnBits()
+        {
+            Container41 button = new Container41();
+            button.MemoryMap[532] = 0x01;
+            Assert.True(button.TLF);
+            Assert.False(button.THF);
+
+            button.MemoryMap[532] = 0x02;
+            Assert.True(button.THF);
+            Assert.False(button.TLF);
         }
 
         [Fact]

@@ -722,9 +722,9 @@ namespace Syrevik.OneWire
                     // A timestamp that cannot be parsed gives MaxValue, which means the mission
                     // has not logged yet and the delayed start is shown instead.
                     if(this.MissionTimeStamp>new DateTime(3000, 1, 1))
-                        s += string.Format(RM.Msg(RM.Text.MRTodo, DateTime.Now.AddMinutes(StartDelay), new TimeSpan((EHSS ? 10000000L : 600000000L) * SampleRate)));
+                        s += string.Format(RM.Msg(RM.Text.MRTodo, DateTime.Now.AddMinutes(StartDelay), new TimeSpan(10000000L * SampleRate)));
                     else
-                        s += RM.Msg(RM.Text.MR, MissionTimeStamp, new TimeSpan((EHSS ? 10000000L : 600000000L) * SampleRate), MissionSampleCounter);
+                        s += RM.Msg(RM.Text.MR, MissionTimeStamp, new TimeSpan(10000000L * SampleRate), MissionSampleCounter);
                 }
                 else
                 {
@@ -1376,16 +1376,16 @@ namespace Syrevik.OneWire
 		/// </summary>
 		public bool TLF
 		{
-			get{return ((mabytMemoryMap[532] & 0x04) != 0);}
-			set{WriteMem(BitMatch(532, 2, value), 532);}
+			get{return ((mabytMemoryMap[532] & 0x01) != 0);}
+			set{WriteMem(BitMatch(532, 0, value), 532);}
 		}
         /// <summary>
         /// Überprüft das "Sensor über Alarmschwelle" Bit(THF) in der Speicherkarte
         /// </summary>
 		public bool THF
 		{
-			get{return ((mabytMemoryMap[532] & 0x80) != 0);}
-			set{WriteMem(BitMatch(532, 7, value), 532);}
+			get{return ((mabytMemoryMap[532] & 0x02) != 0);}
+			set{WriteMem(BitMatch(532, 1, value), 532);}
 		}
         /// <summary>
         /// Überprüft den Batteriestatus based on results of a measurement just made
