@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Syrevik.Tests
 {
-    /// <summary>Container41 on the stand-in of the 1-Wire adapter API: offline decoding, status, alarm flags, no adapter, the adapter code check.</summary>
+    /// <summary>Container41 on the stand-in of the 1-Wire adapter API: offline decoding, status, alarm flags, clock difference, no adapter, the adapter code check.</summary>
     public class OneWireTests
     {
         public OneWireTests() { TestDirs.Use(); }
@@ -87,6 +87,23 @@ namespace Syrevik.Tests
             button.MemoryMap[532] = 0x02;
             Assert.True(button.THF);
             Assert.False(button.TLF);
+        }
+
+        /// <summary>no time server answers here, so the reference is the local clock</summary>
+        [Fact]
+        public void AClockAnHourOffEitherWayIsCorrectedByThatHour()
+        {
+            foreach (int hours in new[] { -1, 1 })
+            {
+                byte[] map = MakeMap(5, 15, DateTime.Now.AddHours(hours), k => 36.5);
+                Array.Copy(map, 537, map, 512, 6);   // the clock reads the same as the stamp
+                map[530] = 0x01;                     // oscillator on
+                Container41 button = new Container41();
+                button.MemoryMap = map;
+                button.OpenDevice(true);
+
+                Assert.InRange(button.ClockDifference.TotalSeconds, -60, 60);
+            }
         }
 
         [Fact]

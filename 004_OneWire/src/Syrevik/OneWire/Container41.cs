@@ -602,9 +602,9 @@ namespace Syrevik.OneWire
                 DateTime Now = getNistTime();
                 Tracing.Write(TracingLevel.INFO, string.Format("Nist-TIme: {0}", Now.ToLongTimeString()));
 
-                // If every time server fails, getNistTime returns UTC, never MinValue, so this
-                // branch only runs if that behavior changes. The extra second makes up for the
-                // delay before the mission starts.
+                // If every time server fails, getNistTime returns the local clock, never MinValue,
+                // so this branch only runs if that behavior changes. The extra second makes up for
+                // the delay before the mission starts.
                 if (Now == DateTime.MinValue)
                 {
                     Now = DateTime.Now;
@@ -1133,9 +1133,8 @@ namespace Syrevik.OneWire
                     catch { }
                 }
             }
-            // The fallback is the local clock in UTC, while a successful reply is converted to
-            // local time.
-            return DateTime.Now.ToUniversalTime();
+            // The fallback is the local clock, in local time like a successful reply.
+            return DateTime.Now;
 		}
         public TimeSpan ClockDifference
         {
@@ -1143,9 +1142,10 @@ namespace Syrevik.OneWire
             {
                 DateTime c_rtc=getRTC();
                 TimeSpan span = getNistTime() - c_rtc;
-                // TimeSpan.Add returns a new value, so these two lines leave span unchanged.
-                if(span.TotalSeconds>3000)span.Add(TimeSpan.FromSeconds(-3600));
-                if(span.TotalSeconds < 3000)span.Add(TimeSpan.FromSeconds(3600));
+                // A difference of about an hour either way is taken as a clock an hour off and
+                // corrected by that hour.
+                if(span.TotalSeconds>3000)span = span.Add(TimeSpan.FromSeconds(-3600));
+                if(span.TotalSeconds < -3000)span = span.Add(TimeSpan.FromSeconds(3600));
                 return span;
             }
         }
