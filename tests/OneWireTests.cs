@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Syrevik.Tests
 {
-    /// <summary>Container41 on the stand-in of the 1-Wire adapter API: offline decoding, status, alarm flags, clock difference, no adapter, the adapter code check.</summary>
+    /// <summary>Container41 on the stand-in of the 1-Wire adapter API: offline decoding, status, alarm flags, clock difference, no adapter, a failed write, the adapter code check.</summary>
     public class OneWireTests
     {
         public OneWireTests() { TestDirs.Use(); }
@@ -104,6 +104,13 @@ namespace Syrevik.Tests
 
                 Assert.InRange(button.ClockDifference.TotalSeconds, -60, 60);
             }
+        }
+
+        [Fact]
+        public void ANameThatCannotBeWrittenFailsItsSetter()
+        {
+            Container41 button = new Container41();
+            Assert.Throws<iButtonException>(() => button.SampleName = "Messstelle 1");
         }
 
         [Fact]

@@ -1498,6 +1498,7 @@ namespace Syrevik.OneWire
             {
                 string sOut = DateTime.Now.ToString() + '\t' + DateTime.Now.ToString() + "\tSetWriteBuffer " + ex.Message;
                 Tracing.Write(TracingLevel.ERROR, sOut);
+                throw;
             }
 
         }
