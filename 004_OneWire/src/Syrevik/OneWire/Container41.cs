@@ -113,8 +113,7 @@ namespace Syrevik.OneWire
         }
         public void OpenDevice(byte[] PasswordRD, byte[] PasswordWR)
         {
-            // The two passwords are passed to the three-argument overload in swapped order.
-            OpenDevice(PasswordWR, PasswordRD, false);
+            OpenDevice(PasswordRD, PasswordWR, false);
         }
         public bool OpenDevice(bool BaBo)
         {
@@ -374,13 +373,14 @@ namespace Syrevik.OneWire
         /// </summary>
         public void ApplyChanges()
         {
-            // Pages 0..16 are written. Flags stay set after writing, so later calls rewrite those
-            // pages again.
+            // Pages 0..16 are written. A page's flag is cleared once it is written, so later calls
+            // do not rewrite it.
             for (int i = 0; i < 17; i++)
             {
                 if (mabPage[i])
                 {
                     WriteMem(mabytScratchBuffer, i);
+                    mabPage[i] = false;
                 }
             }
 
@@ -602,9 +602,9 @@ namespace Syrevik.OneWire
                 DateTime Now = getNistTime();
                 Tracing.Write(TracingLevel.INFO, string.Format("Nist-TIme: {0}", Now.ToLongTimeString()));
 
-                // If every time server fails, getNistTime returns UTC, never MinValue, so this
-                // branch only runs if that behavior changes. The extra second makes up for the
-                // delay before the mission starts.
+                // If every time server fails, getNistTime returns the local clock, never MinValue,
+                // so this branch only runs if that behavior changes. The extra second makes up for
+                // the delay before the mission starts.
                 if (Now == DateTime.MinValue)
                 {
                     Now = DateTime.Now;
@@ -722,9 +722,9 @@ namespace Syrevik.OneWire
                     // A timestamp that cannot be parsed gives MaxValue, which means the mission
                     // has not logged yet and the delayed start is shown instead.
                     if(this.MissionTimeStamp>new DateTime(3000, 1, 1))
-                        s += string.Format(RM.Msg(RM.Text.MRTodo, DateTime.Now.AddMinutes(StartDelay), new TimeSpan((EHSS ? 10000000L : 600000000L) * SampleRate)));
+                        s += string.Format(RM.Msg(RM.Text.MRTodo, DateTime.Now.AddMinutes(StartDelay), new TimeSpan(10000000L * SampleRate)));
                     else
-                        s += RM.Msg(RM.Text.MR, MissionTimeStamp, new TimeSpan((EHSS ? 10000000L : 600000000L) * SampleRate), MissionSampleCounter);
+                        s += RM.Msg(RM.Text.MR, MissionTimeStamp, new TimeSpan(10000000L * SampleRate), MissionSampleCounter);
                 }
                 else
                 {
@@ -1133,9 +1133,8 @@ namespace Syrevik.OneWire
                     catch { }
                 }
             }
-            // The fallback is the local clock in UTC, while a successful reply is converted to
-            // local time.
-            return DateTime.Now.ToUniversalTime();
+            // The fallback is the local clock, in local time like a successful reply.
+            return DateTime.Now;
 		}
         public TimeSpan ClockDifference
         {
@@ -1143,9 +1142,10 @@ namespace Syrevik.OneWire
             {
                 DateTime c_rtc=getRTC();
                 TimeSpan span = getNistTime() - c_rtc;
-                // TimeSpan.Add returns a new value, so these two lines leave span unchanged.
-                if(span.TotalSeconds>3000)span.Add(TimeSpan.FromSeconds(-3600));
-                if(span.TotalSeconds < 3000)span.Add(TimeSpan.FromSeconds(3600));
+                // A difference of about an hour either way is taken as a clock an hour off and
+                // corrected by that hour.
+                if(span.TotalSeconds>3000)span = span.Add(TimeSpan.FromSeconds(-3600));
+                if(span.TotalSeconds < -3000)span = span.Add(TimeSpan.FromSeconds(3600));
                 return span;
             }
         }
@@ -1376,16 +1376,16 @@ namespace Syrevik.OneWire
 		/// </summary>
 		public bool TLF
 		{
-			get{return ((mabytMemoryMap[532] & 0x04) != 0);}
-			set{WriteMem(BitMatch(532, 2, value), 532);}
+			get{return ((mabytMemoryMap[532] & 0x01) != 0);}
+			set{WriteMem(BitMatch(532, 0, value), 532);}
 		}
         /// <summary>
         /// Überprüft das "Sensor über Alarmschwelle" Bit(THF) in der Speicherkarte
         /// </summary>
 		public bool THF
 		{
-			get{return ((mabytMemoryMap[532] & 0x80) != 0);}
-			set{WriteMem(BitMatch(532, 7, value), 532);}
+			get{return ((mabytMemoryMap[532] & 0x02) != 0);}
+			set{WriteMem(BitMatch(532, 1, value), 532);}
 		}
         /// <summary>
         /// Überprüft den Batteriestatus based on results of a measurement just made
@@ -1498,6 +1498,7 @@ namespace Syrevik.OneWire
             {
                 string sOut = DateTime.Now.ToString() + '\t' + DateTime.Now.ToString() + "\tSetWriteBuffer " + ex.Message;
                 Tracing.Write(TracingLevel.ERROR, sOut);
+                throw;
             }
 
         }
@@ -1754,8 +1755,9 @@ namespace Syrevik.OneWire
                         DebugHandle(System.DateTime.Now.ToString() + "\tReadMemPage:" + ex.StackTrace,ex);
                     }
                     // On a CRC mismatch the read restarts with a full reset and match at the
-                    // failing page, so the pages already read are not fetched again. Only the
-                    // first-page retry is bounded by Failcount; this path retries with no limit.
+                    // failing page, so the pages already read are not fetched again. The failing
+                    // page is then the first page, whose retries Failcount bounds, so each restart
+                    // gets at least one page further.
                     if (readbuff[33] * 256 + readbuff[32] != (ushort)((CRC16.compute(readbuff, 0, 32)) ^ 0xffff))
                     { 
                         Page = Start;
@@ -1776,11 +1778,11 @@ namespace Syrevik.OneWire
                      DebugHandle(System.DateTime.Now.ToString() + "\tReadMemPage(" + Start.ToString() + "): " + ex.Message,ex);
                 }
             }
-            catch (iButtonException ex) { throw new iButtonException(ex.ErrCode, ex.Message); }
+            catch (iButtonException ex) { bRunningReadMemPage = false; throw new iButtonException(ex.ErrCode, ex.Message); }
             catch { }
-            // The flag is also cleared after a swallowed exception, so a failed read does not
-            // block later reads. It is not cleared on the bBaBo early return or when an
-            // iButtonException is rethrown.
+            // The flag is also cleared after a swallowed exception or before an iButtonException
+            // is rethrown, so a failed read does not block later reads. It is not cleared on the
+            // bBaBo early return.
             bRunningReadMemPage = false;
 
             if (bReadErrors)
@@ -1976,9 +1978,14 @@ namespace Syrevik.OneWire
             }
 
             // Prüfe, ob die Daten im Adapterspeicher identisch mit den Gewünschten sind!
+            // A mismatch counts as a failed try as well; after five the write fails.
             for (int i = 0; i < 32; i++)
                 if (buffer[i + 13] != DataBlock[i+32*Page])
+                {
+                    if (++cnt > 4)
+                        throw new iButtonException(iButtonError.Write_ScratchPad_PF1, "Write to ScratchPad failed (data read back differs)");
                     goto Beginn;
+                }
 
             // COPY_SCRATCH_PAD
             buffer[9] = 0x99;	// Kommando COPY_SCRATCH_PAD	
