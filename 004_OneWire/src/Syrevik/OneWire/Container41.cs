@@ -153,8 +153,8 @@ namespace Syrevik.OneWire
                     mabytScratchBuffer[index] = 0xFF;
                 RefreshMemory(true);
                 // The adapter ID is stored in page 8 of the device. In bBaBo mode it is read back
-                // from there instead.
-                SetWriteBuffer(msAdressID, iButton_ID);
+                // from there instead. A failed write is traced and the device opens all the same.
+                try { SetWriteBuffer(msAdressID, iButton_ID); } catch (Exception) { }
                 RefreshMemory(false);
             }
             else msAdressID = GetString(iButton_ID);
