@@ -323,7 +323,7 @@ namespace Syrevik.Tests
         [Fact]
         public void TemperatureFileImportPutsEachNightsLowestAndMeasuringTimeValueOnItsDay()
         {
-            string file = Path.Combine(dir, "temps.txt"), csv = Path.Combine(dir, "temps.csv");
+            string file = Path.Combine(dir, "temps.txt");
             // a line with a bad temperature, skipped with OK, before the nights
             List<string> lines = new List<string> { "\tTalvoVik Syrevik\t\tde-DE", "02.11.2025 22:30:00\t36,x0" };
             foreach (int night in new[] { 3, 4 })
@@ -356,16 +356,31 @@ namespace Syrevik.Tests
                 using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
                     App.Form.mnuFileImport.PerformClick();
                 Assert.Null(Data.DayDetailsGet(c, 2)[(int)Data.DayDetail.MorningTemp]);
+            });
+        }
 
-                // the logger's .csv as the export writes it under a German culture: 20 lines, then dates with dots
-                lines = Enumerable.Repeat("", 20).ToList();
-                for (DateTime t = new DateTime(2025, 11, 4, 23, 0, 0); t <= new DateTime(2025, 11, 5, 8, 0, 0); t = t.AddMinutes(30))
-                    lines.Add(t.ToString("dd.MM.yyyy HH:mm:ss") + ",C," + (t.Hour == 3 && t.Minute == 30 ? "36,350" : "36,600"));
-                File.WriteAllLines(csv, lines);
-                using (FileDialog(csv))
+        [Fact]
+        public void LoggerCsvExportIsReadBackByTheImport_ACancelledExportWritesNothing()
+        {
+            string file = Path.Combine(dir, "logger.csv"), copy = Path.Combine(dir, "logger copy.csv");
+            App.Do(() =>
+            {
+                int c = Show(new DateTime(2025, 6, 2), "TalvoVik Syrevik");
+                // a night every 15 minutes from 23:00, its lowest reading at 03:30
+                P.miButton.MemoryMap = OneWireTests.MakeMap(37, 15, new DateTime(2025, 6, 3, 23, 0, 0), k => k == 18 ? 36.25 : 36.6);
+                P.miButton.OpenDevice(true);
+                using (FileDialog(file))
+                    P.frmStatusTemps.mnuFileExport.PerformClick();
+                File.Move(file, copy);
+                using (CancelDialog())
+                    P.frmStatusTemps.mnuFileExport.PerformClick();
+                Assert.False(File.Exists(file));
+
+                // written under a German culture, its dates have dots
+                using (FileDialog(copy))
                 using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
-                    App.Form.mnuFileImport.PerformClick();
-                Assert.Equal(36.35f, Data.DayDetailsGet(c, 4)[(int)Data.DayDetail.MorningTemp]);
+                    P.frmStatusTemps.mnuFileImport.PerformClick();
+                Assert.Equal(36.25f, Data.DayDetailsGet(c, 3)[(int)Data.DayDetail.MorningTemp]);
             });
         }
 

@@ -10,7 +10,7 @@ namespace Syrevik.Tests
         public OneWireTests() { TestDirs.Use(); }
 
         /// <summary>a DS1922L map logging 16 bit: (temperature + 41) * 512 per sample, high byte first</summary>
-        static byte[] MakeMap(int samples, int rateMinutes, DateTime stamp, Func<int, double> temp)
+        internal static byte[] MakeMap(int samples, int rateMinutes, DateTime stamp, Func<int, double> temp)
         {
             byte[] map = new byte[1024 * 12];
             for (int i = 0; i < "TalvoVik Syrevik".Length; i++) map[2 * 32 + i] = (byte)"TalvoVik Syrevik"[i];
