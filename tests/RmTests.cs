@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Syrevik.Tests
 {
-    /// <summary>RM.Msg: the embedded texts of 007_Utils, RM's formatting branches and the texts other code parses.</summary>
+    /// <summary>RM.Msg: the embedded texts of Syrevik.Utils, RM's formatting branches and the texts other code parses.</summary>
     public class RmTests
     {
         static readonly string NL = Environment.NewLine;
