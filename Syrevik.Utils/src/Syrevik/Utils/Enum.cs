@@ -18,7 +18,7 @@ namespace Syrevik.Utils
         public enum IPC
         { 
             /// <summary>
-            /// Values 4001 and 4002 are unused; P3_Svr_OK is pinned to 4003 and P4_Clnt_OK through
+            /// Values 4001 and 4002 are Usb_noent and InitDownload; P3_Svr_OK is pinned to 4003 and P4_Clnt_OK through
             /// P17 count on from it (4004 to 4017).
             /// </summary>
             P0_Ok = MODUL_IPC,
@@ -87,8 +87,8 @@ namespace Syrevik.Utils
         public enum PRESENTER 
         { 
             /// <summary>
-            /// Description strings appear to be lookup keys rather than display text; renaming one
-            /// breaks whatever resolves it.
+            /// The Description strings are what the Presenter traces for a signal (Globals.GetDescription);
+            /// a member without one is traced by its name.
             /// </summary>
             [Description("SIGNAL_PRESENTER_OK")]
             OK = MODUL_PRESENTER, 
