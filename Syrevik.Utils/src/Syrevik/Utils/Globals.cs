@@ -149,7 +149,7 @@ namespace Syrevik.Utils
             lastElement = White
         }
         /// <summary>the roots of tvMaster: settings and calendar</summary>
-        public enum Rooty { root1 = 0, root3 = 1 }
+        public enum TreeRoot { Settings = 0, Calendar = 1 }
         /// <summary>
         /// mucus symbols of the NFP csv import (o, t, f, s, sp, (s), (sp)), kept in the low byte of the
         /// cervix code; the values are those of Model.Data.CervixDef showing the same symbol

@@ -272,7 +272,7 @@ namespace Syrevik.Presenter
 				// The tree is rebuilt before the displayed cycle is looked up in it, because the
 				// index may point to a newly added node.
 				Presenter.initMasterTree ();
-				Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.Rooty.root3].Nodes[Globals.iZyklusDisplayed]);
+				Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[Globals.iZyklusDisplayed]);
 				Data.MasterNodeSort();
 				Data.CyclIndexSync();
 				Data.Do("Zyklus " + frmStartWizard.txtID.Text, (Data.Command.update), Data.Refresh.whole, null); 
@@ -895,7 +895,7 @@ namespace Syrevik.Presenter
 			ComboBox.ObjectCollection comboitem = frmSyrevik.mnuCyclusSelectInput.Items;
 			comboitem.Clear();
 			comboitem.Add("Zyklus auswählen");
-			foreach (TreeNode tn in frmSyrevik.tvMaster.Nodes[(int)Globals.Rooty.root3].Nodes)
+			foreach (TreeNode tn in frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes)
 			{
 				comboitem.Add(tn.Text);
 			}
@@ -908,7 +908,7 @@ namespace Syrevik.Presenter
 			int nodeNo = frmSyrevik.mnuCyclusSelectInput.SelectedIndex - 1;
 			if (nodeNo < 0)
 				return;
-			frmSyrevik.tvMaster.SelectedNode = frmSyrevik.tvMaster.Nodes[(int)Globals.Rooty.root3].Nodes[nodeNo];
+			frmSyrevik.tvMaster.SelectedNode = frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[nodeNo];
 			frmSyrevik.mnuCyclus.HideDropDown();
 			Presenter.tvMaster_NodeMouseClick("mnuCyclus", new TreeNodeMouseClickEventArgs(frmSyrevik.tvMaster.SelectedNode, MouseButtons.Left, 1, 0, 0));
 		}
@@ -1275,7 +1275,7 @@ namespace Syrevik.Presenter
 				case Data.Refresh.whole:
 					// A whole-refresh without a cell index falls back to the last cycle.
 					if (dodo.cellIndex != null) Globals.iZyklusDisplayed = dodo.cellIndex.iCycl;
-					else Globals.iZyklusDisplayed = frmSyrevik.tvMaster.Nodes[(int)Globals.Rooty.root3].Nodes.Count - 1;
+					else Globals.iZyklusDisplayed = frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes.Count - 1;
 					Presenter.Data2tvMaster(true);
 					Presenter.DisplayZyklus(Data.Node(Data.CyclIndex(Globals.iZyklusDisplayed), false));
 					break;
@@ -1323,7 +1323,7 @@ namespace Syrevik.Presenter
 						DayChanged.CellDayChanged("Commands", new Presenter.DayEventArgs(dodo.cellIndex));
 						row++;
 					}
-					Presenter.DisplaySeries(frmSyrevik.tvMaster.Nodes[(int)Globals.Rooty.root3].Nodes[yearNdx]);
+					Presenter.DisplaySeries(frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[yearNdx]);
 					break;
 				case Data.Refresh.treeView:
 					Presenter.Data2tvMaster(true);
@@ -1443,7 +1443,7 @@ namespace Syrevik.Presenter
                     Globals.sStatusText = RM.Msg(RM.Text.StatusNASyrevikTemp);
                 }
 
-                TreeNodeCollection yearCol = frmSyrevik.tvMaster.Nodes[(int)Globals.Rooty.root3].Nodes;
+                TreeNodeCollection yearCol = frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes;
                 int i1;
                 // Cycle lengths shorter than 15 days are recomputed from the gap to the previous
                 // start and capped at the maximum length. A cycle with an empty length is removed.
@@ -1570,11 +1570,11 @@ namespace Syrevik.Presenter
 					        if (!bSetTemp)
 							{
 								if (Presenter.handleCyclusDetails((ListViewItem)null, Presenter.handleCylus.Add, Temperatur.Zeit) == DialogResult.Cancel) return;
-								Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.Rooty.root3].Nodes[Globals.iZyklusDisplayed]);
+								Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[Globals.iZyklusDisplayed]);
 								i1 = Globals.iZyklusDisplayed;
 							}
                         } while (!bSetTemp);
-                        Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.Rooty.root3].Nodes[Globals.iZyklusDisplayed]);
+                        Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[Globals.iZyklusDisplayed]);
                     }
 				}
                 // The last sample time is stored for the next automatic read. It is set even when
