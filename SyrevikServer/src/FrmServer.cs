@@ -266,8 +266,8 @@ namespace Syrevik.Server
                                                  ref USBDeviceProperties, false);
             if (gotUSBDevice)
             {
-                // A USBStatus of zero makes the attach check do nothing.
-                if (this.oneWireStateMachine.USBStatus == 0)
+                // After the user released the adapter, the attach check does nothing.
+                if (this.oneWireStateMachine.USBStatus == USB.AdapterReleased)
                     return;
                 // The adapter is only claimed when the 1-Wire side is offline, so a repeated
                 // attach does not grab it twice.
