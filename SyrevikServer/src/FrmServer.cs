@@ -395,8 +395,6 @@ namespace Syrevik.Server
         {
             get
             {
-                byte[] memoryMap =  new byte[this.miButton.MemoryMap.Length + 2];
-                this.miButton.MemoryMap.CopyTo(memoryMap, 0);
                 return (Int16)DalSemi.Utils.CRC16.compute(this.miButton.MemoryMap);
             }
         }
