@@ -119,7 +119,7 @@ namespace Syrevik.StartWizard
             else
             {
                 var nud = (NumericUpDown) sender;
-                errWizard.SetError(sender as NumericUpDown, resources.GetString(nud.Name + ".Error"));
+                errWizard.SetError(nud, resources.GetString(nud.Name + ".Error"));
                 // When high is not above low, the control that changed is set equal to the other
                 // one. The guard keeps this assignment from running the check again.
                 nud.Value = nud.Name == @"nudHighTemp" ? nudLowTemp.Value : nudHighTemp.Value;
