@@ -7,7 +7,7 @@ using Syrevik.Utils;
 static class AssemblyStrings
 {
 	/// <summary>
-	/// Other assemblies compile this value in, so rebuild them after changing it.
+	/// The program's version, the same as the Version of Directory.Build.props; change both together.
 	/// </summary>
 	public const string Version = "03.1.252";
 	/// <summary>
