@@ -74,7 +74,7 @@ namespace Syrevik.Model
         return -1;
   
       int pos = 0;
-      int rows = 0;
+      int columns = 0;
       bool bComma = false;
   
       while (pos < row.LineText.Length || bComma)
@@ -125,11 +125,11 @@ namespace Syrevik.Model
         }
   
         // Add field to list
-        if (rows < row.Count)
-          row[rows] = value;
+        if (columns < row.Count)
+          row[columns] = value;
         else
           row.Add(value);
-        rows++;
+        columns++;
   
         // Eat up to and including next comma
         while (pos < row.LineText.Length && row.LineText[pos] != ',')
@@ -138,8 +138,8 @@ namespace Syrevik.Model
           pos++;
       }
       // Delete any unused items
-      while (row.Count > rows)
-        row.RemoveAt(rows);
+      while (row.Count > columns)
+        row.RemoveAt(columns);
   
       // Return number of columns read
       return row.Count;
