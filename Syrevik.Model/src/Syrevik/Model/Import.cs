@@ -27,7 +27,7 @@ namespace Syrevik.Model
       {
         using (CsvFileReader csvreader = new CsvFileReader(sFile))
         {
-          int iret;
+          int iColumns;
           CultureInfo deDE = new CultureInfo("de-DE");
           bool bReplaceAll = true;
           //ersten 3 Zeilen: Dummy, Zyklusnr, Zykladatum
@@ -36,14 +36,14 @@ namespace Syrevik.Model
           csvreader.ReadRow(row);
           csvreader.ReadRow(row);
           zyklus = new object[8];
-          zyklus[7] = row[1].ToString() + ": " + row[2].ToString();
+          zyklus[7] = row[1] + ": " + row[2];
           DateTime dtAngelegt;
           // A failed parse left ignored keeps DateTime.MinValue.
           if (!DateTime.TryParse(row[2], out dtAngelegt))
             if (Test(Signal.IMPORT.ZyklusDatumFalsch) == DialogResult.Cancel) return;
           zyklus[1] = dtAngelegt;
           iCyclNr = Data.CyclUpdate(zyklus);
-          while ((iret = csvreader.ReadRow(row)) != -1)
+          while ((iColumns = csvreader.ReadRow(row)) != -1)
           {
             // ignoriere alle tage 50 ff wenn keine Messung
             if (row.LineText.IndexOf(",,,,,,,,,") > 0) continue;
@@ -52,28 +52,26 @@ namespace Syrevik.Model
             tage[0] = iCyclNr;
             int iTag;
             // A day number that is not accepted stays 0.
-            if (!Int32.TryParse(row[0], out iTag))
+            if (!Int32.TryParse(row[(int)Spalte.Tag], out iTag))
               if (Test(Signal.IMPORT.TagFalsch) == DialogResult.Cancel) return;
             tage[1] = iTag;
             TimeSpan tsMessZeit;
-            if (row[2] != "")
+            if (row[(int)Spalte.Messzeit] != "")
             {
-              if (!TimeSpan.TryParse(row[2], out tsMessZeit))
+              if (!TimeSpan.TryParse(row[(int)Spalte.Messzeit], out tsMessZeit))
                 if (Test(Signal.IMPORT.MessZeitFalsch) == DialogResult.Cancel) return;
               tage[7] = tsMessZeit;
             }
             float fTemp;
-            System.Globalization.NumberStyles styles;
-            styles = NumberStyles.Number;
-            if (!float.TryParse(row[3], styles, deDE, out fTemp))
+            if (!float.TryParse(row[(int)Spalte.Temp], NumberStyles.Number, deDE, out fTemp))
               if (Test(Signal.IMPORT.TempFalsch) == DialogResult.Cancel) return;
             if (fTemp != 0) tage[6] = fTemp;
             byte bMens;
-            if (!Byte.TryParse(row[4], out bMens))
+            if (!Byte.TryParse(row[(int)Spalte.Mens], out bMens))
               if (Test(Signal.IMPORT.MensFalsch) == DialogResult.Cancel) return;
             tage[10] = bMens;
-            if (row[5] != "")
-              switch (row[5])
+            if (row[(int)Spalte.Schleim] != "")
+              switch (row[(int)Spalte.Schleim])
               {
                 case "o": tage[9] = (int)Globals.SymSchleim.trocken; break;
                 case "t": tage[9] = (int)Globals.SymSchleim.feucht; break;
@@ -82,19 +80,19 @@ namespace Syrevik.Model
                 case "sp": tage[9] = (int)Globals.SymSchleim.schmerz; break;
                 case "(sp)": tage[9] = (int)Globals.SymSchleim.flSchmerz; break;
                 case "(s)": tage[9] = (int)Globals.SymSchleim.flSpinnbar; break;
-                default: MessageBox.Show("default erreicht mit " + row[5],"Import"); break;
+                default: MessageBox.Show("default erreicht mit " + row[(int)Spalte.Schleim],"Import"); break;
               }
             // Columns 6 to 8 become 0 when empty or invalid, because TryParse sets its output to 0
             // on failure.
             tage[11] = 0;
-            Int32.TryParse(row[6], out iTag);
+            Int32.TryParse(row[(int)Spalte.MuMu], out iTag);
             tage[11] = iTag;
-            Int32.TryParse(row[7], out iTag);
+            Int32.TryParse(row[(int)Spalte.MS], out iTag);
             tage[8] = iTag;
-            Int32.TryParse(row[8], out iTag);
+            Int32.TryParse(row[(int)Spalte.BS], out iTag);
             tage[12] = iTag;
             // A non-numeric or empty value in column 9 is skipped.
-            if (iret > 9 && Int32.TryParse(row[9], out iTag)) tage[13] = iTag;
+            if (iColumns > (int)Spalte.GV && Int32.TryParse(row[(int)Spalte.GV], out iTag)) tage[13] = iTag;
             // noch vorhanden
             if (Data.DayDetailsGet(iCyclNr, (int)tage[1]) != null)
               if (bReplaceAll)
@@ -129,7 +127,7 @@ namespace Syrevik.Model
 
     public static void ThreadImport()
     {
-      Import i = new Import(Globals.sFileNames);
+      new Import(Globals.sFileNames);
     }
   }
 }
