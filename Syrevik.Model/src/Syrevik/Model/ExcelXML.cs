@@ -311,10 +311,10 @@ namespace Syrevik.Model
             break;
           // Dates are stored as OLE automation serials, which is the number form Excel uses for
           // dates.
-          case "System.DateTime": { System.DateTime d = (System.DateTime)oWert; vNode.InnerText = d.ToOADate().ToString(CultureInfo.InvariantCulture); } break;
-          case "System.Double": { double d = (double)oWert; vNode.InnerText = d.ToString(iFormat); } break;
-          case "System.Int32": { int d = (int)oWert; vNode.InnerText = d.ToString(iFormat); } break;
-          case "System.Single": { float d = (float)oWert; vNode.InnerText = d.ToString(iFormat); } break;
+          case "System.DateTime": vNode.InnerText = ((DateTime)oWert).ToOADate().ToString(CultureInfo.InvariantCulture); break;
+          case "System.Double": vNode.InnerText = ((double)oWert).ToString(iFormat); break;
+          case "System.Int32": vNode.InnerText = ((int)oWert).ToString(iFormat); break;
+          case "System.Single": vNode.InnerText = ((float)oWert).ToString(iFormat); break;
           default: MessageBox.Show(String.Format("ExcelXML: Type {0} landet bei default!", oWert.GetType())); break;
         }
       }
@@ -379,9 +379,9 @@ namespace Syrevik.Model
         for (int i = iStartIndex; i <= iStopIndex; i++)
         {
           if (dCol2!=null)
-            sContent += innerXMLRow(iStartIndex, i+2, dTimes[i].ToOADate(), (double)dCol1[i], (double)dCol2[i]);
+            sContent += innerXMLRow(iStartIndex, i+2, dTimes[i].ToOADate(), dCol1[i], dCol2[i]);
           else
-            sContent += innerXMLRow(iStartIndex, i + 2, dTimes[i].ToOADate(), (double)dCol1[i],double.NaN);
+            sContent += innerXMLRow(iStartIndex, i + 2, dTimes[i].ToOADate(), dCol1[i],double.NaN);
         }
         // The header cells point to fixed shared-string indexes 6, 7 and 0, and the style ids are
         // fixed, so both depend on the template.
