@@ -57,8 +57,8 @@ namespace Syrevik.Tests
 
         static void SaveLogin(string name, string password)
         {
-            Reg.SetValue(Reg.RegKL, Convert.ToBase64String(Encoding.UTF8.GetBytes(name)));
-            Reg.SetValue(Reg.RegKP, Convert.ToBase64String(Encoding.UTF8.GetBytes(password)));
+            Reg.SetValue(Reg.RegKurvenreichLogin, Convert.ToBase64String(Encoding.UTF8.GetBytes(name)));
+            Reg.SetValue(Reg.RegKurvenreichPassword, Convert.ToBase64String(Encoding.UTF8.GetBytes(password)));
         }
 
         [Fact]

@@ -46,16 +46,16 @@ namespace Syrevik.Model
         {
             try
             {
-                string sName = Decode(Syrevik.Model.Reg.GetValue("KL", Encode("none")));
-                string sPW = Decode(Syrevik.Model.Reg.GetValue("KP", Encode("none")));
+                string sName = Decode(Syrevik.Model.Reg.GetValue(Reg.RegKurvenreichLogin, Encode("none")));
+                string sPW = Decode(Syrevik.Model.Reg.GetValue(Reg.RegKurvenreichPassword, Encode("none")));
                 if (sName == "none")
                 {
                     FrmLogin frm = new FrmLogin();
                     if (frm.ShowDialog() != DialogResult.OK) return;
                     if (frm.chkSave.Checked)
                     {
-                        Syrevik.Model.Reg.SetValue("KL", Encode(frm.txtName.Text));
-                        Syrevik.Model.Reg.SetValue("KP", Encode(frm.txtPW.Text));
+                        Syrevik.Model.Reg.SetValue(Reg.RegKurvenreichLogin, Encode(frm.txtName.Text));
+                        Syrevik.Model.Reg.SetValue(Reg.RegKurvenreichPassword, Encode(frm.txtPW.Text));
                     }
                     sName = frm.txtName.Text;
                     sPW = frm.txtPW.Text;

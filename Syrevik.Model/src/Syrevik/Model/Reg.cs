@@ -73,8 +73,8 @@ namespace Syrevik.Model
         public const string RegEMAILTO =                "EmailTO";
         public const string RegEMAILTONAME =            "EmailTONAME";
 
-        public const string RegKL =                     "KL";
-        public const string RegKP =                     "KP";
+        public const string RegKurvenreichLogin =       "KL";
+        public const string RegKurvenreichPassword =    "KP";
         public const string RegExportPath =             "ExportPath";
         public const string RegImportPath =             "ImportPath";
         public const string RegINITOpenPath =           "RegINITOpenPath";
