@@ -78,7 +78,7 @@ namespace Syrevik.Model
             try
             {
                 zyklusData = Data.CyclDetailsGet(Syrevik.Utils.Globals.iZyklusDisplayed);
-                DateTime d1 = (DateTime)zyklusData[1];
+                DateTime d1 = (DateTime)zyklusData[(int)Data.CyclDetail.DateStart];
                 string sDate = d1.ToString("yyyy-MM-dd");
                 pageContents = GetWebSite(URL_Kurvenreich, "GET");
                 if (pageContents.Contains("zyklusid"))
@@ -126,11 +126,11 @@ namespace Syrevik.Model
                     {
                         if (canEdit)
                         {
-                            string sId1 = URL_Kurvenreich;
-                            sId1 += "?datenid=NEU";
-                            sId1 += "&datum=" + postParameters["datum"];
-                            sId1 += "&form_datum=" + postParameters["Kalender"];
-                            pageContents = GetWebSite(sId1, "GET");
+                            string sUrl = URL_Kurvenreich;
+                            sUrl += "?datenid=NEU";
+                            sUrl += "&datum=" + postParameters["datum"];
+                            sUrl += "&form_datum=" + postParameters["Kalender"];
+                            pageContents = GetWebSite(sUrl, "GET");
                             canEdit = false;
                         }
                         pageContents = GetWebSite(URL_Kurvenreich, "POST");
@@ -420,7 +420,7 @@ namespace Syrevik.Model
                 stream.Close();
             }
             //create a response
-            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(AcceptAllCertifications);
+            ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(ValidateServerCertificate);
             HttpWebResponse response = (HttpWebResponse)req.GetResponse();
 
             //get a stream reader for the response
@@ -436,7 +436,6 @@ namespace Syrevik.Model
             //name replaces the old one), so the session cookies of the login stay
             if (response.Cookies.Count > 0)
             {
-                Uri uri = new Uri(URL);
                 //add each cookie to the cookie container
                 foreach (Cookie cookie in response.Cookies)
                 {
@@ -491,7 +490,7 @@ namespace Syrevik.Model
             return cookieCollection;
         }
 
-        public bool AcceptAllCertifications(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certification, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
+        public bool ValidateServerCertificate(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certification, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
         {
             return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
         }
