@@ -151,18 +151,15 @@ namespace Syrevik.Model
                 string sTime = "00:00";
                 if ((oTmp = day[(int)Data.DayDetail.RefPullMorning]) != null)
                 {
-                    DateTime d1 = (DateTime)day[(int)Data.DayDetail.RefPullMorningTimeHHmm];
-                    sTime = d1.ToString("HH:mm") ?? sTime;
+                    sTime = ((DateTime)day[(int)Data.DayDetail.RefPullMorningTimeHHmm]).ToString("HH:mm") ?? sTime;
                 }
                 else if ((oTmp = day[(int)Data.DayDetail.EveningMeasure]) != null)
                 {
-                    DateTime d1 = (DateTime)day[(int)Data.DayDetail.EveningMeasureTimeHHmm];
-                    sTime = d1.ToString("HH:mm") ?? sTime;
+                    sTime = ((DateTime)day[(int)Data.DayDetail.EveningMeasureTimeHHmm]).ToString("HH:mm") ?? sTime;
                 }
                 else if ((oTmp = day[(int)Data.DayDetail.NightMeasure]) != null)
                 {
-                    DateTime d1 = (DateTime)day[(int)Data.DayDetail.NightMeasureTimeHHmm];
-                    sTime = d1.ToString("HH:mm") ?? sTime;
+                    sTime = ((DateTime)day[(int)Data.DayDetail.NightMeasureTimeHHmm]).ToString("HH:mm") ?? sTime;
                 }
                 if (oTmp == null)
                 {
@@ -295,8 +292,7 @@ namespace Syrevik.Model
                 if (sText.Contains("£"))
                 {
                     RichTextBox tb = new RichTextBox();
-                    string[] aText = sText.Split('£');
-                    tb.Rtf = aText[0];
+                    tb.Rtf = sText.Split('£')[0];
                     postParametersAdd("form_notizen", tb.Text);
                     tb.Dispose();
                 }
