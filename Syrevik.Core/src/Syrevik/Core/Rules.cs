@@ -216,7 +216,7 @@ namespace Syrevik.Core
             if (mZyklusID > 11)
             {
                 // Returns null when the 12 cycles before this one span more than 12 times the maximum cycle length.
-                if ((DateTime)Model.Data.CyclDetailsGet(mZyklusID)[1] - (DateTime)Model.Data.CyclDetailsGet(mZyklusID - 12)[1] > TimeSpan.FromDays(12 * Globals.maximaleZyklusLaenge))
+                if ((DateTime)Model.Data.CyclDetailsGet(mZyklusID)[(int)Model.Data.CyclDetail.DatFirstDay] - (DateTime)Model.Data.CyclDetailsGet(mZyklusID - 12)[(int)Model.Data.CyclDetail.DatFirstDay] > TimeSpan.FromDays(12 * Globals.maximaleZyklusLaenge))
                     return null;
                 for (int zIter = mZyklusID - 1; zIter >= mZyklusID - 12; zIter--)
                 {
@@ -252,10 +252,10 @@ namespace Syrevik.Core
                 object[] wCycl = Model.Data.CyclDetailsGet(mNodes.Count - 1);
                 if (wCycl == null)
                     return -1;
-                if (wCycl[2] == null)
+                if (wCycl[(int)Model.Data.CyclDetail.FirstDegreeTemp] == null)
                     return -1;
                 // gehe einfach vom letzten aus
-                return ((int)(wCycl[2]));
+                return ((int)(wCycl[(int)Model.Data.CyclDetail.FirstDegreeTemp]));
             }
             hC = 100;
             cycl = Math.Min(mZyklusID, 12);
@@ -265,10 +265,10 @@ namespace Syrevik.Core
                 Int32 zHQS = 0;
                 for (int zIter = mZyklusID - 1; zIter >= mZyklusID - cycl; zIter--)
                 {
-                    Int32 wLngth = ((int)((Model.Data.CyclDetailsGet(zIter))[3]));
+                    Int32 wLngth = ((int)((Model.Data.CyclDetailsGet(zIter))[(int)Model.Data.CyclDetail.DayCount]));
                     zHS += wLngth;
                     zHQS += wLngth * wLngth;
-                    hC = Math.Min(hC, (int)(Model.Data.CyclDetailsGet(zIter)[2]));
+                    hC = Math.Min(hC, (int)(Model.Data.CyclDetailsGet(zIter)[(int)Model.Data.CyclDetail.FirstDegreeTemp]));
                 }
                 // zähle maxHLmax: wenn die letzten 12 Zyklen im Tagemittel überdurchschnitt. abwichen: integriere die ersten 6 Tage als fertil nachträglich gnz aus Sicherheitsgründen
                 if (Math.Sqrt((zHQS - zHS * zHS / 12d) / 11d) < 10)
