@@ -196,11 +196,11 @@ namespace Syrevik.Core
             int nfpd = 0;
             for (int iCnt = 1; iCnt <= day; iCnt++)
             {
-                Model.Data.CervixDef bType = 0;
+                Model.Data.CervixDef bType = Model.Data.CervixDef.NULL;
                 object wObj = null;
                 // Counting stops at the first day whose cervix entry is neither NULL nor NONE.
-                if (Model.Data.DayDetailsGet(mZyklusID, iCnt) == null) bType = 0;
-                else if ((wObj = ((object[])Model.Data.DayDetailsGet(mZyklusID, iCnt))[(int)Model.Data.DayDetail.ZW_ZH]) is object) bType = (Model.Data.CervixDef)(Int64.Parse(wObj.ToString().Split('§')[0]) & 255);
+                if (Model.Data.DayDetailsGet(mZyklusID, iCnt) == null) bType = Model.Data.CervixDef.NULL;
+                else if ((wObj = (Model.Data.DayDetailsGet(mZyklusID, iCnt))[(int)Model.Data.DayDetail.ZW_ZH]) is object) bType = (Model.Data.CervixDef)(Int64.Parse(wObj.ToString().Split('§')[0]) & 255);
                 // nfp countiert ZH nur counten, solange noch nicht nass, egal was kommt, mit dem letzten aber!!!
                 if ((bType != Model.Data.CervixDef.NULL)
                     && (bType != Model.Data.CervixDef.NONE)) break;
@@ -363,11 +363,11 @@ namespace Syrevik.Core
 
             for (int iCnt = 1; iCnt < dayMax; iCnt++)
             {
-                object[] kk = Model.Data.DayDetailsGet(mZyklusID, iCnt);
+                object[] dayRecord = Model.Data.DayDetailsGet(mZyklusID, iCnt);
                 long lEins = default(long);
                 if ((!object.ReferenceEquals(Model.Data.DayDetailsGet(mZyklusID, iCnt), null)) ? !object.ReferenceEquals((Model.Data.DayDetailsGet(mZyklusID, iCnt))[(int)Model.Data.DayDetail.ZW_ZH], null) : false)
                 {
-                    object lObj = kk[(int)Model.Data.DayDetail.ZW_ZH];
+                    object lObj = dayRecord[(int)Model.Data.DayDetail.ZW_ZH];
                     if (lObj.GetType() == typeof(string))
                     {
                         if (((string)lObj).Contains("§")) lEins = Int64.Parse(((string)lObj).Split('§')[0]);
@@ -403,7 +403,7 @@ namespace Syrevik.Core
             for (int iCnt = 0; iCnt < dayMax; iCnt++)
                 for (int jCnt = 0; jCnt < 3; jCnt++)
                     zEins[iCnt, jCnt] =
-                        ((int)((((long?)(((object[])Model.Data.DayDetailsGet(mZyklusID, iCnt))[(int)Model.Data.DayDetail.ZW_PJ])) ?? (long)0) & 15) >> (int)Math.Pow(2, jCnt));
+                        ((int)((((long?)((Model.Data.DayDetailsGet(mZyklusID, iCnt))[(int)Model.Data.DayDetail.ZW_PJ])) ?? (long)0) & 15) >> (int)Math.Pow(2, jCnt));
 
             if (bBegin)
             {
