@@ -47,7 +47,7 @@ namespace Syrevik.Core
                     // TimeSpan.Days truncates toward zero, so a reading 1.5 days after the shifted
                     // start gives 1, and one half a day before it gives 0.
                     int cycleDist = (dtTimes[i] - lastStart).Days;
-                    colTemps.Add(new Temperatur((float)Temps[i], dtTimes[i], rawCount++, (int)(cycleDist)));
+                    colTemps.Add(new Temperatur((float)Temps[i], dtTimes[i], rawCount++, cycleDist));
                 }
             }
             tTemps = new Temperatur[colTemps.Count];
@@ -87,8 +87,8 @@ namespace Syrevik.Core
             // iTage starts at -2 so that the first new day moves it to slot 0.
             int lastCount = -2;
             int iTage = -2;
-            DateTime dtt = Globals.DateNull;
-            DateTime dtt2 = Globals.DateNull;
+            DateTime windowEnd = Globals.DateNull;
+            DateTime windowStart = Globals.DateNull;
             int wVal;
             int size = 0;
             float fTlast = 42f;
@@ -120,14 +120,14 @@ namespace Syrevik.Core
                         fTlast = 50f; // als letzten Höchstwert für den neuen Tag höchste erreichbare Temp setzen
                         lastCount = currCount;
                         // setze fenster für den (nächsten) Tag
-                        dtt = (new DateTime(Globals.ZStop.AddHours(12).TimeOfDay.Ticks + temp.Zeit.Date.Ticks));
-                        dtt2 = dtt.Add(Globals.ZWindow); ;
+                        windowEnd = (new DateTime(Globals.ZStop.AddHours(12).TimeOfDay.Ticks + temp.Zeit.Date.Ticks));
+                        windowStart = windowEnd.Add(Globals.ZWindow);
                     }
                     // nur Werte im gültigen Messwertbereich kommen hier in Betracht
                     if (currCount >= 0)
                     {
                         // hole Minima im zulässigen Messzeitfenster
-                        if ((temp.T < fTlast) && temp.Zeit.AddHours(12) >= dtt2 && temp.Zeit.AddHours(12) <= dtt)
+                        if ((temp.T < fTlast) && temp.Zeit.AddHours(12) >= windowStart && temp.Zeit.AddHours(12) <= windowEnd)
                         {
                             if (object.ReferenceEquals(interpret[iTage], null))
                             {
@@ -150,7 +150,7 @@ namespace Syrevik.Core
                         size++; // die Anzahl der Temperaturmesswerte dieses Tages --- diese Möglichkeit verbietet sich bei Kurven die vor oder im Messfenster neu aufbauen, es sei denn wir hätten den Zyklusbeginn einzuspeinchern für die Ziele Suchbereiche usw., aber iaS werten wir bereits laufende Zyklen aus
                     }
 
-                } // for fTemps
+                } // foreach tTemps
             }
             catch (Exception ex)
             {
@@ -215,7 +215,7 @@ namespace Syrevik.Core
             for (int i = 1; i < Temps.Length - 1; i++)
             {
                 // The first and last values are left unchanged.
-                wMeans[i] = (Temps[i] + Temps[i - 1] + Temps[i + 1]) / 3; ;
+                wMeans[i] = (Temps[i] + Temps[i - 1] + Temps[i + 1]) / 3;
             }
             return wMeans;
         }
