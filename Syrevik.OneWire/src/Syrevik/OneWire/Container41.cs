@@ -246,7 +246,7 @@ namespace Syrevik.OneWire
             {
                 for (int i = 0; i < 8; i++)
                 {
-                    try { BitConverter.GetBytes((double)value[i]).CopyTo(mabytScratchBuffer, JUSTIFICATION_PAGE * 32 + i * 8); }
+                    try { BitConverter.GetBytes(value[i]).CopyTo(mabytScratchBuffer, JUSTIFICATION_PAGE * 32 + i * 8); }
                     catch { BitConverter.GetBytes(0.0).CopyTo(mabytScratchBuffer, JUSTIFICATION_PAGE * 32 + i * 8); }
                 }
                 mabPage[JUSTIFICATION_PAGE] = true;
@@ -260,8 +260,8 @@ namespace Syrevik.OneWire
              get
              {
                  double[] buffer = new double[] { 1000, -1000 };
-                 buffer[0] = (double)BitConverter.ToDouble(mabytMemoryMap, JUSTIFICATION_RANGE * 32);
-                 buffer[1] = (double)BitConverter.ToDouble(mabytMemoryMap, JUSTIFICATION_RANGE * 32 + 8);
+                 buffer[0] = BitConverter.ToDouble(mabytMemoryMap, JUSTIFICATION_RANGE * 32);
+                 buffer[1] = BitConverter.ToDouble(mabytMemoryMap, JUSTIFICATION_RANGE * 32 + 8);
                  try
                  {
                      // The stored range is only used if its upper bound is within 140 °C.
@@ -277,7 +277,7 @@ namespace Syrevik.OneWire
 
                  for (int i = 0; i < 2; i++)
                  {
-                     try { BitConverter.GetBytes((double)value[i]).CopyTo(mabytScratchBuffer, JUSTIFICATION_RANGE * 32 + i * 8); }
+                     try { BitConverter.GetBytes(value[i]).CopyTo(mabytScratchBuffer, JUSTIFICATION_RANGE * 32 + i * 8); }
                      catch { BitConverter.GetBytes(0.0).CopyTo(mabytScratchBuffer, JUSTIFICATION_RANGE * 32 + i * 8); }
                  }
                  mabPage[JUSTIFICATION_RANGE] = true;
@@ -699,7 +699,7 @@ namespace Syrevik.OneWire
         public int MissionSampleCounter
         {
             // These are 3 bytes little-endian at 544..546, the number of samples logged.
-            get { return (this.mabytMemoryMap[546] * 65536) + (int)(this.mabytMemoryMap[545] * 256) + this.mabytMemoryMap[544]; }
+            get { return (this.mabytMemoryMap[546] * 65536) + (this.mabytMemoryMap[545] * 256) + this.mabytMemoryMap[544]; }
         }
         /// <summary>
         /// Gibt den MissionStatus auf einen Blick wieder.<br/>
