@@ -1896,8 +1896,8 @@ namespace Syrevik.OneWire
             for (int i = 1; i <= mabytAdress.Length; i++)
 				buffer[i] = mabytAdress[i - 1];
 			// Writescratchpad-Kommandobytes:
-            buffer[0] = 0x55;	// Sendstart
-            buffer[9] = 0x0f;	// Kommando: Writescratchpad
+            buffer[0] = MATCH_ROM;	// Sendstart
+            buffer[9] = WRITE_SCRATCH_PAD;	// Kommando: Writescratchpad
             buffer[10] = BitConverter.GetBytes(Page * 32)[0];	// LowByte der Adress
             buffer[11] = BitConverter.GetBytes(Page * 32)[1];	// HighByte der Adress
 			Array.Copy(DataBlock, 32 * Page, buffer, 12, 32);
@@ -1933,7 +1933,7 @@ namespace Syrevik.OneWire
 
             // Kontrolle des Scratchpad
             // Ist es ungleich den Daten, löscht Master nochmal und probiert erneut den Speicher zu beschreiben
-            buffer[9] = 0xAA;	// Kommando Readscratchpad
+            buffer[9] = READ_SCRATCH_PAD;	// Kommando Readscratchpad
             for (int i = 12; i < buffer.Length; i++)
                 buffer[i] = 0xFF;
 			try	
@@ -1988,7 +1988,7 @@ namespace Syrevik.OneWire
                 }
 
             // COPY_SCRATCH_PAD
-            buffer[9] = 0x99;	// Kommando COPY_SCRATCH_PAD	
+            buffer[9] = COPY_SCRATCH_PAD;	// Kommando COPY_SCRATCH_PAD	
             //Auth Code
             for (int i = 0; i < 8; i++)
                 buffer[13 + i] = mabytPasswordWR[i];
@@ -2007,7 +2007,7 @@ namespace Syrevik.OneWire
             }
 
             // 0xAA - Statusbyte auslesen (0xFF= keine Meldung)
-            buffer[9] = 0xAA;  // 'read scratchpad'-Kommando
+            buffer[9] = READ_SCRATCH_PAD;  // 'read scratchpad'-Kommando
             buffer[10] = 0xFF; buffer[11] = 0xFF; buffer[12] = 0xFF;
 
             try
