@@ -237,7 +237,7 @@ namespace Syrevik.OneWire
             {
                 // The coefficients occupy 64 bytes starting at 448, covering pages 14 and 15. The
                 // read call also covers page 16.
-                ReadMemPage(14,2);
+                ReadMemPage(JUSTIFICATION_PAGE,2);
                 for (int i = 0; i < 8; i++)
                     mTCorrCoeff[i] = BitConverter.ToDouble(mabytMemoryMap, JUSTIFICATION_PAGE * 32 + i * 8);
                 return mTCorrCoeff;
@@ -352,7 +352,7 @@ namespace Syrevik.OneWire
                 }
                 else
                 {
-                    bResult = ReadMemPage(16, 2);
+                    bResult = ReadMemPage(REGISTER_PAGE, 2);
                 }
             }
             catch(iButtonException ex)
@@ -391,9 +391,9 @@ namespace Syrevik.OneWire
                 throw new  iButtonException(iButtonError.DataBlk_gt_Page, "DataBlock.Length > Page size (32bytes)");
             // Page 16 holds the registers, which are changed only through the bit properties. Page
             // 17 and above cannot be written this way.
-            if (Page == 16)
+            if (Page == REGISTER_PAGE)
                 throw new iButtonException(iButtonError.RegisterSet, "Page 16: Register page! Use specific Contanier21 methods to manipulate register settings");
-            if (Page > 16 | Page<0)
+            if (Page > REGISTER_PAGE | Page<0)
                 throw new iButtonException(iButtonError.Page_readonly, "Page " + Page.ToString() + " is readonly");
             Array.Copy(DataBlock, 0, mabytScratchBuffer, 32 * Page, DataBlock.Length);
             mabPage[Page] = true;
@@ -722,9 +722,9 @@ namespace Syrevik.OneWire
                     // A timestamp that cannot be parsed gives MaxValue, which means the mission
                     // has not logged yet and the delayed start is shown instead.
                     if(this.MissionTimeStamp>new DateTime(3000, 1, 1))
-                        s += string.Format(RM.Msg(RM.Text.MRTodo, DateTime.Now.AddMinutes(StartDelay), new TimeSpan(10000000L * SampleRate)));
+                        s += string.Format(RM.Msg(RM.Text.MRTodo, DateTime.Now.AddMinutes(StartDelay), new TimeSpan(TimeSpan.TicksPerSecond * SampleRate)));
                     else
-                        s += RM.Msg(RM.Text.MR, MissionTimeStamp, new TimeSpan(10000000L * SampleRate), MissionSampleCounter);
+                        s += RM.Msg(RM.Text.MR, MissionTimeStamp, new TimeSpan(TimeSpan.TicksPerSecond * SampleRate), MissionSampleCounter);
                 }
                 else
                 {
@@ -815,7 +815,7 @@ namespace Syrevik.OneWire
                 // during the wait.
                 while ((dat.AddMilliseconds(600)) > DateTime.Now)
                     Application.DoEvents();
-                ReadMemPage(16,1);
+                ReadMemPage(REGISTER_PAGE,1);
                 return DecodeTemperature(-1);
             }
 
@@ -855,7 +855,7 @@ namespace Syrevik.OneWire
 				throw new iButtonException(iButtonError.Index_gt_MissionSC,"Index>"+Index.ToString()+"-1>Index>MissionSampleCounter");
             // Index-Zeiger auf Speichadresse berechnen
             if (Index == -1)
-                Adr =0x10 * 32 + 13; //letzter aufgezeichneter Messwert
+                Adr =REGISTER_PAGE * 32 + 13; //letzter aufgezeichneter Messwert
                 else
                 Adr = iMultiplier * Index + 4096;
             if (Adr > mabytMemoryMap.Length)
@@ -870,7 +870,7 @@ namespace Syrevik.OneWire
                     // 0x80 (128) gives 128 / 2 - 41, which is 23.0 °C on a DS1922L.
                     Value = (mabytMemoryMap[Adr] / 2.0f) - 41; // Offset = 41
 
-                    if (mSWCorrection >= 1)
+                    if (mSWCorrection >= SWCORRECTION)
                     {
                         if (!bOldCalib)
                         {
@@ -894,7 +894,7 @@ namespace Syrevik.OneWire
                 case DS1922T:
                     Value = (mabytMemoryMap[Adr] / 2.0f) - 1; // Offset = 1
 
-                    if (mSWCorrection >= 1)
+                    if (mSWCorrection >= SWCORRECTION)
                     {
                         if (!bOldCalib)
                         {
@@ -936,7 +936,7 @@ namespace Syrevik.OneWire
             // The second-order correction is skipped for DS1922E and for unknown types. KorrT
             // marks the split point between the coarse and fine parts of the fit.
             if (mbytTypDS1922 != DS1922E)
-                if (mSWCorrection >= 1)
+                if (mSWCorrection >= SWCORRECTION)
                 {
                     // Interpolation zweiten Grades
 
@@ -1011,7 +1011,7 @@ namespace Syrevik.OneWire
                 mabytScratchBuffer[516] = BCD(dat.Month);
                 mabytScratchBuffer[517] = BCD(dat.Year - 2000);
 
-                mabPage[16] = true;
+                mabPage[REGISTER_PAGE] = true;
                 ApplyChanges();
                 return;
             }
