@@ -96,7 +96,7 @@ namespace Syrevik.OneWire
         private bool                mbTCorrCoeff            = false;//Justageinformation
         private string              msAdapter               = null;
         private string              msPort                  = null;
-        private bool                bBaBo                   = false;
+        private bool                bOffline                = false;
         private bool                bOldCalib               = false;
 
         private static bool         bRunningReadMemPage     = false;
@@ -115,9 +115,9 @@ namespace Syrevik.OneWire
         {
             OpenDevice(PasswordRD, PasswordWR, false);
         }
-        public bool OpenDevice(bool BaBo)
+        public bool OpenDevice(bool Offline)
         {
-            return OpenDevice(mabytPasswordRD, mabytPasswordWR, BaBo);
+            return OpenDevice(mabytPasswordRD, mabytPasswordWR, Offline);
         }
 
         /// <summary>
@@ -127,14 +127,14 @@ namespace Syrevik.OneWire
         /// <param name="PasswordRD">Paßwort zum Lesen</param>
         /// <param name="PasswordWR">Paßwort zum Beschreiben</param>
         /// <returns>true wenn erfolgreich</returns>
-        private bool OpenDevice(byte[] PasswordRD, byte[] PasswordWR, bool BaBo)
+        private bool OpenDevice(byte[] PasswordRD, byte[] PasswordWR, bool Offline)
         {
-            bBaBo = BaBo;
+            bOffline = Offline;
 
             // Debugging ein oder ausschalten
             DalSemi.Debug.Enabled = Globals.debug;
             
-            if (!bBaBo)
+            if (!bOffline)
             {
                 //AdapterID bestimmen
                 msAdressID = GetAdapter().sAdapterId;
@@ -152,7 +152,7 @@ namespace Syrevik.OneWire
                 for (int index = 0; index < mabytScratchBuffer.Length; index++)
                     mabytScratchBuffer[index] = 0xFF;
                 RefreshMemory(true);
-                // The adapter ID is stored in page 8 of the device. In bBaBo mode it is read back
+                // The adapter ID is stored in page 8 of the device. In bOffline mode it is read back
                 // from there instead. A failed write is traced and the device opens all the same.
                 try { SetWriteBuffer(msAdressID, iButton_ID); } catch (Exception) { }
                 RefreshMemory(false);
@@ -188,7 +188,7 @@ namespace Syrevik.OneWire
 			TLFS = ((SampleCount == 0));
             // Reading the register page again after the string pages ensures the type byte at 550
             // and the flags below are current.
-            if (!bBaBo)RefreshMemory(true);
+            if (!bOffline)RefreshMemory(true);
 
             // Der Typ des Chips muß vor StatusMsg ausgelesen werden.
             mbytTypDS1922 = mabytMemoryMap[550];
@@ -201,7 +201,7 @@ namespace Syrevik.OneWire
                 mSWCorrection=SWJUSTIFICATION;
 
             // Bit 1 of register 531 is cleared on every open.
-            if (!bBaBo)
+            if (!bOffline)
 				WriteMem(BitMatch(531, 1, false), 531);
             
             mTCorrRange = TCorrRange;
@@ -1240,7 +1240,7 @@ namespace Syrevik.OneWire
             // getter returns seconds, while the setter writes the raw value.
             get { return (mabytMemoryMap[518] + mabytMemoryMap[519] * 256)*(EHSS ? 1:60); }
             set { 
-                if(bBaBo)
+                if(bOffline)
                 {
                     mabytMemoryMap[518] = (byte)(value % 256);
                     mabytMemoryMap[519] = (byte)(value / 256);
@@ -1602,9 +1602,9 @@ namespace Syrevik.OneWire
             {
 
 
-                // When bBaBo is set, no 1-Wire traffic happens at all and the memory map is used
+                // When bOffline is set, no 1-Wire traffic happens at all and the memory map is used
                 // exactly as it is.
-                if (bBaBo) //Falls der iButton verkehrt eingebaut ist
+                if (bOffline)
                     return true;
                 try
                 {
@@ -1782,7 +1782,7 @@ namespace Syrevik.OneWire
             catch { }
             // The flag is also cleared after a swallowed exception or before an iButtonException
             // is rethrown, so a failed read does not block later reads. It is not cleared on the
-            // bBaBo early return.
+            // bOffline early return.
             bRunningReadMemPage = false;
 
             if (bReadErrors)
@@ -1876,7 +1876,7 @@ namespace Syrevik.OneWire
                     mabytScratchBuffer[Adr + 2] = BitConverter.GetBytes(Data)[2];
                     break;
             }
-            if (!bBaBo)WriteMem(mabytScratchBuffer, Adr / 32);
+            if (!bOffline)WriteMem(mabytScratchBuffer, Adr / 32);
 
             
         }
