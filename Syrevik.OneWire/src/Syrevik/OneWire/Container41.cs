@@ -36,7 +36,7 @@ namespace Syrevik.OneWire
 		private const byte			READ_SCRATCH_PAD	    = 0xAA;
 		private const byte			COPY_SCRATCH_PAD	    = 0x99;
 		private const byte			MEMORY_CLEAR		    = 0x96;
-		private const byte			FORCED_CONVERSATION	    = 0x55;
+		private const byte			FORCED_CONVERSION	    = 0x55;
 		private const byte			START_MISSION		    = 0xCC;
 		private const byte			STOP_MISSION		    = 0x33;
 		// Definition of Page-Stuations
@@ -795,7 +795,7 @@ namespace Syrevik.OneWire
                 // When no mission is running, a conversion is started first, so the clock has to
                 // be on.
                 if (!MissionInProgress && OscEnable && !bRunningReadMemPage)
-                    SendCommand(FORCED_CONVERSATION);
+                    SendCommand(FORCED_CONVERSION);
                 OscEnable = true;
                 // Conversation: chipinterne Zeiten abwarten
                 DateTime dat = DateTime.Now;
@@ -809,7 +809,7 @@ namespace Syrevik.OneWire
                         bRunningReadMemPage = false;
                     }
                 }
-                SendCommand(FORCED_CONVERSATION);
+                SendCommand(FORCED_CONVERSION);
                 dat = DateTime.Now;
                 // The conversion needs up to 600 ms before register 525 is valid. The UI is pumped
                 // during the wait.
@@ -1809,7 +1809,7 @@ namespace Syrevik.OneWire
                 {
                     // A forced conversion needs only the 10 command bytes plus one trailing 0xFF.
                     // The protected commands add read and write passwords for 26 bytes in total.
-                    case FORCED_CONVERSATION: len = 11; break;
+                    case FORCED_CONVERSION: len = 11; break;
                     case STOP_MISSION:
                     case MEMORY_CLEAR:
                     case START_MISSION:
