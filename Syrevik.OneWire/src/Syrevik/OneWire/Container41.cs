@@ -200,7 +200,7 @@ namespace Syrevik.OneWire
             if (mbTCorrCoeff)
                 mSWCorrection=SWJUSTIFICATION;
 
-            // Bit 1 of register 531 is cleared on every open.
+            // Bit 1 of register 531 is cleared on every open that uses the adapter.
             if (!bOffline)
 				WriteMem(BitMatch(531, 1, false), 531);
             
@@ -345,7 +345,6 @@ namespace Syrevik.OneWire
                     // The logged area is read at 16 samples per page in 16-bit mode. The page
                     // count is capped at 255, so at most 256 pages (8 KB) from page 128 are read.
                     int x = (MissionSampleCounter / (TLFS ? 16 : 32));
-                    //Konvertierung von byte zu int und wird wieder als byte in ReadMemPage genutzt!!
                     if (x > 255)
                         x = 255;
                     bResult = ReadMemPage(128, x);
@@ -1588,9 +1587,9 @@ namespace Syrevik.OneWire
             int StopPage = Page + PageCount;
             // Pages run 0..383, which is 384 pages of 32 bytes, matching the 12k memory map. The
             // end page is checked separately because the loop below includes StopPage.
-            if (Page > 383) //16k Speicher
+            if (Page > 383) //12k Speicher
                 throw new ArgumentOutOfRangeException("Page", Page, "Page>383");
-            if (StopPage > 383)//16k Speicher
+            if (StopPage > 383)//12k Speicher
                 throw new ArgumentOutOfRangeException("Page+PageCount > 383");
 
             bRunningReadMemPage = true;
@@ -2037,7 +2036,6 @@ namespace Syrevik.OneWire
         /// </summary>
         private byte BitMatch(int Adr, int Bit, bool Set)
         {
-            //Variable Page
             byte Data;
             int iControl = 0x01;
             iControl <<= Bit;
