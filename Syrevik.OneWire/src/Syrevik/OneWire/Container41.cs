@@ -344,10 +344,10 @@ namespace Syrevik.OneWire
                     bResult = ReadMemPage(0, 20);
                     // The logged area is read at 16 samples per page in 16-bit mode. The page
                     // count is capped at 255, so at most 256 pages (8 KB) from page 128 are read.
-                    int x = (MissionSampleCounter / (TLFS ? 16 : 32));
-                    if (x > 255)
-                        x = 255;
-                    bResult = ReadMemPage(128, x);
+                    int PageCount = (MissionSampleCounter / (TLFS ? 16 : 32));
+                    if (PageCount > 255)
+                        PageCount = 255;
+                    bResult = ReadMemPage(128, PageCount);
                 }
                 else
                 {
