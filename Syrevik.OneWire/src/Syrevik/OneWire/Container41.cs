@@ -159,7 +159,6 @@ namespace Syrevik.OneWire
             }
             else msAdressID = GetString(iButton_ID);
 
-            double[] TCorr;
             int SampleCount;
 
             // The TLFS getter always returns true. This setter always sets bit 2 of register 531,
@@ -192,11 +191,10 @@ namespace Syrevik.OneWire
 
             // Der Typ des Chips muß vor StatusMsg ausgelesen werden.
             mbytTypDS1922 = mabytMemoryMap[550];
-            TCorr = TCorrCoeff;
             // Coefficients are only treated as present when the first coefficient's magnitude lies
             // between 1e-5 and 1e5. Zero gives an infinite log and NaN gives NaN, so both count as
             // absent.
-            mbTCorrCoeff = Math.Abs(Math.Log10(Math.Abs(TCorr[0]))) < 5;
+            mbTCorrCoeff = Math.Abs(Math.Log10(Math.Abs(TCorrCoeff[0]))) < 5;
             if (mbTCorrCoeff)
                 mSWCorrection=SWJUSTIFICATION;
 
