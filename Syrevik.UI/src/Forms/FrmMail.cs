@@ -455,8 +455,7 @@ namespace Syrevik.UI.Forms
                     System.Net.Mime.ContentType ct = new System.Net.Mime.ContentType();
                     ct.MediaType = "application/zip";
                     ct.Name = Path.GetFileName(sAttachment);
-                    Attachment mimeAttachment = new Attachment(sAttachment, ct);
-                    MyMessage.Attachments.Add(mimeAttachment);
+                    MyMessage.Attachments.Add(new Attachment(sAttachment, ct));
                 }
                 // Asks the server for a delivery notice only when delivery fails.
                 MyMessage.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;

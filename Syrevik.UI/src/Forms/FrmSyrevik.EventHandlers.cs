@@ -133,21 +133,21 @@ namespace Syrevik.UI.Forms {
             nudSampleRate.Enabled = rbOther.Checked;
             lblSelectSeconds.Enabled = rbOther.Checked;
             RadioButton rb = (RadioButton)sender;
-            if (rb.Name.ToString().Contains("rb30Samples"))
+            if (rb.Name.Contains("rb30Samples"))
             {
                 // Each label shows start plus 4096 samples. 4096 * 120 s = 8192 min, 4096 * 900 s
                 // = 61440 min, 4096 * 86400 s = 4096 days, matching SampleInterval.
                 lblOverwriteTime.Text = timStart.Value.AddMinutes(8192).ToString();
             }
-            else if (rb.Name.ToString().Contains("rb4Samples"))
+            else if (rb.Name.Contains("rb4Samples"))
             {
                 lblOverwriteTime.Text = timStart.Value.AddMinutes(61440).ToString();
             }
-            else if (rb.Name.ToString().Contains("rb1Sample"))
+            else if (rb.Name.Contains("rb1Sample"))
             {
                 lblOverwriteTime.Text = timStart.Value.AddDays(4096).ToString();
             }
-            else if (rb.Name.ToString().Contains("rbOther"))
+            else if (rb.Name.Contains("rbOther"))
             {
                 nudSampleRate_ValueChanged(null, null);
             }
@@ -183,10 +183,9 @@ namespace Syrevik.UI.Forms {
         {
             if (this.InvokeRequired)
             {
-                SetTextCallback d = new SetTextCallback(stiButtonSetText);
                 // Runs the setter on the UI thread. InvalidAsynchronousStateException is
                 // swallowed, as it is thrown when that thread is already gone.
-                try { this.Invoke(d, new object[] { text }); } 
+                try { this.Invoke(new SetTextCallback(stiButtonSetText), new object[] { text }); } 
                 catch (InvalidAsynchronousStateException ex) { } 
             }
             else
@@ -271,7 +270,7 @@ namespace Syrevik.UI.Forms {
                     case 86400: rb1Sample.Checked = true; break;
                     // Any value other than 900, 120 or 86400 goes to the custom field.
                     // NumericUpDown throws when the value is outside its Minimum..Maximum.
-                    default: nudSampleRate.Value = (decimal)value;
+                    default: nudSampleRate.Value = value;
                         lblSelectSeconds.Enabled = nudSampleRate.Enabled = rbOther.Checked = true; break;
                 }
                 // Shown only for intervals up to 900 s, i.e. at least four samples per hour.
@@ -301,7 +300,7 @@ namespace Syrevik.UI.Forms {
             // Items are copied first because the list is cleared and rebuilt from the same
             // objects.
             ListViewItem[] lvRow = new ListViewItem[lvRowsOrder.Items.Count];
-            for (int i = 0; i < lvRow.Length; i++) { lvRow[i] = (ListViewItem)lvRowsOrder.Items[i]; }
+            for (int i = 0; i < lvRow.Length; i++) { lvRow[i] = lvRowsOrder.Items[i]; }
             ListViewItem lvReplace = null;
             if (bUp)
             {
@@ -393,7 +392,7 @@ namespace Syrevik.UI.Forms {
                 splMasterDetail.Dock = DockStyle.Left;
                 // Left dock lets the width be set directly: the master panel plus the grid width.
                 // Docking back to Fill afterwards re-fits it to the form.
-                splMasterDetail.Width = (int)(1F * splMasterDetail.SplitterDistance) +
+                splMasterDetail.Width = splMasterDetail.SplitterDistance +
                     Globals.maximaleZyklusLaenge * iColWidth + iPos + 32;
                 tabSelect.Width = this.splMasterDetail.Panel2.Width - 2;
                 chtCalendar.Width = this.splMasterDetail.Panel2.Width - 2;
