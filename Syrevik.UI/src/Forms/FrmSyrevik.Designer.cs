@@ -1449,7 +1449,7 @@ namespace Syrevik.UI.Forms
             this.lvRowsOrder.ShowItemToolTips = true;
             this.lvRowsOrder.UseCompatibleStateImageBehavior = false;
             this.lvRowsOrder.View = System.Windows.Forms.View.Details;
-            this.lvRowsOrder.SelectedIndexChanged += new System.EventHandler(this.lvRowsTemp_SelectedIndexChanged);
+            this.lvRowsOrder.SelectedIndexChanged += new System.EventHandler(this.lvRowsOrder_SelectedIndexChanged);
             // 
             // hdrRow
             // 

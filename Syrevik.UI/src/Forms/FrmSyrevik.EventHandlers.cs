@@ -324,7 +324,7 @@ namespace Syrevik.UI.Forms {
             lvRowsOrder.EndUpdate();
         }
 
-        private void lvRowsTemp_SelectedIndexChanged(object sender, EventArgs e)
+        private void lvRowsOrder_SelectedIndexChanged(object sender, EventArgs e)
         {
             indexSelected =  (lvRowsOrder.SelectedIndices.Count > 0) ?  lvRowsOrder.SelectedIndices[0] : -1;
         }
