@@ -1,5 +1,4 @@
 using System;
-using Syrevik.Utils.General;
 using System.Windows.Forms;
 using Dundas.Charting.WinControl;
 using Syrevik.Model;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Syrevik.UI.Controls;
 using Syrevik.Model;
 
 namespace Syrevik.UI.Forms
