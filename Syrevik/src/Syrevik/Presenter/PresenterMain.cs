@@ -29,13 +29,13 @@ namespace Syrevik.Presenter
                     // others.
                     Process[] pp = Process.GetProcesses();
                     int i = 0;
-                    string ss = "Syrevik";
-                    string[] sss = Application.StartupPath.Split('\\');
-                    string f = sss[sss.Length - 1];
+                    string sProcessName = "Syrevik";
+                    string[] sFolders = Application.StartupPath.Split('\\');
+                    string sLastFolder = sFolders[sFolders.Length - 1];
                     // if Application.StartPath = [Debug|Release]
-                    if (f == "Debug" || f == "Release")
+                    if (sLastFolder == "Debug" || sLastFolder == "Release")
                     {
-                        Globals.processVSHostName = ss + ".vshost";
+                        Globals.processVSHostName = sProcessName + ".vshost";
                         foreach (Process p in pp)
                         {
                             if (Utilities.ProcessName(p) == Globals.processVSHostName)
@@ -50,7 +50,7 @@ namespace Syrevik.Presenter
                     {
                         foreach (Process p in pp)
                         {
-                            if (Utilities.ProcessName(p) == ss)
+                            if (Utilities.ProcessName(p) == sProcessName)
                                 i++;
                         }
                         // More than one "Syrevik" process means another instance is already running,
