@@ -2328,7 +2328,7 @@ namespace Syrevik.Presenter
 			#region Row-Behandlung
 			// This htiCell field holds the grid row, not the day; iIndex is the 1-based day taken
 			// from the column.
-			int iDay = Globals.htiCell.RowIndex;
+			int iGridRow = Globals.htiCell.RowIndex;
 			int iIndex = Globals.htiCell.ColumnIndex + 1;
 			int iCycl = Globals.iZyklusDisplayed;
 			TreeNode tnChild = null;
@@ -2340,10 +2340,10 @@ namespace Syrevik.Presenter
 				iCycl = tnChild.Index;
 			}
 
-			CellIndex cellLocation = new CellIndex(iCycl, iDay, iIndex);
-			tnChild = Model.Data.Node(Model.Data.DayDetailIndex(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iDay)), true);
-			DataGridViewCell dgvCell = frmSyrevik.dgvCyclus.Rows[(int)iDay].Cells[iIndex - 1];
-			switch ((Globals.Row)iDay)
+			CellIndex cellLocation = new CellIndex(iCycl, iGridRow, iIndex);
+			tnChild = Model.Data.Node(Model.Data.DayDetailIndex(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iGridRow)), true);
+			DataGridViewCell dgvCell = frmSyrevik.dgvCyclus.Rows[iGridRow].Cells[iIndex - 1];
+			switch ((Globals.Row)iGridRow)
 			{
 				#region Temperaturanzeige
 				case Globals.Row.Syrevik_C:
@@ -2582,7 +2582,7 @@ namespace Syrevik.Presenter
 				case Globals.Row.Coitus:
 				case Globals.Row.Mittelschmerz:
 					dgvCell.Tag = iRow;
-					Model.Data.DayDetailsUpdate(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iDay), iRow);
+					Model.Data.DayDetailsUpdate(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iGridRow), iRow);
 					break;
 				#endregion
 				#region Zervixfragen
@@ -2659,7 +2659,7 @@ namespace Syrevik.Presenter
 									iKeyCode += Model.Data.GMHals.mask[i + 7].Value;
 							}
 							tnChild.Text = iKeyCode.ToString();
-							Model.Data.DayDetailsUpdate(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iDay), iKeyCode);
+							Model.Data.DayDetailsUpdate(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iGridRow), iKeyCode);
 							dgvCell.Tag = iKeyCode;
 						}
 						break;
@@ -2704,9 +2704,9 @@ namespace Syrevik.Presenter
 				case Globals.Row.Fruchtbarkeit:
 					try
 					{
-						Model.Data.DayDetailsUpdate(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iDay), iRow);
+						Model.Data.DayDetailsUpdate(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iGridRow), iRow);
 						dgvCell.Tag = ((object[])Model.Data.DayDetailsGet(iCycl, iIndex))[(int)Model.Data.DayDetail.Fruchtbarkeit];
-						frmSyrevik.dgvCyclus.Rows[iDay].Cells[cellLocation.Day - 1].Tag = dgvCell.Tag;
+						frmSyrevik.dgvCyclus.Rows[iGridRow].Cells[cellLocation.Day - 1].Tag = dgvCell.Tag;
 
 					}
 					catch (Exception ex)
@@ -2722,7 +2722,7 @@ namespace Syrevik.Presenter
 					new DayEventArgs(cellLocation));
 
 			// The undo caption names the row by its header: a Row value has several names.
-			Model.Data.Do(frmSyrevik.dgvCyclus.Rows[iDay].HeaderCell.Value.ToString(),
+			Model.Data.Do(frmSyrevik.dgvCyclus.Rows[iGridRow].HeaderCell.Value.ToString(),
 					Model.Data.Command.Write, Model.Data.Refresh.CyclDays,
 					cellLocation);
 			#endregion
