@@ -2588,7 +2588,7 @@ namespace Syrevik.Presenter
 				#region Zervixfragen
 				case Globals.Row.Cervix:
 					{
-						long x = 0;
+						long lOldCervixCode = 0;
 						FrmRowCervix frm = new FrmRowCervix();
 						frm.Text = RM.Msg(RM.Text.ContextZervixPara, frmSyrevik.dgvCyclus.Columns[iIndex - 1].HeaderCell.ToolTipText);
 						string[] strResult = new string[] { "0", "" };
@@ -2597,18 +2597,18 @@ namespace Syrevik.Presenter
 							if (tnChild.Text.Contains("§"))
 							{
 								strResult = tnChild.Text.Split('§');
-								long.TryParse(strResult[0], out x);
+								long.TryParse(strResult[0], out lOldCervixCode);
 								frm.txtMemo.Text = strResult[1];
 							}
 							else
 							{
-								long.TryParse(tnChild.Text, out x);
+								long.TryParse(tnChild.Text, out lOldCervixCode);
 								frm.txtMemo.Text = "";
 							}
 							// Checkbox i maps to bit i + 9 (2 << (i + 8)), leaving the low bits
 							// for the last checked box's group digit.
 							for (int i = 0; i < 33; i++)
-								((CheckBox)frm.Controls[i]).Checked = (x & (2L << (i + 8))) != 0;
+								((CheckBox)frm.Controls[i]).Checked = (lOldCervixCode & (2L << (i + 8))) != 0;
 						}
 						SetControlPosition(sender, e, frm);
 						if (frm.ShowDialog() == DialogResult.OK)
@@ -2617,12 +2617,12 @@ namespace Syrevik.Presenter
 							byte bCervixBit = 0;
 							for (int i = 0; i < 33; i++)
 							{
-								CheckBox itwf = (CheckBox)frm.Controls[i];
-								if (itwf.Checked)
+								CheckBox chkCervix = (CheckBox)frm.Controls[i];
+								if (chkCervix.Checked)
 								{
 									// Only the digit from the name of the last checked box is kept
 									// and added into the low bits.
-									bCervixBit = byte.Parse(itwf.Name.Substring(4, 1));
+									bCervixBit = byte.Parse(chkCervix.Name.Substring(4, 1));
 									lCervixCode += 2L << (i + 8);
 								}
 							}
@@ -2676,11 +2676,11 @@ namespace Syrevik.Presenter
 								frm.rtbNotiz.RichTextBox.Rtf = sRTF[0];
 								if (sRTF.Length == 2) sRTBColor = sRTF[1];
 							}
-						string b = frm.rtbNotiz.RichTextBox.Text;
+						string sOldText = frm.rtbNotiz.RichTextBox.Text;
 						((ToolBar)frm.rtbNotiz.Controls[1]).Buttons["tbbRed"].ImageKey = sRTBColor;
 						SetControlPosition(sender, e, frm);
 						frm.ShowDialog();
-						if (frm.rtbNotiz.RichTextBox.Text != b)
+						if (frm.rtbNotiz.RichTextBox.Text != sOldText)
 						{
 							// An emptied note deletes the day's node and clears the cell.
 							if (frm.rtbNotiz.RichTextBox.Text == "")
