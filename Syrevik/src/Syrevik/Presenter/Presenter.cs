@@ -2206,19 +2206,18 @@ namespace Syrevik.Presenter
 				// The day is read from the two characters after the last '(' in the label; a
 				// one-digit day is followed by another character, so a failed parse falls back to
 				// the first digit.
-				string sX = strDPC.Substring(strDPC.LastIndexOf("(") + 1, 2);
+				string sDay = strDPC.Substring(strDPC.LastIndexOf("(") + 1, 2);
 				int iDay = 0;
-				if (!int.TryParse(sX, out iDay)) iDay = int.Parse(sX.Substring(0, 1));
+				if (!int.TryParse(sDay, out iDay)) iDay = int.Parse(sDay.Substring(0, 1));
 				CellIndex cellLocation = new CellIndex(Globals.iZyklusDisplayed, iRow, iDay);
 
 				#region Zeit-Behandlung
 				// Expects a 10-character date right after the last '/' of the label.
-				string sY = strDPC.Substring(strDPC.LastIndexOf("/") + 1, 10);
-				string sZ = dpc[Globals.idxPoint].ToolTip;
-				sZ = sZ.Substring(sZ.LastIndexOf(" "));
+				string sDate = strDPC.Substring(strDPC.LastIndexOf("/") + 1, 10);
+				string sTime = dpc[Globals.idxPoint].ToolTip;
+				sTime = sTime.Substring(sTime.LastIndexOf(" "));
 				#region Daten-Vorbereitung
-				string str = sY + " " + sZ + ":00";
-				DateTime dtTemp = DateTime.Parse(str);
+				DateTime dtTemp = DateTime.Parse(sDate + " " + sTime + ":00");
 				// A point after noon belongs to the evening before the day, so the parsed date is
 				// moved forward one day.
 				if (DateTime.FromOADate(dpc[Globals.idxPoint].XValue).TimeOfDay.Hours > 12) dtTemp = dtTemp.AddDays(1);
