@@ -619,7 +619,7 @@ namespace Syrevik.Presenter
 		public static void DisplayZyklus(TreeNode Node)
 		{
 			// A null node displays the last cycle under Calendar.
-			if (Node == null) Node = frmSyrevik.tvMaster.Nodes[1].Nodes[frmSyrevik.tvMaster.Nodes[1].Nodes.Count - 1];
+			if (Node == null) Node = frmSyrevik.tvMaster.Nodes[(int)Master.Calendar].Nodes[frmSyrevik.tvMaster.Nodes[(int)Master.Calendar].Nodes.Count - 1];
 			Data2dgvCyclus(Node);
 			tvNodeDisplayed = Globals.iZyklusDisplayed = Node.Index;
 			Reg.SetValue("ZyklusID", tvNodeDisplayed);
