@@ -1499,8 +1499,8 @@ namespace Syrevik.Presenter
 			}
 			try
 			{
-				DialogResult dr = ret = frmCD.ShowDialog();
-				if (dr == DialogResult.OK)
+				ret = frmCD.ShowDialog();
+				if (ret == DialogResult.OK)
 				{
 					// Whole days by which the first day moved. A positive value means the new
 					// first day is earlier, and the days are then shifted by that count.
@@ -1849,9 +1849,7 @@ namespace Syrevik.Presenter
 							}
 						default:
 							{
-								TracingLevel itLevel = TracingLevel.DEBUG;
-								String itStr = "Default bei IPC erreicht mit {0}";
-								Tracing.Write(itLevel, String.Format(itStr, ((Signal.IPC)e.ErrNo).ToString()));
+								Tracing.Write(TracingLevel.DEBUG, String.Format("Default bei IPC erreicht mit {0}", ((Signal.IPC)e.ErrNo).ToString()));
 								break;
 							}
 					}
