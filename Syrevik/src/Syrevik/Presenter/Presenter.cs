@@ -689,8 +689,8 @@ namespace Syrevik.Presenter
 			Dundas.Charting.WinControl.Series serNight = frmSyrevik.chtCalendar.Series[(int)Series.NightTemps];
 			Dundas.Charting.WinControl.Series serMesszeit = frmSyrevik.chtCalendar.Series[(int)Series.Messzeit];
 			Dundas.Charting.WinControl.Series serMess = frmSyrevik.chtCalendar.Series[(int)Series.Messlinien];
-			Dundas.Charting.WinControl.Series serUhrzeit = frmSyrevik.chtCalendar.Series[(int)Series.firsthM];
-			Dundas.Charting.WinControl.Series serZ = frmSyrevik.chtCalendar.Series[(int)Series.Title];
+			Dundas.Charting.WinControl.Series serFirsthM = frmSyrevik.chtCalendar.Series[(int)Series.firsthM];
+			Dundas.Charting.WinControl.Series serTitle = frmSyrevik.chtCalendar.Series[(int)Series.Title];
 
 			// A negative dTmax means automatic scaling, so NaN leaves the axis maximum to the
 			// chart.
@@ -701,9 +701,9 @@ namespace Syrevik.Presenter
 					Globals.maximaleZyklusLaenge - 1;
 			frmSyrevik.chtCalendar.ChartAreas[0].AxisX.Maximum = Globals.maximaleZyklusLaenge;
 
-			serZ.MarkerStyle = MarkerStyle.None;
-			serZ.Color = Color.Transparent;
-			serZ.LegendText = String.Format(RM.Msg(RM.Text.DiagTitle, cdItems.datErsterTag, cdItems.sTitle));
+			serTitle.MarkerStyle = MarkerStyle.None;
+			serTitle.Color = Color.Transparent;
+			serTitle.LegendText = String.Format(RM.Msg(RM.Text.DiagTitle, cdItems.datErsterTag, cdItems.sTitle));
 
 			int iVortagMesszeit = 0;
 			int iVortagManual = 0;
@@ -749,9 +749,9 @@ namespace Syrevik.Presenter
 			serManual.ShowInLegend = Globals.rowVisible[(int)Globals.Row.Manual_C];
 
 			//HL-Markierung
-			serUhrzeit.Points[0].XValue =
-					serUhrzeit.Points[1].XValue =
-					serUhrzeit.Points[2].XValue = cdItems.iHL;
+			serFirsthM.Points[0].XValue =
+					serFirsthM.Points[1].XValue =
+					serFirsthM.Points[2].XValue = cdItems.iHL;
 
 			frmSyrevik.chtCalendar.Dock = DockStyle.Left;
 			frmSyrevik.chtCalendar.Width = frmSyrevik.dgvCyclus.Width;
