@@ -683,7 +683,7 @@ namespace Syrevik.Presenter
 					fileWriter = new StreamWriter(dlgFileSaveExportDiverse.FileName, false, Encoding.Unicode);
 					// Loops over the configured maximum cycle length, not over the actual number
 					// of days. Days without data are skipped.
-					for (int day = 0; day < (int)Globals.maximaleZyklusLaenge; day++)
+					for (int day = 0; day < Globals.maximaleZyklusLaenge; day++)
 					{
 					    var lineWriter = new StringBuilder();
 					    object[] detail = Data.DayDetailsGet(Globals.iZyklusDisplayed, day);
@@ -1126,7 +1126,7 @@ namespace Syrevik.Presenter
                 ExcelXML.FileName = sFileName;
                 // Negative row indexes address header cells above the grid. Rows -23 and -22 hold
                 // the comment, the column count and the axis limits.
-                ExcelXML.InsertIntoCell(1, -23, ((object[])Data.CyclDetailsGet(Globals.iZyklusDisplayed))[(int)Data.CyclDetail.comment]);
+                ExcelXML.InsertIntoCell(1, -23, Data.CyclDetailsGet(Globals.iZyklusDisplayed)[(int)Data.CyclDetail.comment]);
                 ExcelXML.InsertIntoCell(0, -23, frmSyrevik.dgvCyclus.Columns.Count);
                 ExcelXML.InsertIntoCell(0, -22, frmSyrevik.chtCalendar.ChartAreas[0].AxisY.Maximum);
                 ExcelXML.InsertIntoCell(1, -22, frmSyrevik.chtCalendar.ChartAreas[0].AxisY.Minimum);
@@ -1289,7 +1289,7 @@ namespace Syrevik.Presenter
 					object[] day = Data.DayDetailsGet(dodo.cellIndex.iCycl, dodo.cellIndex.Day);
 					dgvdayrow.Tag = day;
 					if (day != null)
-						dgvdayrow.Tag = ((object[])Data.DayDetailsGet(dodo.cellIndex.iCycl, dodo.cellIndex.Day))[(int)Presenter.Wrap_dgvRow_to_DayDetail((Globals.Row)row)];
+						dgvdayrow.Tag = Data.DayDetailsGet(dodo.cellIndex.iCycl, dodo.cellIndex.Day)[(int)Presenter.Wrap_dgvRow_to_DayDetail((Globals.Row)row)];
 					DayChanged.CellDayChanged("Commands", new Presenter.DayEventArgs(dodo.cellIndex));
 					Presenter.Data2tvMaster(true);
 					break;
@@ -1494,7 +1494,7 @@ namespace Syrevik.Presenter
 					            int anzahlTage = (int) cyclDetailsGet[(int)Data.CyclDetail.days];
 					            // A length of 0 means open, so the maximum length is used.
 					            if (anzahlTage == 0)
-									anzahlTage = (int)Globals.maximaleZyklusLaenge;
+									anzahlTage = Globals.maximaleZyklusLaenge;
 					            if (start.Date.AddDays(anzahlTage) < Temperatur.Zeit.Date) // Zyklus zu früh, es gibt keinen weiteren mehr
 					                break;
 					            if (start.Date <= Temperatur.Zeit.Date)
@@ -1517,7 +1517,7 @@ namespace Syrevik.Presenter
 												case TempTyp.Morning:
 													// An existing morning value is never overwritten, so
 													// importing the same data twice changes nothing.
-													if ((object[])Data.DayDetailsGet(i, dayNdx) != null && ((object[])Data.DayDetailsGet(i, dayNdx))[(int)Data.DayDetail.MorningTemp] != null)
+													if (Data.DayDetailsGet(i, dayNdx) != null && Data.DayDetailsGet(i, dayNdx)[(int)Data.DayDetail.MorningTemp] != null)
 													{
 														bAlreadySet = true;
 														break;
@@ -1535,7 +1535,7 @@ namespace Syrevik.Presenter
                                                         Data.TempsUpdate(i, dayNdx, Temps);
 													break;
 												case TempTyp.Evening:
-													if ((object[])Data.DayDetailsGet(i, dayNdx) != null && ((object[])Data.DayDetailsGet(i, dayNdx))[(int)Data.DayDetail.EveningTemp] != null)
+													if (Data.DayDetailsGet(i, dayNdx) != null && Data.DayDetailsGet(i, dayNdx)[(int)Data.DayDetail.EveningTemp] != null)
 													{
 														bAlreadySet = true;
 														break;

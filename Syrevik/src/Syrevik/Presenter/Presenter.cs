@@ -541,7 +541,7 @@ namespace Syrevik.Presenter
 							}
 							break;
 						case (int)Master.Calendar:
-							e.Node.ToolTipText = (string)((object[])Model.Data.CyclDetailsGet(e.Node.Index))[(int)Model.Data.CyclDetail.Children];
+							e.Node.ToolTipText = (string)Model.Data.CyclDetailsGet(e.Node.Index)[(int)Model.Data.CyclDetail.Children];
 							break;
 					}
 					break;
@@ -683,7 +683,7 @@ namespace Syrevik.Presenter
 		public static void DisplaySeries(TreeNode tnNode)
 		{
 			tvNodeDisplayed = tnNode.Index;
-			CyclusDetails cdItems = new CyclusDetails((object[])Model.Data.CyclDetailsGet(tvNodeDisplayed));
+			CyclusDetails cdItems = new CyclusDetails(Model.Data.CyclDetailsGet(tvNodeDisplayed));
 			Dundas.Charting.WinControl.Series serSyrevik = frmSyrevik.chtCalendar.Series[(int)Series.Syrevik];
 			Dundas.Charting.WinControl.Series serManual = frmSyrevik.chtCalendar.Series[(int)Series.Manual];
 			Dundas.Charting.WinControl.Series serNight = frmSyrevik.chtCalendar.Series[(int)Series.NightTemps];
@@ -1118,7 +1118,7 @@ namespace Syrevik.Presenter
 		public static void Data2dgvCyclus(TreeNode tnNode)
 		{
 			int iZyklusNr = tnNode.Index;
-			CyclusDetails cdItems = new CyclusDetails((object[])Model.Data.CyclDetailsGet(iZyklusNr));
+			CyclusDetails cdItems = new CyclusDetails(Model.Data.CyclDetailsGet(iZyklusNr));
 
 			frmSyrevik.SetUpCyclus(cdItems.datErsterTag);
 
@@ -1155,7 +1155,7 @@ namespace Syrevik.Presenter
 					MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
 					{
 						Globals.maximaleZyklusLaenge = iZyklusTage;
-						frmSyrevik.SetUpCyclus((DateTime)((object[])Model.Data.CyclDetailsGet(iZyklusNr))[(int)Model.Data.CyclDetail.DatFirstDay]);
+						frmSyrevik.SetUpCyclus((DateTime)Model.Data.CyclDetailsGet(iZyklusNr)[(int)Model.Data.CyclDetail.DatFirstDay]);
 						Model.Data.CyclDetailsUpdate(iZyklusNr, Model.Data.CyclDetail.Days, iZyklusTage);
 						frmSyrevik.nudCyclusLength.Value = iZyklusTage;
 						Reg.SetValue("RegCyclusMaxDays", iZyklusTage);
@@ -1581,7 +1581,7 @@ namespace Syrevik.Presenter
 			{
 				TreeNode tnRemove = frmSyrevik.tvMaster.SelectedNode;
 				int i = tnRemove.Index;
-				object oDat1st = ((object[])Model.Data.CyclDetailsGet(i))[(int)Model.Data.CyclDetail.DatFirstDay];
+				object oDat1st = Model.Data.CyclDetailsGet(i)[(int)Model.Data.CyclDetail.DatFirstDay];
 				string sDat1st = RM.Msg(RM.Text.cisDateText);
 				if (oDat1st != null) sDat1st = ((DateTime)oDat1st).ToShortDateString();
 				if (MessageBox.Show(RM.Msg(RM.Text.cisRemove, tnRemove.Text, sDat1st),
@@ -1618,12 +1618,12 @@ namespace Syrevik.Presenter
 
 			for (int iNode = 0; iNode < tnZyklenItems.Count; iNode++)
 			{
-				CyclusDetails cy = new CyclusDetails((object[])Model.Data.CyclDetailsGet(iNode));
+				CyclusDetails cy = new CyclusDetails(Model.Data.CyclDetailsGet(iNode));
 				if (cy != null) frmSyrevik.lstCyclusDetails.Items.Add(cy.sTitle, 1
 				).SubItems.AddRange(cy.lvItems);
 			}
 			// Records the last cycle's index, first day and end day in the registry.
-			CyclusDetails cyLatest = new CyclusDetails((object[])Model.Data.CyclDetailsGet(tnZyklenItems.Count - 1));
+			CyclusDetails cyLatest = new CyclusDetails(Model.Data.CyclDetailsGet(tnZyklenItems.Count - 1));
 			Reg.SetValue("lastZyklusID", tnZyklenItems.Count - 1);
 			Reg.SetValue("RegLastZyklusStartDay", cyLatest.datErsterTag);
 			Reg.SetValue("LastTime", cyLatest.datErsterTag.AddDays(cyLatest.iDays));
@@ -2702,7 +2702,7 @@ namespace Syrevik.Presenter
 					try
 					{
 						Model.Data.DayDetailsUpdate(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iGridRow), iRow);
-						dgvCell.Tag = ((object[])Model.Data.DayDetailsGet(iCycl, iIndex))[(int)Model.Data.DayDetail.Fruchtbarkeit];
+						dgvCell.Tag = Model.Data.DayDetailsGet(iCycl, iIndex)[(int)Model.Data.DayDetail.Fruchtbarkeit];
 						frmSyrevik.dgvCyclus.Rows[iGridRow].Cells[cellLocation.Day - 1].Tag = dgvCell.Tag;
 
 					}
@@ -2833,7 +2833,7 @@ namespace Syrevik.Presenter
 				// time.
 				int iDay = Globals.htiCell.ColumnIndex > -1 ? Globals.htiCell.ColumnIndex : 0; //tag
 				DataGridViewCell dgvCell = frmSyrevik.dgvCyclus.Rows[(int)row].Cells[iDay];
-				dtZeit = ((DateTime)((object[])Model.Data.CyclDetailsGet(Globals.iZyklusDisplayed))[(int)Model.Data.CyclDetail.DatFirstDay]).
+				dtZeit = ((DateTime)Model.Data.CyclDetailsGet(Globals.iZyklusDisplayed)[(int)Model.Data.CyclDetail.DatFirstDay]).
 						AddDays(iDay).Date + dtZeit.TimeOfDay;
 				dgvCell.Tag = new Temperatur(fTemp, dtZeit, statusT);
 				// Colours: red for not valid (2), green for hM (1), blue otherwise. A status of 3
