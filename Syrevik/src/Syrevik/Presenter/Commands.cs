@@ -1281,11 +1281,11 @@ namespace Syrevik.Presenter
 					break;
 				case Data.Refresh.dgvDayRow:
 					Globals.iZyklusDisplayed = dodo.cellIndex.iCycl;
-					int yearNdx = Globals.iZyklusDisplayed = dodo.cellIndex.iCycl;
+					int cyclNdx = Globals.iZyklusDisplayed = dodo.cellIndex.iCycl;
 					int row = dodo.cellIndex.Row;
-					int yearDay = dodo.cellIndex.Day;
+					int cyclDay = dodo.cellIndex.Day;
 					// Days are one-based, while grid columns are zero-based.
-					DataGridViewCell dgvdayrow = frmSyrevik.dgvCyclus.Rows[row].Cells[yearDay - 1];
+					DataGridViewCell dgvdayrow = frmSyrevik.dgvCyclus.Rows[row].Cells[cyclDay - 1];
 					object[] day = Data.DayDetailsGet(dodo.cellIndex.iCycl, dodo.cellIndex.Day);
 					dgvdayrow.Tag = day;
 					if (day != null)
@@ -1294,18 +1294,18 @@ namespace Syrevik.Presenter
 					Presenter.Data2tvMaster(true);
 					break;
 				case Data.Refresh.dgvDayRowTemps:
-					yearNdx = Globals.iZyklusDisplayed = dodo.cellIndex.iCycl;
+					cyclNdx = Globals.iZyklusDisplayed = dodo.cellIndex.iCycl;
 					Presenter.Data2tvMaster(false);
-					yearNdx = Globals.iZyklusDisplayed = dodo.cellIndex.iCycl;
-					yearDay = dodo.cellIndex.Day;
+					cyclNdx = Globals.iZyklusDisplayed = dodo.cellIndex.iCycl;
+					cyclDay = dodo.cellIndex.Day;
 					row = 0;
 					// For each of the three temperature rows, the day record holds the value at
 					// row*2+2, its time at row*2+3 and a status at row+15. These are joined into
 					// one Temperatur.
 					while (row < 3)  // die drei Tages-Zeilen
 					{
-						antemp = Data.DayDetailsGet(yearNdx, yearDay);
-						dgvdayrow = frmSyrevik.dgvCyclus.Rows[row].Cells[yearDay - 1];
+						antemp = Data.DayDetailsGet(cyclNdx, cyclDay);
+						dgvdayrow = frmSyrevik.dgvCyclus.Rows[row].Cells[cyclDay - 1];
 						dgvdayrow.Tag = antemp;
 						if (antemp != null)
 						{
@@ -1315,15 +1315,15 @@ namespace Syrevik.Presenter
 								var time = Globals.DateNull;
 								if ((dgvdayrow.Tag = antemp[row * 2 + 3]) != null)
 									time = (DateTime)dgvdayrow.Tag;
-								int tre = 0;
-								if (antemp[row + 15] != null)	tre = Convert.ToInt32(antemp[row + 15]);
-								dgvdayrow.Tag = new Temperatur(temp, time, tre);
+								int statusT = 0;
+								if (antemp[row + 15] != null)	statusT = Convert.ToInt32(antemp[row + 15]);
+								dgvdayrow.Tag = new Temperatur(temp, time, statusT);
 							}
 						}
 						DayChanged.CellDayChanged("Commands", new Presenter.DayEventArgs(dodo.cellIndex));
 						row++;
 					}
-					Presenter.DisplaySeries(frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[yearNdx]);
+					Presenter.DisplaySeries(frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[cyclNdx]);
 					break;
 				case Data.Refresh.treeView:
 					Presenter.Data2tvMaster(true);
