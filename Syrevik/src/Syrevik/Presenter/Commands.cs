@@ -1384,13 +1384,13 @@ namespace Syrevik.Presenter
                     {
                         // Clock drift in minutes. More than 1 minute is reported. The rate is then
                         // corrected by the drift spread over the mission length.
-                        double ativeAbweichung = Container.ClockDifference.Minutes;
-                        var intAbweichung = (int) Math.Abs(ativeAbweichung);
+                        double dblAbweichung = Container.ClockDifference.Minutes;
+                        var intAbweichung = (int) Math.Abs(dblAbweichung);
                         if (intAbweichung > 1)
                         {
                             MessageBox.Show(RM.Msg(RM.Text.SendStatusWrongClock, intAbweichung), "TalvoVik Syrevik: start new sampling");
                         }
-                        mySampleRate += ativeAbweichung/(Container.getRTC() - Container.MissionTimeStamp).TotalSeconds;
+                        mySampleRate += dblAbweichung/(Container.getRTC() - Container.MissionTimeStamp).TotalSeconds;
                     } catch (iButtonException ex)
                     {
                         Globals.sStatusText = RM.Msg(RM.Text.ErrorGetTemp, ex.Message);
@@ -1443,11 +1443,11 @@ namespace Syrevik.Presenter
                     Globals.sStatusText = RM.Msg(RM.Text.StatusNASyrevikTemp);
                 }
 
-                TreeNodeCollection yearCol = frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes;
-                int i1;
+                TreeNodeCollection cyclNodes = frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes;
+                int lastNdx;
                 // Cycle lengths shorter than 15 days are recomputed from the gap to the previous
                 // start and capped at the maximum length. A cycle with an empty length is removed.
-                for (int c = 1; c < yearCol.Count; c++)
+                for (int c = 1; c < cyclNodes.Count; c++)
                 {
                     try
                     {
@@ -1467,7 +1467,7 @@ namespace Syrevik.Presenter
                         Tracing.Write(TracingLevel.ERROR, "unvollständiger Zyklus", ex);
                     }
                 }
-                i1 = yearCol.Count - 1;
+                lastNdx = cyclNodes.Count - 1;
 
                 foreach (var Temperatur in TempsSyrevik)
 				{
@@ -1479,7 +1479,6 @@ namespace Syrevik.Presenter
                         // the search repeats. Cancel ends the whole import.
                         do
                         {
-                            int lastNdx = i1;
 					        for (int i = lastNdx; i >= 0; i--)
 					        {
 					            DateTime start;
@@ -1528,10 +1527,10 @@ namespace Syrevik.Presenter
                                                     // The raw samples behind this syrevik value are stored
                                                     // with the day.
                                                     Temperatur[] Temps = new Temperatur[Temperatur.TempRawCount];
-                                                    int ZilteredTempRawCount = 0;
+                                                    int TempsCount = 0;
                                                     for (int TempSRawNdx = Temperatur.idxTempsRawStart; TempSRawNdx < Temperatur.idxTempsRawStart + Temperatur.TempRawCount; TempSRawNdx++)
-                                                        Temps[ZilteredTempRawCount++] = TempsRaw[TempSRawNdx];
-                                                    if (ZilteredTempRawCount > 0)
+                                                        Temps[TempsCount++] = TempsRaw[TempSRawNdx];
+                                                    if (TempsCount > 0)
                                                         Data.TempsUpdate(i, dayNdx, Temps);
 													break;
 												case TempTyp.Evening:
@@ -1561,17 +1560,17 @@ namespace Syrevik.Presenter
 											continue;
 										}
 					                    bSetTemp = true;
-										i1 = i;
+										lastNdx = i;
 										break;
 									}
 								}
-								i1 = yearCol.Count - 1;
+								lastNdx = cyclNodes.Count - 1;
 							}
 					        if (!bSetTemp)
 							{
 								if (Presenter.handleCyclusDetails((ListViewItem)null, Presenter.handleCylus.Add, Temperatur.Zeit) == DialogResult.Cancel) return;
 								Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[Globals.iZyklusDisplayed]);
-								i1 = Globals.iZyklusDisplayed;
+								lastNdx = Globals.iZyklusDisplayed;
 							}
                         } while (!bSetTemp);
                         Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[Globals.iZyklusDisplayed]);
