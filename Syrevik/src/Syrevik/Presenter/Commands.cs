@@ -1576,8 +1576,8 @@ namespace Syrevik.Presenter
                         Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[Globals.iZyklusDisplayed]);
                     }
 				}
-                // The last sample time is stored for the next automatic read. It is set even when
-                // an early return above skipped it.
+                // The last sample time is stored for the next automatic read; an early return
+                // above ends the import without storing it.
                 Reg.SetValue("LastTime", dtTimes[dtTimes.Length - 1].Ticks); // sichert die LetzterWert für automatische Aufnahme
                 Globals.sStatusText = RM.Msg(RM.Text.StatusInput);
             }
