@@ -1111,7 +1111,7 @@ namespace Syrevik.Presenter
 		}
 
 		#endregion // Button and NumericUpDownChange
-		#region MIOttext in von Spreadsheet
+		#region Excel-Export
 
 		/// <summary>
 		/// Exportiert die aktuellen Daten nach Excel, speichert sie und ruft Excel aus
@@ -1149,9 +1149,9 @@ namespace Syrevik.Presenter
 	        {
 	            Tracing.Write(TracingLevel.PRG, "ExcelExport", aex);
 	        }
-	        catch (Exception exfg)
+	        catch (Exception ex)
             {
-                Tracing.Write(TracingLevel.ERROR, "ExcelExport", exfg);
+                Tracing.Write(TracingLevel.ERROR, "ExcelExport", ex);
             }
 		    finally {
 				frmSyrevik.WaitCursor(false);
@@ -1177,7 +1177,7 @@ namespace Syrevik.Presenter
                 Tracing.Write(TracingLevel.ERROR, "Start Excel", ex);
             }
 		}
-		#endregion // MIOttext in von Spreadsheet
+		#endregion // Excel-Export
 
 		private static void ErrReturn()
 		{
