@@ -92,37 +92,37 @@ namespace Syrevik.Presenter
                         // The text after '§' is appended to each tooltip line.
                         case Globals.Row.Cervix:
                             string[] strings = { "0", "" };
-                            Int64 rr = 0;
+                            Int64 lCervixCode = 0;
                             if (cell.Tag == null)
                             {
                                 cell.Style.BackColor = cell.OwningRow.DefaultCellStyle.BackColor;
                             }
                             else
                             {
-                                // A string Tag without '§' leaves rr at 0, so only the base value
-                                // 0 is shown.
+                                // A string Tag without '§' leaves lCervixCode at 0, so only the base
+                                // value 0 is shown.
                                 if (cell.Tag.GetType() == typeof(string)) 
                                 {
                                     if (((string)cell.Tag).Contains("§"))
                                     {
                                         strings = ((string)cell.Tag).Split('§');
-                                        rr = long.Parse(strings[0]);
+                                        lCervixCode = long.Parse(strings[0]);
                                     }
                                 }
                                 else
                                 {
-                                    rr = (Int64)cell.Tag;
+                                    lCervixCode = (Int64)cell.Tag;
                                 }
                                 // The low four bits hold the base finding.
-                                i = (int)(Int64)(rr & 0x0f);
+                                i = (int)(lCervixCode & 0x0f);
                                 cell.ToolTipText = "";
-                                if (rr !=0)
+                                if (lCervixCode !=0)
                                 for (int bit = 0; bit < 33; bit++)
                                 {
                                     // The mask 2L << (bit + 8) equals 1L << (bit + 9), so the loop
                                     // tests bits 9 through 41. For example, bit 14 tests 1L << 23.
                                     // A later set bit can replace the i chosen by an earlier one.
-                                    if ((rr & 2L << (bit + 8)) != 0)
+                                    if ((lCervixCode & 2L << (bit + 8)) != 0)
                                     {
                                         if (bit == 30)
                                             i = 6;
