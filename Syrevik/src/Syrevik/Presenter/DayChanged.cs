@@ -249,37 +249,37 @@ namespace Syrevik.Presenter
                                 // "12", plus True and forward False.
                                 String[] zyklusInfo = ((string)cell.Tag).Substring(0, ((string)cell.Tag).Length - 1).Split('*');
                                 // Slot 0 holds the header item, so at most five rules fit.
-                                ToolStripItem[] e1 = new ToolStripItem[6];
+                                ToolStripItem[] ruleItems = new ToolStripItem[6];
                                 cell.ContextMenuStrip = new ContextMenuStrip();
                                 if (zyklusInfo.Length > 0)
                                 {
                                     cell.ToolTipText = "Angewandte Regel(n): ";
                                     cell.ContextMenuStrip.Items.Add(fB.mnuFruchtbarkeit_0);
-                                    cell.ContextMenuStrip.Items.CopyTo(e1, 0);
+                                    cell.ContextMenuStrip.Items.CopyTo(ruleItems, 0);
                                     for (int j = 0; j < zyklusInfo.Length; j++)
                                     {
                                         string s = zyklusInfo[j];
                                         if (s != "")
                                         {
-                                            String[] e2 = (s).Split(';');
-                                            cell.ToolTipText += "\n" + e2[0];
-                                            e1[j + 1] = cell.ContextMenuStrip.Items.Add(e2[0], null, Commands.mnuFruchtbarkeit_Click);
-                                            e1[j + 1].Tag = e2[0].Substring(2);
-                                            e1[j + 1].ToolTipText = "Link zur Erklärung von Regel " + e1[j + 1].Tag;
-                                            e1[j + 1].Visible = true;
-                                            e1[j + 1].ForeColor = SystemColors.HotTrack;
-                                            e1[j + 1].Font = fB.mnuFruchtbarkeit_1.Font;
+                                            String[] ruleFields = s.Split(';');
+                                            cell.ToolTipText += "\n" + ruleFields[0];
+                                            ruleItems[j + 1] = cell.ContextMenuStrip.Items.Add(ruleFields[0], null, Commands.mnuFruchtbarkeit_Click);
+                                            ruleItems[j + 1].Tag = ruleFields[0].Substring(2);
+                                            ruleItems[j + 1].ToolTipText = "Link zur Erklärung von Regel " + ruleItems[j + 1].Tag;
+                                            ruleItems[j + 1].Visible = true;
+                                            ruleItems[j + 1].ForeColor = SystemColors.HotTrack;
+                                            ruleItems[j + 1].Font = fB.mnuFruchtbarkeit_1.Font;
                                             // forward "False" fills backwards from this day toward
                                             // day 1. It stops at the first cell that already has a
                                             // value.
-                                            if (e2[2] == "False")
+                                            if (ruleFields[2] == "False")
                                             {
                                                 for (int i1 = index; i1 > 0; i1--)
                                                 {
                                                     DataGridViewCell c = fB.dgvCyclus.Rows[(int)row].Cells[i1 - 1];
                                                     if (c.Value != null)
                                                         break;
-                                                    SetCell(c, e2[1] == "True");
+                                                    SetCell(c, ruleFields[1] == "True");
                                                 }
                                             }
                                             else
@@ -291,10 +291,10 @@ namespace Syrevik.Presenter
                                                 {
                                                     DataGridViewCell c = fB.dgvCyclus.Rows[(int)row].Cells[i1 - 1];
                                                     if (c.Value == null)
-                                                        SetCell(c, e2[1] == "True");
+                                                        SetCell(c, ruleFields[1] == "True");
                                                     // When this Tag is "UB", each forward step also
                                                     // fills the empty cells behind it with "+".
-                                                    if ((string)e1[j + 1].Tag == "UB")
+                                                    if ((string)ruleItems[j + 1].Tag == "UB")
                                                         for (int i2 = (i1 - 1); i2 > 0; i2--)
                                                         {
                                                             c = fB.dgvCyclus.Rows[(int)row].Cells[i2 - 1];
