@@ -232,8 +232,6 @@ namespace Syrevik.Presenter
                             // Invalid RTF throws ArgumentException, which the catch below logs.
                             rText.Rtf = values[0];
                             cell.ToolTipText = rText.Text;
-                            int len = rText.Text.Length;
-                            len = Math.Min(3, len);
                             cell.Value = rText.Text;
                             rText.Dispose();
                             break;
