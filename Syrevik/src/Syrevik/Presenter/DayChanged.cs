@@ -38,7 +38,7 @@ namespace Syrevik.Presenter
         /// <param name="e"></param>
         public static void CellDayChanged(object sender, Presenter.DayEventArgs e)
         {
-            FrmSyrevik fB = Presenter.frmSyrevik;
+            FrmSyrevik frmSyrevik = Presenter.frmSyrevik;
             if (DayChangedRunning)
                 return;
 
@@ -51,7 +51,7 @@ namespace Syrevik.Presenter
             {
                 if (index > 0) // if == 0 Column == Label
                 {
-                    cell = fB.dgvCyclus.Rows[(int)row].Cells[index - 1];
+                    cell = frmSyrevik.dgvCyclus.Rows[(int)row].Cells[index - 1];
                     #region setting 0
                     // Empty Tags on menu-driven rows become int 0, so the parse below selects the
                     // first menu item.
@@ -150,7 +150,7 @@ namespace Syrevik.Presenter
                         case Globals.Row.Blutung:
                             // i selects the menu item whose Text supplies the cell content. An
                             // index outside the menu throws and is logged below.
-                            SetMenuData(fB.mnuRowBlutung.Items[i], cell);
+                            SetMenuData(frmSyrevik.mnuRowBlutung.Items[i], cell);
                             break;
                         #endregion Blutung
 
@@ -158,7 +158,7 @@ namespace Syrevik.Presenter
 
                         #region ZG
                         case Globals.Row.ZG:
-                            SetMenuData(fB.mnuRowGV.Items[i], cell);
+                            SetMenuData(frmSyrevik.mnuRowGV.Items[i], cell);
                             // Applied after SetMenuData so the text stays readable on the menu's
                             // background color.
                             cell.Style.ForeColor = Color.White;
@@ -167,13 +167,13 @@ namespace Syrevik.Presenter
 
                         #region sonst.Ereignisse
                         case Globals.Row.Verhalten:
-                            SetMenuData(fB.mnuRowBS.Items[i], cell);
+                            SetMenuData(frmSyrevik.mnuRowBS.Items[i], cell);
                             break;
                         #endregion sonst.Ereignisse
 
                         #region Mittelschmerz
                         case Globals.Row.Mittelschmerz:
-                            SetMenuData(fB.mnuRowMittelschmerz.Items[i], cell);
+                            SetMenuData(frmSyrevik.mnuRowMittelschmerz.Items[i], cell);
                             break;
                         #endregion Mittelschmerz
 
@@ -199,7 +199,7 @@ namespace Syrevik.Presenter
                         case Globals.Row.Kommentar:
                             if (cell.Tag == null)
                             {
-                                cell.Style.BackColor = fB.dgvCyclus.Rows[(int)row].DefaultCellStyle.BackColor;
+                                cell.Style.BackColor = frmSyrevik.dgvCyclus.Rows[(int)row].DefaultCellStyle.BackColor;
                                 cell.Value = null;
                                 cell.ToolTipText = null;
                                 break;
@@ -224,7 +224,7 @@ namespace Syrevik.Presenter
                                             cell.Style.BackColor = Color.Yellow;
                                             break;
                                         case "white.gif":
-                                            cell.Style.BackColor = fB.dgvCyclus.Rows[(int)row].DefaultCellStyle.BackColor;
+                                            cell.Style.BackColor = frmSyrevik.dgvCyclus.Rows[(int)row].DefaultCellStyle.BackColor;
                                             break;
                                     }
                                     break;
@@ -252,7 +252,7 @@ namespace Syrevik.Presenter
                                 if (zyklusInfo.Length > 0)
                                 {
                                     cell.ToolTipText = "Angewandte Regel(n): ";
-                                    cell.ContextMenuStrip.Items.Add(fB.mnuFruchtbarkeit_0);
+                                    cell.ContextMenuStrip.Items.Add(frmSyrevik.mnuFruchtbarkeit_0);
                                     cell.ContextMenuStrip.Items.CopyTo(ruleItems, 0);
                                     for (int j = 0; j < zyklusInfo.Length; j++)
                                     {
@@ -266,7 +266,7 @@ namespace Syrevik.Presenter
                                             ruleItems[j + 1].ToolTipText = "Link zur Erklärung von Regel " + ruleItems[j + 1].Tag;
                                             ruleItems[j + 1].Visible = true;
                                             ruleItems[j + 1].ForeColor = SystemColors.HotTrack;
-                                            ruleItems[j + 1].Font = fB.mnuFruchtbarkeit_1.Font;
+                                            ruleItems[j + 1].Font = frmSyrevik.mnuFruchtbarkeit_1.Font;
                                             // forward "False" fills backwards from this day toward
                                             // day 1. It stops at the first cell that already has a
                                             // value.
@@ -274,7 +274,7 @@ namespace Syrevik.Presenter
                                             {
                                                 for (int i1 = index; i1 > 0; i1--)
                                                 {
-                                                    DataGridViewCell c = fB.dgvCyclus.Rows[(int)row].Cells[i1 - 1];
+                                                    DataGridViewCell c = frmSyrevik.dgvCyclus.Rows[(int)row].Cells[i1 - 1];
                                                     if (c.Value != null)
                                                         break;
                                                     SetCell(c, ruleFields[1] == "True");
@@ -287,7 +287,7 @@ namespace Syrevik.Presenter
                                                 // last column reached is 38.
                                                 for (int i1 = index; i1 < Globals.maximaleZyklusLaenge; i1++)
                                                 {
-                                                    DataGridViewCell c = fB.dgvCyclus.Rows[(int)row].Cells[i1 - 1];
+                                                    DataGridViewCell c = frmSyrevik.dgvCyclus.Rows[(int)row].Cells[i1 - 1];
                                                     if (c.Value == null)
                                                         SetCell(c, ruleFields[1] == "True");
                                                     // When this Tag is "UB", each forward step also
@@ -295,7 +295,7 @@ namespace Syrevik.Presenter
                                                     if ((string)ruleItems[j + 1].Tag == "UB")
                                                         for (int i2 = (i1 - 1); i2 > 0; i2--)
                                                         {
-                                                            c = fB.dgvCyclus.Rows[(int)row].Cells[i2 - 1];
+                                                            c = frmSyrevik.dgvCyclus.Rows[(int)row].Cells[i2 - 1];
                                                             if (c.Value != null)
                                                                 break;
                                                             SetCell(c, true);
@@ -335,7 +335,7 @@ namespace Syrevik.Presenter
                 try
                 {
                     cell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-                    fB.dgvCyclus.InvalidateCell(cell);
+                    frmSyrevik.dgvCyclus.InvalidateCell(cell);
                 }
                 catch { }
                 DayChangedRunning = false;
