@@ -1269,7 +1269,7 @@ namespace Syrevik.Presenter
 		/// </summary>
 		private static void UnDoReDoSwitch(Data.UNDO dodo)
 		{
-			object[] antemp;
+			object[] dayDetails;
 			switch (dodo.refresh)
 			{
 				case Data.Refresh.whole:
@@ -1304,19 +1304,19 @@ namespace Syrevik.Presenter
 					// one Temperatur.
 					while (row < 3)  // die drei Tages-Zeilen
 					{
-						antemp = Data.DayDetailsGet(cyclNdx, cyclDay);
+						dayDetails = Data.DayDetailsGet(cyclNdx, cyclDay);
 						dgvdayrow = frmSyrevik.dgvCyclus.Rows[row].Cells[cyclDay - 1];
-						dgvdayrow.Tag = antemp;
-						if (antemp != null)
+						dgvdayrow.Tag = dayDetails;
+						if (dayDetails != null)
 						{
-							if ((dgvdayrow.Tag = antemp[row * 2 + 2]) != null)
+							if ((dgvdayrow.Tag = dayDetails[row * 2 + 2]) != null)
 							{
 								var temp = (float)dgvdayrow.Tag;
 								var time = Globals.DateNull;
-								if ((dgvdayrow.Tag = antemp[row * 2 + 3]) != null)
+								if ((dgvdayrow.Tag = dayDetails[row * 2 + 3]) != null)
 									time = (DateTime)dgvdayrow.Tag;
 								int statusT = 0;
-								if (antemp[row + 15] != null)	statusT = Convert.ToInt32(antemp[row + 15]);
+								if (dayDetails[row + 15] != null)	statusT = Convert.ToInt32(dayDetails[row + 15]);
 								dgvdayrow.Tag = new Temperatur(temp, time, statusT);
 							}
 						}
