@@ -818,13 +818,13 @@ namespace Syrevik.Presenter
 				int iCol = Globals.htiCell.ColumnIndex + 1;
 				int iCycl = Globals.iZyklusDisplayed;
 				bool bUpdate = false;
-				object[] o = Model.Data.DayDetailsGet(iCycl, iCol);
+				object[] oDayDetails = Model.Data.DayDetailsGet(iCycl, iCol);
 				Temperatur t = new Temperatur((float)DP.YValues[0], DateTime.FromOADate(DP.XValue), 0);
 				switch ((string)mnuItem.Tag)
 				{
 					case "Syrevik":
 						switch
-							(Temperature2dgvCyclus(o, Globals.Row.Syrevik_C, t.T, t.Zeit, 0))
+							(Temperature2dgvCyclus(oDayDetails, Globals.Row.Syrevik_C, t.T, t.Zeit, 0))
 						{
 							case Signal.PRESENTER.Aborted:
 							case Signal.PRESENTER.DataExists:
@@ -842,7 +842,7 @@ namespace Syrevik.Presenter
 						break;
 					case "Manual":
 						switch
-							(Temperature2dgvCyclus(o, Globals.Row.Manual_C, t.T, t.Zeit, 0))
+							(Temperature2dgvCyclus(oDayDetails, Globals.Row.Manual_C, t.T, t.Zeit, 0))
 						{
 							case Signal.PRESENTER.Aborted:
 							case Signal.PRESENTER.DataExists:
@@ -860,7 +860,7 @@ namespace Syrevik.Presenter
 						break;
 					case "Messzeit":
 						switch
-							(Temperature2dgvCyclus(o, Globals.Row.Messzeit_C, t.T, t.Zeit, 0))
+							(Temperature2dgvCyclus(oDayDetails, Globals.Row.Messzeit_C, t.T, t.Zeit, 0))
 						{
 							case Signal.PRESENTER.Aborted:
 							case Signal.PRESENTER.DataExists:
