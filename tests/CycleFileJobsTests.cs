@@ -223,6 +223,8 @@ namespace Syrevik.Tests
                 Assert.Equal(count - 1, Data.CyclCount);
                 Assert.Equal(-1, Cycl(new DateTime(2025, 6, 2)));
                 Assert.Equal(RM.Msg(RM.Text.PresenterRemoveCyc), Data.UnDoDescription.Description);
+                // the cycle before runs on to the next first day
+                Assert.Equal("49", Data.CyclDetailsGet(before, Data.CyclDetail.Days));
                 // the cycle before is drawn to its end, its measuring line 0.2 above (not a TalvoVik cycle)
                 Assert.Same(Tree[before], App.Form.tvMaster.SelectedNode);
                 Assert.Equal(RM.Msg(RM.Text.DiagHms) + (0.2).ToString() + "    .", App.Form.chtCalendar.Series[(int)P.Series.Messlinien].Points[2].Label);
@@ -235,6 +237,19 @@ namespace Syrevik.Tests
                 Assert.Equal(-1, Cycl(new DateTime(2000, 1, 3)));
                 Assert.Same(Tree[0], App.Form.tvMaster.SelectedNode);
                 Assert.EndsWith(Tree[0].Text, App.Form.chtCalendar.Series[(int)P.Series.Title].LegendText);
+
+                // the last cycle: the one before reaches as far as it did; undo and redo take both back and forth
+                int last = Show(new DateTime(2090, 1, 2), "oral");
+                Show(new DateTime(2090, 1, 30), "oral");
+                using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
+                    App.Form.mnuCyclusDelete.PerformClick();
+                Assert.Equal("56", Data.CyclDetailsGet(last, Data.CyclDetail.Days));
+                App.Form.mnuEditUndo.PerformClick();
+                Assert.Equal("28", Data.CyclDetailsGet(last, Data.CyclDetail.Days));
+                Assert.Equal(last + 1, Cycl(new DateTime(2090, 1, 30)));
+                App.Form.mnuEditRedo.PerformClick();
+                Assert.Equal("56", Data.CyclDetailsGet(last, Data.CyclDetail.Days));
+                Data.CyclRemove(last);
             });
         }
 

@@ -1587,6 +1587,14 @@ namespace Syrevik.Presenter
 				if (MessageBox.Show(RM.Msg(RM.Text.cisRemove, tnRemove.Text, sDat1st),
 						"TalvoVik Syrevik", MessageBoxButtons.OKCancel) == DialogResult.OK)
 				{
+					// The cycle before runs on to the next cycle's first day, or as far as the removed one reached.
+					if (i > 0 && oDat1st != null)
+					{
+						DateTime dtEnd = i + 1 < Model.Data.CyclCount ? (DateTime)Model.Data.CyclDetailsGet(i + 1)[(int)Model.Data.CyclDetail.DatFirstDay]
+								: ((DateTime)oDat1st).AddDays((int)Model.Data.CyclDetailsGet(i)[(int)Model.Data.CyclDetail.Days]);
+						Model.Data.CyclDetailsUpdate(i - 1, Model.Data.CyclDetail.Days,
+								(int)(dtEnd - (DateTime)Model.Data.CyclDetailsGet(i - 1)[(int)Model.Data.CyclDetail.DatFirstDay]).TotalDays);
+					}
 					tnRemove.Remove();
 					Model.Data.Do(RM.Msg(RM.Text.PresenterRemoveCyc), Model.Data.Command.Write, Model.Data.Refresh.CyclDetails,
 							new CellIndex(i, -1, -1));
