@@ -326,15 +326,23 @@ namespace Syrevik.Tests
             string folder = Environment.CurrentDirectory;
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Thread calendar = new Thread(() => { Thread.Sleep(1000); Ipc.Init(Requester.Main); });
+            // the greeting that ends CalendarStart is taken here, not left for the next test's handler
+            SyrevikEventArgs greeting = null;
+            ManualResetEvent greeted = new ManualResetEvent(false);
+            EventHandler<SyrevikEventArgs> handler = (s, e) => { greeting = e; greeted.Set(); };
+            Events.OnPresenterRequestEvent += handler;
             try
             {
                 calendar.Start();
                 frm.CalendarStart();
 
                 Assert.Equal(RM.Msg(RM.Text.KalenderOk), frm.sHeaderMsg);
+                Assert.True(greeted.WaitOne(10000));
+                Assert.Equal(Signal.IPC.Server_hello_Is_anyone_there, (Signal.IPC)greeting.ErrNo);
             }
             finally
             {
+                Events.OnPresenterRequestEvent -= handler;
                 Environment.CurrentDirectory = folder;
                 calendar.Join();
                 Close(frm);
