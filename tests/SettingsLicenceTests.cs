@@ -191,6 +191,9 @@ namespace Syrevik.Tests
                     object closing = typeof(Form).GetField("FormClosingEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
                     var events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(App.Form, null);
                     Assert.Single(events[closing].GetInvocationList(), d => d.Method.Name == "frmSyrevik_FormClosing");
+                    // and tells the server once that it has closed
+                    object closed = typeof(Form).GetField("FormClosedEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                    Assert.Single(events[closed].GetInvocationList(), d => d.Method.Name == "PresenterDistroy");
                 });
                 // the status window, not rebuilt, keeps one handler per menu
                 var seen = Modal(() => Presenter.Presenter.frmStatusTemps.mnuFileExport.PerformClick(),

@@ -232,6 +232,8 @@ namespace Syrevik.Presenter
 			try
 			{
 				frmSyrevik.Load += frmSyrevik_Load;
+				// The form itself is not rebuilt by a language switch: its closing handler is attached once.
+				frmSyrevik.FormClosed -= PresenterDistroy;
 				frmSyrevik.FormClosed += PresenterDistroy;
 				frmSyrevik.lstCyclusDetails.ColumnWidthChanged += lstCyclusDetails_ColumnWidthChanged;
 				frmSyrevik.lstCyclusDetails.ColumnReordered += lstCyclusDetails_ColumnReordered;
