@@ -341,7 +341,8 @@ namespace Syrevik.Tests
             string file = Path.Combine(dir, "temps.txt");
             // a line with a bad temperature, skipped with OK, before the nights
             List<string> lines = new List<string> { "\tTalvoVik Syrevik\t\tde-DE", "02.11.2025 22:30:00\t36,x0" };
-            foreach (int night in new[] { 3, 4 })
+            // and the night of the cycle's last day (day 28)
+            foreach (int night in new[] { 3, 4, 29 })
                 for (DateTime t = new DateTime(2025, 11, night - 1, 23, 0, 0); t <= new DateTime(2025, 11, night, 8, 0, 0); t = t.AddMinutes(30))
                 {
                     string v = t.Hour == night && t.Minute == 30 ? "36,3" + night : t.Hour == 5 && t.Minute == 0 ? "36,5" : "36,6";
@@ -353,9 +354,11 @@ namespace Syrevik.Tests
                 Show(new DateTime(2025, 11, 2), "vaginal");
                 using (FileDialog(file))
                 using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
+                using (Answer("FrmCyclusDetails", f => f.DialogResult = DialogResult.Cancel))
                     App.Form.mnuFileImport.PerformClick();
 
                 int c = Cycl(new DateTime(2025, 11, 2));
+                Assert.Equal(36.5f, Data.DayDetailsGet(c, 28)[(int)Data.DayDetail.MorningTemp]);
 
                 object[] day2 = Data.DayDetailsGet(c, 2), day3 = Data.DayDetailsGet(c, 3);
                 Assert.Equal(36.33f, day2[(int)Data.DayDetail.MorningTemp]);

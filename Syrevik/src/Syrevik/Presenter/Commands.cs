@@ -1498,7 +1498,7 @@ namespace Syrevik.Presenter
 					                break;
 					            if (start.Date <= Temperatur.Zeit.Date)
 					            {
-					                if (start.AddDays(anzahlTage - 1).Date > Temperatur.Zeit.Date) // werfe es in den Zyklus ungeachtet der initialen Zeitzone
+					                if (start.AddDays(anzahlTage).Date > Temperatur.Zeit.Date) // werfe es in den Zyklus ungeachtet der initialen Zeitzone
 					                {
 						                Temperatur.T = (float)Math.Round(Temperatur.T, 3);
                                         if (Globals.iZyklusDisplayed != i)
