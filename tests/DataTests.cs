@@ -276,7 +276,8 @@ namespace Syrevik.Tests
             Assert.Equal(1, Data.CyclCount);
             Assert.Equal(0, Data.DayCount(0));
 
-            signals = RunImport(Csv("1,05.01.2026,06:30,\"36,45\",0,,0,0,0,x", "2,06.01.2026,06:30,\"36,50\",0,,0,0,0,1"), new Dictionary<Signal.IMPORT, DialogResult>());
+            // the file ends in a blank line
+            signals = RunImport(Csv("1,05.01.2026,06:30,\"36,45\",0,,0,0,0,x", "2,06.01.2026,06:30,\"36,50\",0,,0,0,0,1", ""), new Dictionary<Signal.IMPORT, DialogResult>());
             Assert.Contains((Enum)Signal.IMPORT.Finish, signals);
             Assert.Null(Data.DayDetailsGet(0, 1)[(int)Data.DayDetail.Sex]);
             Assert.Equal((long)Data.GV.ggv, Data.DayDetailsGet(0, 2)[(int)Data.DayDetail.Sex]);

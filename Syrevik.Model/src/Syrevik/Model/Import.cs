@@ -45,8 +45,8 @@ namespace Syrevik.Model
           iCyclNr = Data.CyclUpdate(zyklus);
           while ((iColumns = csvreader.ReadRow(row)) != -1)
           {
-            // ignoriere alle tage 50 ff wenn keine Messung
-            if (row.LineText.IndexOf(",,,,,,,,,") > 0) continue;
+            // ignoriere alle tage 50 ff wenn keine Messung, and blank lines
+            if (iColumns == 0 || row.LineText.IndexOf(",,,,,,,,,") > 0) continue;
             // The tage slot indexes are the layout that Data.DayUpdate expects.
             tage = new object[19];
             tage[0] = iCyclNr;
