@@ -24,7 +24,7 @@ namespace Syrevik.Tests
             new Rules((TreeNodeCollection)Data.CyclDetailsGet(c)[(int)Data.CyclDetail.Nodes], c);
 
             Assert.Equal("NFP4T;False;False*", Data.DayDetailsGet(c, 2)[(int)Data.DayDetail.Fruchtbarkeit]);
-            Assert.Equal("TA;True;False*", Data.DayDetailsGet(c, 16)[(int)Data.DayDetail.Fruchtbarkeit]);
+            Assert.Equal("TA;True;False*T12;True;False*", Data.DayDetailsGet(c, 16)[(int)Data.DayDetail.Fruchtbarkeit]);
             Assert.Equal("uright;False;True*", Data.DayDetailsGet(c, 19)[(int)Data.DayDetail.Fruchtbarkeit]);
             Assert.Null(Data.DayDetailsGet(c, 10)[(int)Data.DayDetail.Fruchtbarkeit]);
         }

@@ -310,18 +310,18 @@ namespace Syrevik.Core
             if (dayMax < 10) return null;// nicht gültig!!
             float[] fTemps = fTempsInit(mZyklusID, dayDetail);
 
-            // maxTemp and minTemp are not reset for each window, so they carry over from earlier
-            // windows.
-            float maxTemp = 0;
-            float minTemp = 50;
+            // Each window takes the maximum of six days and the minimum of the two days after
+            // them; the rise day found is, like TA's, the last fertile day.
             for (int iCnt = 0; iCnt < dayMax - 10; iCnt++)
             {
+                float maxTemp = 0;
+                float minTemp = 50;
                 for (int i = iCnt; i < iCnt + 6; i++)
                     maxTemp = Math.Max(maxTemp, fTemps[i]);
                 for (int i = iCnt + 6; i < iCnt + 8; i++)
                     minTemp = Math.Min(minTemp, fTemps[i]);
                 if (minTemp - maxTemp > 0.2 && fTemps[iCnt + 9] > maxTemp && fTemps[iCnt + 10] > maxTemp)
-                    return new RuleDay() { iDay = iCnt + 7, bFertile = true, bDirection = true };
+                    return new RuleDay() { iDay = iCnt + 7, bFertile = true };
             }
             return null;
         }
