@@ -378,6 +378,32 @@ namespace Syrevik.Tests
         }
 
         [Fact]
+        public void LoggerMapFromTheServerPutsTheNightsLowestOnItsDayAtTheLoggersClockTime()
+        {
+            // the logger's clock keeps local time (its mission is started with getNistTime's); a zone off UTC shows a shift
+            string tz = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                App.Do(() =>
+                {
+                    int c = Show(new DateTime(2025, 7, 2), "TalvoVik Syrevik");
+                    byte[] map = OneWireTests.MakeMap(37, 15, new DateTime(2025, 7, 3, 23, 0, 0), k => k == 18 ? 36.25 : 36.6);
+                    App.Form.optNotSensiplan.Checked = true;   // no floating mean: the lowest reading is the one at 03:30
+                    using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))
+                        P.onRequest("Syrevik.IPC.IPC", new SyrevikEventArgs(map, Signal.IPC.NoToast, (short)DalSemi.Utils.CRC16.compute(map)));
+                    Assert.Equal(new DateTime(2025, 7, 4, 3, 30, 0), Data.DayDetailsGet(c, 3)[(int)Data.DayDetail.MorningTime]);
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", tz);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        [Fact]
         public void LoggerCsvExportIsReadBackByTheImport_ACancelledExportWritesNothing()
         {
             string file = Path.Combine(dir, "logger.csv"), copy = Path.Combine(dir, "logger copy.csv");

@@ -1403,7 +1403,7 @@ namespace Syrevik.Presenter
                         timeStartMesurement = timeStartMesurement.AddSeconds(mySampleRate*(Container.MissionSampleCounter - 4096));
                     dtTimes = new DateTime[oneWireTemps.Length];
                     for (int i = 0; i < dtTimes.Length; i++)
-                        dtTimes[i] = timeStartMesurement.AddSeconds(mySampleRate*i).ToLocalTime();
+                        dtTimes[i] = timeStartMesurement.AddSeconds(mySampleRate*i);
                 }
                 catch (Exception ex)
                 {
