@@ -1,10 +1,17 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using DalSemi.OneWire.Adapter;
+using DalSemi.Utils;
 using Syrevik.OneWire;
 using Xunit;
 
 namespace Syrevik.Tests
 {
-    /// <summary>Container41 on the stand-in of the 1-Wire adapter API: offline decoding, status, alarm flags, clock difference, no adapter, a failed write, the adapter code check.</summary>
+    /// <summary>Container41 on the stand-in of the 1-Wire adapter API: offline decoding, status, alarm flags, clock difference, no adapter, a failed write, a logger of the test's own on the net (two passwords, page writes, a port in use, a scratchpad read back wrong), the adapter code check.</summary>
     public class OneWireTests
     {
         public OneWireTests() { TestDirs.Use(); }
@@ -118,6 +125,121 @@ namespace Syrevik.Tests
         {
             iButtonException ex = Assert.Throws<iButtonException>(() => new Container41().GetAdapter());
             Assert.Equal(iButtonError.AdapterNotFound, ex.ErrCode);
+        }
+
+        /// <summary>a logger on the adapter's net: memory read with its CRCs, the scratchpad written, read back, and copied with the write password</summary>
+        class Logger : PortAdapter
+        {
+            public readonly byte[] Memory = new byte[1024 * 12];
+            public readonly byte[] WritePassword = new byte[8];
+            public readonly List<string> Writes = new List<string>();
+            public int PortInUse;                // resets still to fail with "Port in use"
+            public bool ScratchpadReadsBackWrong;
+            readonly byte[] scratchpad = new byte[32];
+            int target, next;
+            byte status;
+
+            public Logger() : base("USB1") { Memory[550] = 0x40; }
+            public override IEnumerable PortNames { get { return new[] { "USB1" }; } }
+            public override string PortName { get { return "USB1"; } }
+            public override void FreePort() { }
+            public override bool GetFirstDevice(byte[] rom, int offset) { rom[offset] = 0x41; return true; }
+
+            public override OWResetResult Reset()
+            {
+                if (PortInUse > 0) { PortInUse--; throw new AdapterException("Port in use"); }
+                return OWResetResult.RESET_PRESENCE;
+            }
+
+            static void Crc(byte[] over, byte[] to, int at)
+            {
+                int crc = CRC16.compute(over) ^ 0xFFFF;
+                to[at] = (byte)crc; to[at + 1] = (byte)(crc >> 8);
+            }
+
+            public override void DataBlock(byte[] b, int off, int len)
+            {
+                if (b[0] != 0x55)   // the next page of a read
+                {
+                    Array.Copy(Memory, next, b, 0, 32);
+                    Crc(b.Take(32).ToArray(), b, 32);
+                    next += 32;
+                    return;
+                }
+                int address = b[10] | b[11] << 8;
+                switch (b[9])
+                {
+                    case 0x69:   // read memory: command, address and page under one CRC
+                        Array.Copy(Memory, address, b, 20, 32);
+                        Crc(b.Skip(9).Take(3).Concat(b.Skip(20).Take(32)).ToArray(), b, 52);
+                        next = address + 32;
+                        break;
+                    case 0x0F:   // write scratchpad
+                        Writes.Add("page " + address / 32);
+                        target = address;
+                        Array.Copy(b, 12, scratchpad, 0, 32);
+                        status = 0x1F;
+                        break;
+                    case 0xAA:   // read scratchpad: address, status, data
+                        b[10] = (byte)target; b[11] = (byte)(target >> 8); b[12] = status;
+                        if (len > 13) Array.Copy(scratchpad, 0, b, 13, 32);
+                        if (len > 13 && ScratchpadReadsBackWrong) b[13] ^= 1;
+                        break;
+                    case 0x99:   // copy scratchpad
+                        if (b.Skip(13).Take(8).SequenceEqual(WritePassword))
+                        {
+                            Array.Copy(scratchpad, 0, Memory, target, 32);
+                            status |= 0x80;
+                        }
+                        break;
+                }
+            }
+        }
+
+        static Container41 OnTheAdapter(Logger logger)
+        {
+            // an offline open (a map handed over) leaves the read flag set, and these tests share the process
+            typeof(Container41).GetField("bRunningReadMemPage", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            Container41 button = new Container41();
+            button.mAdapter = logger;
+            return button;
+        }
+
+        [Fact]
+        public void ALoggerOpenedWithItsTwoPasswordsWritesEachChangedPageOnce()
+        {
+            Logger logger = new Logger();
+            for (int i = 0; i < 8; i++) logger.WritePassword[i] = 2;
+            Container41 button = OnTheAdapter(logger);
+            button.OpenDevice(Enumerable.Repeat((byte)1, 8).ToArray(), logger.WritePassword.ToArray());
+            logger.Writes.Clear();
+
+            button.WriteMemPage(new byte[] { 7 }, 3);
+            button.ApplyChanges();
+            button.SampleName = "Messstelle";
+
+            Assert.Equal(new[] { "page 3", "page 0" }, logger.Writes);
+            Assert.Equal(7, logger.Memory[3 * 32]);
+            Assert.Equal((byte)'M', logger.Memory[0]);
+        }
+
+        [Fact]
+        public void APortInUseFailsThatReadAloneAndAScratchpadReadBackWrongFailsTheWrite()
+        {
+            Logger logger = new Logger();
+            Container41 button = OnTheAdapter(logger);
+            button.OpenDevice(new byte[8], new byte[8]);
+
+            logger.PortInUse = 1;
+            Assert.Equal(iButtonError.Port_in_use, Assert.Throws<iButtonException>(() => button.RefreshMemory(true)).ErrCode);
+            Assert.True(button.RefreshMemory(true));
+
+            logger.ScratchpadReadsBackWrong = true;
+            iButtonException failed = null;
+            Thread write = new Thread(() => { try { button.SampleNumber = "7"; } catch (iButtonException ex) { failed = ex; } }) { IsBackground = true };
+            write.Start();
+            Assert.True(write.Join(20000));
+            Assert.Equal(iButtonError.Write_ScratchPad_PF1, failed.ErrCode);
         }
 
         [Fact]

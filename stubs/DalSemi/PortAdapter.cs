@@ -1,6 +1,7 @@
 // Stand-in for DalSemi.OneWire.Adapter (PortAdapter, AdapterException, OWResetResult, OWSpeed) of the
 // 1-Wire adapter API (a USB adapter and its driver that cannot be had here). It behaves like the
-// driver on a machine without a DS9490 adapter: no ports, no device answers on the net.
+// driver on a machine without a DS9490 adapter: no ports, no device answers on the net. Its members
+// are virtual, so that a test can put a logger of its own on the net.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,19 +21,19 @@ namespace DalSemi.OneWire.Adapter
     {
         private string port;
 
-        internal PortAdapter(string port)
+        protected internal PortAdapter(string port)
         {
             this.port = port;
             Speed = OWSpeed.REGULAR;
         }
 
         /// <summary>the ports with an adapter of this type: none here</summary>
-        public IEnumerable PortNames
+        public virtual IEnumerable PortNames
         {
             get { return new List<string>(); }
         }
 
-        public string PortName
+        public virtual string PortName
         {
             get
             {
@@ -41,7 +42,7 @@ namespace DalSemi.OneWire.Adapter
             }
         }
 
-        public bool CanOverdrive
+        public virtual bool CanOverdrive
         {
             get { return false; }
         }
@@ -49,33 +50,33 @@ namespace DalSemi.OneWire.Adapter
         public OWSpeed Speed { get; set; }
 
         /// <summary>no other program shares the adapter here, so the claim always succeeds</summary>
-        public bool BeginExclusive(bool blocking)
+        public virtual bool BeginExclusive(bool blocking)
         {
             return true;
         }
 
-        public void EndExclusive()
+        public virtual void EndExclusive()
         {
         }
 
-        public void FreePort()
+        public virtual void FreePort()
         {
             port = null;
         }
 
         /// <summary>no device answers the reset pulse</summary>
-        public OWResetResult Reset()
+        public virtual OWResetResult Reset()
         {
             return OWResetResult.RESET_NOPRESENCE;
         }
 
         /// <summary>limits the search to one family; with no device on the net it finds none either way</summary>
-        public void TargetFamily(int family)
+        public virtual void TargetFamily(int family)
         {
         }
 
         /// <summary>the search finds no device of the target family</summary>
-        public bool GetFirstDevice(byte[] rom, int offset)
+        public virtual bool GetFirstDevice(byte[] rom, int offset)
         {
             return false;
         }
@@ -84,7 +85,7 @@ namespace DalSemi.OneWire.Adapter
         /// Sends the bytes and reads the net back into the buffer. With no device on the net nothing
         /// pulls a bit low, so every byte reads back as it was sent.
         /// </summary>
-        public void DataBlock(byte[] buf, int off, int len)
+        public virtual void DataBlock(byte[] buf, int off, int len)
         {
         }
     }
