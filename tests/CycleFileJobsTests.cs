@@ -381,11 +381,7 @@ namespace Syrevik.Tests
         public void LoggerMapFromTheServerPutsTheNightsLowestOnItsDayAtTheLoggersClockTime()
         {
             // the logger's clock keeps local time (its mission is started with getNistTime's); a zone off UTC shows a shift
-            string tz = Environment.GetEnvironmentVariable("TZ");
-            Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
-            TimeZoneInfo.ClearCachedData();
-            try
-            {
+            using (new LocalZone("Europe/Berlin"))
                 App.Do(() =>
                 {
                     int c = Show(new DateTime(2025, 7, 2), "TalvoVik Syrevik");
@@ -395,12 +391,6 @@ namespace Syrevik.Tests
                         P.onRequest("Syrevik.IPC.IPC", new SyrevikEventArgs(map, Signal.IPC.NoToast, (short)DalSemi.Utils.CRC16.compute(map)));
                     Assert.Equal(new DateTime(2025, 7, 4, 3, 30, 0), Data.DayDetailsGet(c, 3)[(int)Data.DayDetail.MorningTime]);
                 });
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("TZ", tz);
-                TimeZoneInfo.ClearCachedData();
-            }
         }
 
         [Fact]

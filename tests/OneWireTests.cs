@@ -96,10 +96,11 @@ namespace Syrevik.Tests
             Assert.False(button.TLF);
         }
 
-        /// <summary>no time server answers here, so the reference is the local clock</summary>
+        /// <summary>no time server answers here, so the reference is the local clock, in a zone off UTC too</summary>
         [Fact]
         public void AClockAnHourOffEitherWayIsCorrectedByThatHour()
         {
+            using (new LocalZone("Europe/Berlin"))
             foreach (int hours in new[] { -1, 1 })
             {
                 byte[] map = MakeMap(5, 15, DateTime.Now.AddHours(hours), k => 36.5);

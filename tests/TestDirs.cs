@@ -26,4 +26,20 @@ namespace Syrevik.Tests
             }
         }
     }
+
+    /// <summary>Sets the local time zone while it is held: this machine runs in UTC, where local and UTC times look alike.</summary>
+    sealed class LocalZone : IDisposable
+    {
+        readonly string tz = Environment.GetEnvironmentVariable("TZ");
+
+        public LocalZone(string zone) { Set(zone); }
+
+        static void Set(string zone)
+        {
+            Environment.SetEnvironmentVariable("TZ", zone);
+            TimeZoneInfo.ClearCachedData();
+        }
+
+        public void Dispose() { Set(tz); }
+    }
 }
