@@ -1,7 +1,7 @@
 // Stand-in for DalSemi.OneWire.Adapter (PortAdapter, AdapterException, OWResetResult, OWSpeed) of the
 // 1-Wire adapter API (a USB adapter and its driver that cannot be had here). It behaves like the
-// driver on a machine without a DS9490 adapter: no ports, no device answers on the net. Its members
-// are virtual, so that a test can put a logger of its own on the net.
+// driver on a machine without a DS9490 adapter: no ports, no device answers on the net. What the net
+// answers (ports, the search, reset, data) is virtual, so that a test can put a logger of its own on it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -42,7 +42,7 @@ namespace DalSemi.OneWire.Adapter
             }
         }
 
-        public virtual bool CanOverdrive
+        public bool CanOverdrive
         {
             get { return false; }
         }
@@ -50,12 +50,12 @@ namespace DalSemi.OneWire.Adapter
         public OWSpeed Speed { get; set; }
 
         /// <summary>no other program shares the adapter here, so the claim always succeeds</summary>
-        public virtual bool BeginExclusive(bool blocking)
+        public bool BeginExclusive(bool blocking)
         {
             return true;
         }
 
-        public virtual void EndExclusive()
+        public void EndExclusive()
         {
         }
 
@@ -71,7 +71,7 @@ namespace DalSemi.OneWire.Adapter
         }
 
         /// <summary>limits the search to one family; with no device on the net it finds none either way</summary>
-        public virtual void TargetFamily(int family)
+        public void TargetFamily(int family)
         {
         }
 

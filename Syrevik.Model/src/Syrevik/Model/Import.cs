@@ -45,7 +45,7 @@ namespace Syrevik.Model
           iCyclNr = Data.CyclUpdate(zyklus);
           while ((iColumns = csvreader.ReadRow(row)) != -1)
           {
-            // ignoriere alle tage 50 ff wenn keine Messung, and blank lines
+            // ignoriere alle tage 50 ff wenn keine Messung; a blank line (no fields) is skipped too
             if (iColumns == 0 || row.LineText.IndexOf(",,,,,,,,,") > 0) continue;
             // The tage slot indexes are the layout that Data.DayUpdate expects.
             tage = new object[19];
