@@ -268,6 +268,17 @@ namespace Syrevik.Tests
                 int px = Enumerable.Range(0, frm.chtNightTemps.Width).OrderBy(i => Math.Abs(x.PixelPositionToValue(i) - at)).First();
                 typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(frm.chtNightTemps, new object[] { new MouseEventArgs(MouseButtons.Left, 1, px, 50, 0) });
+                // the menu offers the rows that the grid shows: with the Messzeit row hidden, the Syrevik item stays
+                bool shown = Globals.rowVisible[(int)Globals.Row.Messzeit_C];
+                Globals.rowVisible[(int)Globals.Row.Messzeit_C] = false;
+                try
+                {
+                    typeof(FrmNightTemps).GetMethod("mnuTempSelect_Opening", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(frm, new object[] { frm.mnuTempSelect, new System.ComponentModel.CancelEventArgs() });
+                    Assert.True(frm.mnuSelectTempSyrevik.Available);
+                    Assert.False(frm.mnuSelectTempMesszeit.Available);
+                }
+                finally { Globals.rowVisible[(int)Globals.Row.Messzeit_C] = shown; }
                 frm.mnuSelectTempSyrevik.PerformClick();
 
                 Assert.Equal(36.4f, Slot(c, 7, Data.DayDetail.SyrevikTemp));

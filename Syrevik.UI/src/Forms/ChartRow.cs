@@ -3,13 +3,13 @@ using Syrevik.Utils;
 namespace Syrevik.UI.Forms
 {
     /// <summary>
-    /// The temperature rows of the chart, as indices into Globals.rowVisible (same numbers as
-    /// Globals.Row).
+    /// The temperature rows of the chart, as indices into Globals.rowVisible: the grid's rows,
+    /// Temp. manuell, Temp. Syrevik, Temp. Messzeit (Globals.Row.Manual_C, Syrevik_C, Messzeit_C).
     /// </summary>
     public enum ChartRow
     {
-        Manual = (int)Globals.Row.TManual,
-        Messzeit = (int)Globals.Row.TMesszeit,
-        Syrevik = (int)Globals.Row.TSyrevik,
+        Manual = (int)Globals.Row.Manual_C,
+        Messzeit = (int)Globals.Row.Messzeit_C,
+        Syrevik = (int)Globals.Row.Syrevik_C,
     }
 }
