@@ -290,9 +290,6 @@ namespace Syrevik.UI.Forms
 
         private void cmdSend_Click(object sender, System.EventArgs e)
         {
-            string csError = null;
-            Byte[] buffer = null;
-
             // Only empty fields are caught here. A malformed address gets past this check and
             // fails in the MailAddress constructor inside Mail, which reports it itself.
             if(txtTo.Text == "")
@@ -325,12 +322,12 @@ namespace Syrevik.UI.Forms
                         Reg.SetValue("EMailFrom", txtFrom.Text);
                         Reg.SetValue("EMailFromName", txtFromName.Text);
 
-                        // csError is still null here, so Mail sends without an attachment.
-                        Mail(txtFrom.Text, txtFromName.Text, txtTo.Text, txtToName.Text, "TalvoVik TempData", txtBody.Text, csError, null);
+                        // Sent without an attachment.
+                        Mail(txtFrom.Text, txtFromName.Text, txtTo.Text, txtToName.Text, "TalvoVik TempData", txtBody.Text, null, null);
                     }
                     catch (Exception ex)
                     {
-                        Tracing.Write(TracingLevel.SOFTERROR, "SendMail: Fehler beim Importieren der Email-Daten" + csError + " Error: ", ex);
+                        Tracing.Write(TracingLevel.SOFTERROR, "SendMail: Fehler beim Importieren der Email-Daten Error: ", ex);
                     }
                     
                     break;
@@ -381,7 +378,7 @@ namespace Syrevik.UI.Forms
                         System.GC.Collect();
 
                         // Email verschicken
-                        Mail(txtFrom.Text, txtFromName.Text, "support@talvovik.example", "TalvoVik Support", "TalvoVik SupportRequest", txtBody.Text, zipFile, buffer);
+                        Mail(txtFrom.Text, txtFromName.Text, "support@talvovik.example", "TalvoVik Support", "TalvoVik SupportRequest", txtBody.Text, zipFile, null);
 
                         Reg.SetValue("EMailFrom", txtFrom.Text);
                         Reg.SetValue("EMailFromName", txtFromName.Text);
@@ -393,7 +390,7 @@ namespace Syrevik.UI.Forms
                     }
                     catch (Exception ex)
                     {
-                        Tracing.Write(TracingLevel.SOFTERROR, "SendMail: Fehler beim Senden der Email" + csError + " Error: ", ex);
+                        Tracing.Write(TracingLevel.SOFTERROR, "SendMail: Fehler beim Senden der Email Error: ", ex);
                         MessageBox.Show(RM.Msg(RM.Text.Mail_Send), "TalvoVik: Email", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     
