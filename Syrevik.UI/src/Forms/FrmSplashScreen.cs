@@ -25,7 +25,8 @@ namespace Syrevik.UI.Forms
 
 		public FrmSplashScreen()
 		{
-			// This call is required when using Threads to run form outside of Main()
+			// Switches off the cross-thread call checks of every control in the application, not only
+			// this form's.
 			Control.CheckForIllegalCrossThreadCalls = false;
 
 			InitializeComponent();
