@@ -235,8 +235,8 @@ namespace Syrevik.Core
             {
                 var wObj = Model.Data.DayDetailsGet(mZyklusID, i);
                 // A missing day or an empty value leaves the temperature at 0.
-                if (!object.ReferenceEquals(wObj, null) ? !object.ReferenceEquals(wObj[(int)dayDetail], null) : false)
-                    fTemps[i] = (float)((Model.Data.DayDetailsGet(mZyklusID, i))[(int)dayDetail]);
+                if (wObj != null && wObj[(int)dayDetail] != null)
+                    fTemps[i] = (float)wObj[(int)dayDetail];
             }
             return fTemps;
         }
@@ -365,7 +365,7 @@ namespace Syrevik.Core
             {
                 object[] dayRecord = Model.Data.DayDetailsGet(mZyklusID, iCnt);
                 long lEins = default(long);
-                if ((!object.ReferenceEquals(Model.Data.DayDetailsGet(mZyklusID, iCnt), null)) ? !object.ReferenceEquals((Model.Data.DayDetailsGet(mZyklusID, iCnt))[(int)Model.Data.DayDetail.ZW_ZH], null) : false)
+                if (dayRecord != null && dayRecord[(int)Model.Data.DayDetail.ZW_ZH] != null)
                 {
                     object lObj = dayRecord[(int)Model.Data.DayDetail.ZW_ZH];
                     if (lObj.GetType() == typeof(string))
