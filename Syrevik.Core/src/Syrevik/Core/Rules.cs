@@ -47,7 +47,7 @@ namespace Syrevik.Core
                 r1 = R_5T();
                 // Cycles with a day count below 1 end the analysis here, so nothing is stored for
                 // them.
-                if ((iCyclDays = (int)((Model.Data.CyclDetailsGet(mZyklusID))[(int)Model.Data.CyclDetail.DayCount])) < 1) return; // nur das erste mal
+                if ((iCyclDays = (int)Model.Data.CyclDetailsGet(mZyklusID)[(int)Model.Data.CyclDetail.DayCount]) < 1) return; // nur das erste mal
                 lstRegeln = new Dictionary<Model.Data.Fertility.Rules, RuleDay>[iCyclDays];
                 lstRegeln[r1.iDay] = new Dictionary<Model.Data.Fertility.Rules, RuleDay>();
                 lstRegeln[r1.iDay].Add(Model.Data.Fertility.Rules.NFP4T, r1);
@@ -200,7 +200,7 @@ namespace Syrevik.Core
                 object wObj = null;
                 // Counting stops at the first day whose cervix entry is neither NULL nor NONE.
                 if (Model.Data.DayDetailsGet(mZyklusID, iCnt) == null) bType = Model.Data.CervixDef.NULL;
-                else if ((wObj = (Model.Data.DayDetailsGet(mZyklusID, iCnt))[(int)Model.Data.DayDetail.ZW_ZH]) is object) bType = (Model.Data.CervixDef)(Int64.Parse(wObj.ToString().Split('§')[0]) & 255);
+                else if ((wObj = Model.Data.DayDetailsGet(mZyklusID, iCnt)[(int)Model.Data.DayDetail.ZW_ZH]) is object) bType = (Model.Data.CervixDef)(Int64.Parse(wObj.ToString().Split('§')[0]) & 255);
                 // nfp countiert ZH nur counten, solange noch nicht nass, egal was kommt, mit dem letzten aber!!!
                 if ((bType != Model.Data.CervixDef.NULL)
                     && (bType != Model.Data.CervixDef.NONE)) break;
@@ -220,7 +220,7 @@ namespace Syrevik.Core
                     return null;
                 for (int zIter = mZyklusID - 1; zIter >= mZyklusID - 12; zIter--)
                 {
-                    hLmax = Math.Min(hLmax, (int)((Model.Data.CyclDetailsGet(zIter))[(int)Model.Data.CyclDetail.DayCount]));
+                    hLmax = Math.Min(hLmax, (int)Model.Data.CyclDetailsGet(zIter)[(int)Model.Data.CyclDetail.DayCount]);
                 }
             }
             else return null;
@@ -255,7 +255,7 @@ namespace Syrevik.Core
                 if (wCycl[(int)Model.Data.CyclDetail.FirstDegreeTemp] == null)
                     return -1;
                 // gehe einfach vom letzten aus
-                return ((int)(wCycl[(int)Model.Data.CyclDetail.FirstDegreeTemp]));
+                return (int)wCycl[(int)Model.Data.CyclDetail.FirstDegreeTemp];
             }
             hC = 100;
             cycl = Math.Min(mZyklusID, 12);
@@ -265,10 +265,10 @@ namespace Syrevik.Core
                 Int32 zHQS = 0;
                 for (int zIter = mZyklusID - 1; zIter >= mZyklusID - cycl; zIter--)
                 {
-                    Int32 wLngth = ((int)((Model.Data.CyclDetailsGet(zIter))[(int)Model.Data.CyclDetail.DayCount]));
+                    Int32 wLngth = (int)Model.Data.CyclDetailsGet(zIter)[(int)Model.Data.CyclDetail.DayCount];
                     zHS += wLngth;
                     zHQS += wLngth * wLngth;
-                    hC = Math.Min(hC, (int)(Model.Data.CyclDetailsGet(zIter)[(int)Model.Data.CyclDetail.FirstDegreeTemp]));
+                    hC = Math.Min(hC, (int)Model.Data.CyclDetailsGet(zIter)[(int)Model.Data.CyclDetail.FirstDegreeTemp]);
                 }
                 // zähle maxHLmax: wenn die letzten 12 Zyklen im Tagemittel überdurchschnitt. abwichen: integriere die ersten 6 Tage als fertil nachträglich gnz aus Sicherheitsgründen
                 if (Math.Sqrt((zHQS - zHS * zHS / 12d) / 11d) < 10)
@@ -403,7 +403,7 @@ namespace Syrevik.Core
             for (int iCnt = 0; iCnt < dayMax; iCnt++)
                 for (int jCnt = 0; jCnt < 3; jCnt++)
                     zEins[iCnt, jCnt] =
-                        ((int)((((long?)((Model.Data.DayDetailsGet(mZyklusID, iCnt))[(int)Model.Data.DayDetail.ZW_PJ])) ?? (long)0) & 15) >> (int)Math.Pow(2, jCnt));
+                        ((int)((((long?)Model.Data.DayDetailsGet(mZyklusID, iCnt)[(int)Model.Data.DayDetail.ZW_PJ]) ?? (long)0) & 15) >> (int)Math.Pow(2, jCnt));
 
             if (bBegin)
             {
@@ -428,7 +428,7 @@ namespace Syrevik.Core
         public RuleDay R_UB(int iHL)
         {
             // Three days after the given day, but never past the last day of the cycle.
-            return new RuleDay() { iDay = Math.Min(iHL + 3, (Model.Data.DayCount(mZyklusID)) - 1), bDirection = true };
+            return new RuleDay() { iDay = Math.Min(iHL + 3, Model.Data.DayCount(mZyklusID) - 1), bDirection = true };
         }
         /// <summary>
         /// Wenn der vorangegangene Zyklus Unschärfe aufwies, prüft die Methode den aktuellen Zyklus auf Unschärfe.
