@@ -20,15 +20,15 @@ namespace Syrevik.Core
         /// </summary>
         public static Temperatur[] SelectTempsInRange(double[] Temps, DateTime[] dtTimes)
         {
-            int mLastZyklNr = Reg.GetValue("lastZyklusID", 1);
-            DateTime lastStart = new DateTime(Reg.GetValue("RegLastZyklusStartDay", 0L)).Date;
+            int mLastZyklNr = Reg.GetValue(Reg.RegLastZyklusId, 1);
+            DateTime lastStart = new DateTime(Reg.GetValue(Reg.RegLastZyklusStartDay, 0L)).Date;
             // With no stored start day, the date of the first reading becomes the start and is
             // saved for later calls.
             if (lastStart.Ticks == 0)
             {
                 mLastZyklNr++;
                 lastStart = dtTimes[0].Date;
-                Reg.SetValue("RegLastZyklusStartDay", lastStart.Ticks);
+                Reg.SetValue(Reg.RegLastZyklusStartDay, lastStart.Ticks);
             }
             // The stored start day is shifted by 12 hours so that day distances below count from
             // midday rather than midnight.
