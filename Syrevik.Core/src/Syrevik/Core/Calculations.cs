@@ -89,7 +89,6 @@ namespace Syrevik.Core
             int iTage = -2;
             DateTime windowEnd = Globals.DateNull;
             DateTime windowStart = Globals.DateNull;
-            int wVal;
             int size = 0;
             float fTlast = 42f;
             // Half the minute gap between the two oldest readings plus one; a 30-minute gap gives
@@ -142,10 +141,10 @@ namespace Syrevik.Core
                         }
                         // Only the first reading close enough to the measuring time fills the odd
                         // slot; later ones leave it as it is.
-                        if ((iTage >= 0) && (interpret[wVal = iTage + 1] == null))
+                        if ((iTage >= 0) && (interpret[iTage + 1] == null))
                         {   // hole die Messzeit.
                             if ((int)Math.Abs((temp.Zeit.TimeOfDay - Globals.Messzeit.TimeOfDay).TotalMinutes) < messzeitLaenge)
-                                interpret[wVal] = new Temperatur(temp.T, temp.Zeit, 0, TempTyp.Messzeit);
+                                interpret[iTage + 1] = new Temperatur(temp.T, temp.Zeit, 0, TempTyp.Messzeit);
                         }
                         size++; // die Anzahl der Temperaturmesswerte dieses Tages --- diese Möglichkeit verbietet sich bei Kurven die vor oder im Messfenster neu aufbauen, es sei denn wir hätten den Zyklusbeginn einzuspeinchern für die Ziele Suchbereiche usw., aber iaS werten wir bereits laufende Zyklen aus
                     }
