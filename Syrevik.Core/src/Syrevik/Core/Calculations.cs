@@ -119,7 +119,7 @@ namespace Syrevik.Core
                         fTlast = 50f; // als letzten Höchstwert für den neuen Tag höchste erreichbare Temp setzen
                         lastCount = currCount;
                         // setze fenster für den (nächsten) Tag
-                        windowEnd = (new DateTime(Globals.ZStop.AddHours(12).TimeOfDay.Ticks + temp.Zeit.Date.Ticks));
+                        windowEnd = new DateTime(Globals.ZStop.AddHours(12).TimeOfDay.Ticks + temp.Zeit.Date.Ticks);
                         windowStart = windowEnd.Add(Globals.ZWindow);
                     }
                     // nur Werte im gültigen Messwertbereich kommen hier in Betracht
