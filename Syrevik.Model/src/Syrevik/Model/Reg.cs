@@ -336,7 +336,7 @@ namespace Syrevik.Model
                 // Only the children of the second node under the first collection entry are
                 // listed. If that path does not exist, the exception is caught below and the rest
                 // of the dump is skipped.
-                foreach (TreeNode tn in Data.tvMasterCollection[0].Nodes[1].Nodes)
+                foreach (TreeNode tn in Data.tvMasterCollection[(int)Data.Master.Settings].Nodes[1].Nodes)
                 {
                     Tracing.Write(TracingLevel.TRACE, $"{tn.Name} = {tn.Text}");
                 }
