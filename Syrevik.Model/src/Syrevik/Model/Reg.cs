@@ -331,7 +331,7 @@ namespace Syrevik.Model
                     }
                 }
                 else
-                    Tracing.Write(TracingLevel.TRACE, $"Language ={"DE"}");
+                    Tracing.Write(TracingLevel.TRACE, "Language =DE");
 
                 // Only the children of the second node under the first collection entry are
                 // listed. If that path does not exist, the exception is caught below and the rest
