@@ -103,7 +103,7 @@ namespace Syrevik.Model
               }
             Data.DayUpdate(iCyclNr, (int)tage[(int)Data.DayDetail.DateText], tage);
             Data.CyclDetailsUpdate(iCyclNr, Data.CyclDetail.Days, Data.DayCount(iCyclNr));
-            Events.OnPresenterRequest(this, new SyrevikEventArgs(String.Format("Analysiere Zyklus {0} Tag {1}", (string)zyklus[(int)Data.CyclDetail.Name], (int)tage[(int)Data.DayDetail.DateText]), Syrevik.Utils.Signal.IMPORT.ProgressVal));
+            Events.OnPresenterRequest(this, new SyrevikEventArgs(String.Format("Analysiere Zyklus {0} Tag {1}", zyklus[(int)Data.CyclDetail.Name], tage[(int)Data.DayDetail.DateText]), Syrevik.Utils.Signal.IMPORT.ProgressVal));
           }
         }
       }
