@@ -166,7 +166,7 @@ namespace Syrevik.Model
                     return false;
                 }
                 string sTemp = oTmp.ToString();
-                DateTime dt = DateTime.Parse((string)Data.CyclDetailsGet(Syrevik.Utils.Globals.iZyklusDisplayed, Data.CyclDetail.FirstDay),
+                DateTime dt = DateTime.Parse(Data.CyclDetailsGet(Syrevik.Utils.Globals.iZyklusDisplayed, Data.CyclDetail.FirstDay),
                     System.Globalization.CultureInfo.InvariantCulture);
                 DateTime dat = dt.AddDays(iDay - 1);
                 postParameters.Clear();
