@@ -492,13 +492,12 @@ namespace Syrevik.Model
         }
         private string Encode(string str)
         {
-            return Convert.ToBase64String((byte[])Encoding.UTF8.GetBytes(str).Clone());
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(str));
         }
 
         private string Decode(string str)
         {
-            byte[] data = (byte[])Convert.FromBase64String(str).Clone();
-            return Encoding.UTF8.GetString(data);
+            return Encoding.UTF8.GetString(Convert.FromBase64String(str));
         }
         #endregion
 
