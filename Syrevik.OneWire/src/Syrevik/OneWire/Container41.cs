@@ -828,21 +828,22 @@ namespace Syrevik.OneWire
             int Adr;
             double Value;
 
-            // _MKT_Alarme aus der Speicherkarte entnehmen.
-            byte Mali = mabytMemoryMap[576];
-            byte Mala = mabytMemoryMap[577];
-            byte Mhli = mabytMemoryMap[578];
-            byte Mhla = mabytMemoryMap[579];
-            byte Vali = mabytMemoryMap[580];
-            byte Vala = mabytMemoryMap[581];
-            byte Vhli = mabytMemoryMap[582];
-            byte Vhla = mabytMemoryMap[583];
+            // Kalibrierdaten des Chips aus Seite 18 entnehmen: Referenztemperaturen Tr2 (kalt) und
+            // Tr3 (warm) und die Messwerte Tc2 und Tc3 des Chips bei diesen Temperaturen.
+            byte Tr2H = mabytMemoryMap[576];
+            byte Tr2L = mabytMemoryMap[577];
+            byte Tc2H = mabytMemoryMap[578];
+            byte Tc2L = mabytMemoryMap[579];
+            byte Tr3H = mabytMemoryMap[580];
+            byte Tr3L = mabytMemoryMap[581];
+            byte Tc3H = mabytMemoryMap[582];
+            byte Tc3L = mabytMemoryMap[583];
 
-            //MKT- und Variance-Alarm Grenzwerte errechnen.
-            double MKTal = Mali / 2.0f + Mala / 512.0f;
-            double MKThl = Mhli / 2.0f + Mhla / 512.0f;
-            double varal = Vali / 2.0f + Vala / 512.0f;
-            double varhl = Vhli / 2.0f + Vhla / 512.0f;
+            //Kalibrierwerte in Grad errechnen; der Offset des Chiptyps folgt unten.
+            double Tr2 = Tr2H / 2.0f + Tr2L / 512.0f;
+            double Tc2 = Tc2H / 2.0f + Tc2L / 512.0f;
+            double Tr3 = Tr3H / 2.0f + Tr3L / 512.0f;
+            double Tc3 = Tc3H / 2.0f + Tc3L / 512.0f;
             double KorrT = 0;//t-Wert für Trennung Grob und Feinkorrektur
             int iMultiplier = TLFS ? 2 : 1;
 
@@ -871,17 +872,17 @@ namespace Syrevik.OneWire
                     {
                         if (!bOldCalib)
                         {
-                            varhl -= 41;
-                            varal -= 41;
-                            MKThl -= 41;
-                            MKTal -= 41;
+                            Tc3 -= 41;
+                            Tr3 -= 41;
+                            Tc2 -= 41;
+                            Tr2 -= 41;
                         }
                         else
                         {
-                            varhl += 41;
-                            varal += 41;
-                            MKThl += 41;
-                            MKTal += 41;
+                            Tc3 += 41;
+                            Tr3 += 41;
+                            Tc2 += 41;
+                            Tr2 += 41;
 
                         }
                         KorrT = 60;
@@ -895,17 +896,17 @@ namespace Syrevik.OneWire
                     {
                         if (!bOldCalib)
                         {
-                            varhl -= 1;
-                            varal -= 1;
-                            MKThl -= 1;
-                            MKTal -= 1;
+                            Tc3 -= 1;
+                            Tr3 -= 1;
+                            Tc2 -= 1;
+                            Tr2 -= 1;
                         }
                         else
                         {
-                            varhl += 1;
-                            varal += 1;
-                            MKThl += 1;
-                            MKTal += 1;
+                            Tc3 += 1;
+                            Tr3 += 1;
+                            Tc2 += 1;
+                            Tr2 += 1;
 
                         }
                         KorrT = 90;
@@ -939,19 +940,19 @@ namespace Syrevik.OneWire
 
                     if (bOldCalib)
                     {
-                        double dCor1 = MKThl - MKTal;
-                        double dCor3 = varhl - varal;
-                        double dCor2 = ((MKTal * MKTal - KorrT * KorrT) * (dCor3 - dCor1) / (MKTal * MKTal - KorrT * KorrT + (varal * varal - KorrT * KorrT) * (KorrT - MKTal)));
-                        double dCor1s = dCor2 * (KorrT - MKTal) / (MKTal * MKTal - KorrT * KorrT);
+                        double dCor1 = Tc2 - Tr2;
+                        double dCor3 = Tc3 - Tr3;
+                        double dCor2 = ((Tr2 * Tr2 - KorrT * KorrT) * (dCor3 - dCor1) / (Tr2 * Tr2 - KorrT * KorrT + (Tr3 * Tr3 - KorrT * KorrT) * (KorrT - Tr2)));
+                        double dCor1s = dCor2 * (KorrT - Tr2) / (Tr2 * Tr2 - KorrT * KorrT);
                         double dCor0 = dCor1 - dCor1s * KorrT * KorrT - dCor2 * KorrT;
                         Value -= dCor1s * Value * Value + dCor2 * Value + dCor0;
                     }
                     else
                     {
-                        double dCor1 = MKThl - MKTal;
-                        double dCor3 = varhl - varal;
-                        double dCor2 = ((MKTal * MKTal - KorrT * KorrT) * (dCor3 - dCor1) / ((MKTal * MKTal - KorrT * KorrT) * (varal - KorrT) + (varal * varal - KorrT * KorrT) * (KorrT - MKTal)));
-                        double dCor1s = dCor2 * (KorrT - MKTal) / (MKTal * MKTal - KorrT * KorrT);
+                        double dCor1 = Tc2 - Tr2;
+                        double dCor3 = Tc3 - Tr3;
+                        double dCor2 = ((Tr2 * Tr2 - KorrT * KorrT) * (dCor3 - dCor1) / ((Tr2 * Tr2 - KorrT * KorrT) * (Tr3 - KorrT) + (Tr3 * Tr3 - KorrT * KorrT) * (KorrT - Tr2)));
+                        double dCor1s = dCor2 * (KorrT - Tr2) / (Tr2 * Tr2 - KorrT * KorrT);
                         double dCor0 = dCor1 - dCor1s * KorrT * KorrT - dCor2*KorrT ;
                         Value -= dCor1s * Value * Value + dCor2 * Value + dCor0;
 
