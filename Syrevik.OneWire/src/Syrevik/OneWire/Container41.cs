@@ -683,14 +683,12 @@ namespace Syrevik.OneWire
         /// <summary>
         /// Ausgabe des Zählerstandes für Sensormessungen
         /// </summary>
-        /// <remarks>Derzeit nicht benutzt</remarks>
         public int DeviceSampleCounter
         {
             get { return mabytMemoryMap[549] * 65536 + mabytMemoryMap[548] * 256 + mabytMemoryMap[547]; }
         }
         /// <summary>
-        /// Speichert die gemessenen Temperaturen und Zeitpunkte im SampleArray.
-        /// Die Größe beträgt 16kB für das DS1922 bzw. 8kB für das DS1923 und DS2422, der einzelne Bytes.
+        /// Anzahl der in der Mission aufgezeichneten Messwerte.
         /// </summary>
         /// <remarks>Zählerstandausgabe für Temperaturmessungen</remarks>
         public int MissionSampleCounter
@@ -764,8 +762,8 @@ namespace Syrevik.OneWire
                     CurentOffset = SpeicherLaenge - (MissionSampleCounter - 1) % SpeicherLaenge;
                 for (k = 0; k < cnt; k++)
                 {
-                    // The index is taken modulo the capacity, so entries can land beyond cnt and
-                    // raise IndexOutOfRange; the catch then ends decoding at k.
+                    // The index is taken modulo the capacity and stays below cnt. If decoding a
+                    // sample throws, the catch ends decoding at k.
                     temp[(CurentOffset + k) % SpeicherLaenge] = DecodeTemperature(k);
                 }
 
@@ -794,7 +792,7 @@ namespace Syrevik.OneWire
                 if (!MissionInProgress && OscEnable && !bRunningReadMemPage)
                     SendCommand(FORCED_CONVERSION);
                 OscEnable = true;
-                // Conversation: chipinterne Zeiten abwarten
+                // Conversion: chipinterne Zeiten abwarten
                 DateTime dat = DateTime.Now;
                 // If a page read is already running, this waits up to 600 ms and then forcibly
                 // clears the shared flag.
@@ -931,7 +929,7 @@ namespace Syrevik.OneWire
                     Value += mabytMemoryMap[Adr - 1] / 512.0f;
                 else
                     Value += mabytMemoryMap[Adr + 1] / 512.0f;
-            // The second-order correction is skipped for DS1922E and for unknown types. KorrT
+            // The second-order correction is skipped only for DS1922E. KorrT
             // marks the split point between the coarse and fine parts of the fit.
             if (mbytTypDS1922 != DS1922E)
                 if (mSWCorrection >= SWCORRECTION)
@@ -1152,7 +1150,7 @@ namespace Syrevik.OneWire
         /// </summary>
         public DateTime MissionTimeStamp { get { return GetTime(537); } }
         /// <summary>
-        /// Synchronisierung des 32.768kHz-Quarzgenerators
+        /// Ein- und Ausschalten des 32.768kHz-Quarzgenerators
         /// </summary>
         public bool OscEnable
         {
@@ -1312,8 +1310,7 @@ namespace Syrevik.OneWire
             }
 		}
 		/// <summary>
-		/// Einbinden der Schalterzustand des Temperaturloggers
-		/// true=offen, false=geschlossen
+		/// Die Mission erst mit einem Temperaturalarm beginnen (SUTA, Start Upon Temperature Alarm)
 		/// </summary>
 		public bool SUTA
 		{
@@ -1503,7 +1500,7 @@ namespace Syrevik.OneWire
 
         private byte BCD(int intValue)
         {
-            // unpacked BCD in Bytewert wandeln
+            // Wert 0..99 in ein gepacktes BCD-Byte wandeln
             return (byte)((((intValue) / 10) << 4) + (intValue - (((intValue) / 10) * 10)));
         }
         private byte hBCD(byte Coded) // BCD-Byte in Bytewert zum Anzeigen wandeln
@@ -1862,7 +1859,7 @@ namespace Syrevik.OneWire
             ReadMemPage(Adr / 32, 1);
             Array.Copy(mabytMemoryMap, OldAdr, mabytScratchBuffer, OldAdr, 32); 
 
-            // Schreiben der Temperatur in die Übergabevariable
+            // Schreiben des Wertes in den Scratch-Puffer
             mabytScratchBuffer[Adr] = BitConverter.GetBytes(Data)[0];
             // Address 0x206 (518, the sample rate) takes two bytes little-endian, and 0x216 (534,
             // the start delay) takes three. Every other address takes only the low byte of Data.
@@ -1890,7 +1887,7 @@ namespace Syrevik.OneWire
         // write password and check the status. Both a status error and a data mismatch jump back
         // here.
         Beginn:
-            //LesePW
+            //ROM-Adresse des iButtons
             for (int i = 1; i <= mabytAdress.Length; i++)
 				buffer[i] = mabytAdress[i - 1];
 			// Writescratchpad-Kommandobytes:
