@@ -1854,10 +1854,10 @@ namespace Syrevik.OneWire
         /// </summary>
         private void WriteMem(int Data, int Adr)
         {
-            int OldAdr = Adr / 32 * 32;			
+            int PageAdr = Adr / 32 * 32;			
             // Kopie des Speichers des iButton's holen & abspeichern.
             ReadMemPage(Adr / 32, 1);
-            Array.Copy(mabytMemoryMap, OldAdr, mabytScratchBuffer, OldAdr, 32); 
+            Array.Copy(mabytMemoryMap, PageAdr, mabytScratchBuffer, PageAdr, 32); 
 
             // Schreiben des Wertes in den Scratch-Puffer
             mabytScratchBuffer[Adr] = BitConverter.GetBytes(Data)[0];
