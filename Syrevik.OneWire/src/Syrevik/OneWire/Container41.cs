@@ -313,13 +313,12 @@ namespace Syrevik.OneWire
             }
             set
             {
-                DateTime dat = value;
-                mabytScratchBuffer[JUSTIFICATION_DATE] = BCD(dat.Second);
-                mabytScratchBuffer[417] = BCD(dat.Minute);
-                mabytScratchBuffer[418] = BCD(dat.Hour);
-                mabytScratchBuffer[419] = BCD(dat.Day);
-                mabytScratchBuffer[420] = BCD(dat.Month);
-                mabytScratchBuffer[421] = BCD(dat.Year - 2000);
+                mabytScratchBuffer[JUSTIFICATION_DATE] = BCD(value.Second);
+                mabytScratchBuffer[417] = BCD(value.Minute);
+                mabytScratchBuffer[418] = BCD(value.Hour);
+                mabytScratchBuffer[419] = BCD(value.Day);
+                mabytScratchBuffer[420] = BCD(value.Month);
+                mabytScratchBuffer[421] = BCD(value.Year - 2000);
                 // Address 416 lies in page 13, so that page is marked for writing.
                 mabPage[13] = true;
                 ApplyChanges(); 
@@ -998,14 +997,13 @@ namespace Syrevik.OneWire
                     throw new iButtonException(iButtonError.RTC_ERR_MissionInProgress, "RTC can't be set, while Mission in Progress");
                 if(!OscEnable)
                     throw new iButtonException(iButtonError.OscNotRunning, "RTC can't be set, while Oscillator is in sleep-mode (check OscEnable)");
-                DateTime dat = new DateTime(value.Ticks);
 				
-                mabytScratchBuffer[512] = BCD(dat.Second);
-                mabytScratchBuffer[513] = BCD(dat.Minute);
-                mabytScratchBuffer[514] = BCD(dat.Hour);
-                mabytScratchBuffer[515] = BCD(dat.Day);
-                mabytScratchBuffer[516] = BCD(dat.Month);
-                mabytScratchBuffer[517] = BCD(dat.Year - 2000);
+                mabytScratchBuffer[512] = BCD(value.Second);
+                mabytScratchBuffer[513] = BCD(value.Minute);
+                mabytScratchBuffer[514] = BCD(value.Hour);
+                mabytScratchBuffer[515] = BCD(value.Day);
+                mabytScratchBuffer[516] = BCD(value.Month);
+                mabytScratchBuffer[517] = BCD(value.Year - 2000);
 
                 mabPage[REGISTER_PAGE] = true;
                 ApplyChanges();
