@@ -111,8 +111,8 @@ namespace Syrevik.Utils
         public enum Row
         {
             [Description("T Manual")]TManual = 0,
-            [Description("T Messzeit")]TMesszeit = 1, 
-            [Description("T Syrevik")]TSyrevik = 2,
+            [Description("T Syrevik")]TSyrevik = 1,
+            [Description("T Messzeit")]TMesszeit = 2,
             [Description("Mittelschmerz")]Mittelschmerz = 3,
             [Description("Schleim")]Cervix = 4,
             [Description("Blutung")]Blutung = 5,
