@@ -160,7 +160,7 @@ namespace Syrevik.Utils
         ERROR, DEBUG, info, error, PRESENTER, LEVEL_ERROR, Error, INFO, ERR, WARNING, TRACE, Important,
         SOFTERROR, WARN, Except, PRG
     };
-    public enum TempTyp{ syrevik, time, manual,
+    public enum TempTyp{ manual, syrevik, time,
         // the temperature rows of the grid (Globals.Row Manual_C, Syrevik_C, Messzeit_C)
         ManualTemp = 0, SyrevikTemp = 1, MessTemp = 2,
         Morning = SyrevikTemp, Evening = MessTemp, Messzeit = MessTemp };
