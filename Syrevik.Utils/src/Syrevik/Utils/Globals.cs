@@ -105,8 +105,8 @@ namespace Syrevik.Utils
         public static DateTime ZStop;
 
         /// <summary>
-        /// The int values are used as array indexes and as indexes into Enum.GetNames, so they must
-        /// stay contiguous from 0 in declaration order.
+        /// The int values index the grid's rows, rowOrder and rowVisible, so they must stay
+        /// contiguous from 0; the other names below share these values.
         /// </summary>
         public enum Row
         {
@@ -180,9 +180,9 @@ namespace Syrevik.Utils
         public static Color oldFertilityColor = Color.Gray;
 
         /// <summary>
-        /// Maps an index to a member by declaration position, not by numeric value; this only
-        /// matches while the enum is numbered 0, 1, 2 in order. An index past the last name throws
-        /// IndexOutOfRangeException.
+        /// Maps an index to a member by its place among the names, which Enum.GetNames sorts by
+        /// value; this only matches while the enum is numbered 0, 1, 2 with one name each. An index
+        /// past the last name throws IndexOutOfRangeException.
         /// </summary>
         public static string GetDescription(Enum enumType, int value)
         {
