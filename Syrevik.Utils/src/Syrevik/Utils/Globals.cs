@@ -122,7 +122,7 @@ namespace Syrevik.Utils
             [Description("Notizen")]Notizen = 9,
             [Description("Fruchtb.Tage")]Fruchtbarkeit = 10,
             nothing = 11,
-            // the names of the other code generations; temperature row r holds the day slots
+            // other names the callers use for the same rows; temperature row r holds the day slots
             // 2r+2 (temperature), 2r+3 (time) and r+15 (status), as Commands reads them
             Manual_C = 0, Syrevik_C = 1, Messzeit_C = 2,
             TempRaw = 0, TempCor = 1, TempCalc = 2,
