@@ -95,7 +95,7 @@ namespace Syrevik.Server
         internal Thread thisThread;
 
         internal IntPtr hndCalendar;
-        private bool PresenterDataACN;
+        private bool PresenterDataACK;
         private string sOldMessage = "";
         private bool OneWireWaiting = false;
 
@@ -415,7 +415,7 @@ namespace Syrevik.Server
                 Tracing.Write(TracingLevel.info, string.Format("Msg{2} IPC->Server({1}): {0}", e.ErrNo.ToString(), Process.GetCurrentProcess().Id, e.CRC));
                 // Any incoming message counts as an acknowledgement and releases a sender waiting
                 // in Wait4Presenter.
-                PresenterDataACN = true;
+                PresenterDataACK = true;
                 // While the reader is unplugged every command is dropped, including language and
                 // shutdown requests.
                 if (this.oneWireStateMachine.USBStatus == USB.disconnected)
@@ -666,7 +666,7 @@ namespace Syrevik.Server
         private void Wait4Presenter()
         {
             DateTime Wait4PresenterToTurnOn = DateTime.Now.AddMilliseconds(5000);
-            while (DateTime.Now < Wait4PresenterToTurnOn && !this.PresenterDataACN)
+            while (DateTime.Now < Wait4PresenterToTurnOn && !this.PresenterDataACK)
             {
                 Thread.Sleep(100);
             }
@@ -682,19 +682,19 @@ namespace Syrevik.Server
             Syrevik.IPC.Ipc.setMsg2Presenter(new SyrevikEventArgs(bytes, cmd));
             // Every send clears the acknowledgement, so the next send waits again until the
             // calendar has spoken.
-            this.PresenterDataACN = false;
+            this.PresenterDataACK = false;
         }
         internal void sendIPC(string msg, Signal.IPC cmd)
         {
             Wait4Presenter();
             Syrevik.IPC.Ipc.setMsg2Presenter(new SyrevikEventArgs(msg, cmd));
-            this.PresenterDataACN = false;
+            this.PresenterDataACK = false;
         }
         internal void sendIPC(Object msg, Signal.IPC cmd, Int16 crc)
         {
             Wait4Presenter();
             Syrevik.IPC.Ipc.setMsg2Presenter(new SyrevikEventArgs(msg, cmd, crc));
-            this.PresenterDataACN = false;
+            this.PresenterDataACK = false;
         }
 
         #endregion
