@@ -371,7 +371,7 @@ namespace Syrevik.Tests
                 Assert.True(arrived.WaitOne(10000));
                 Assert.Equal(Signal.IPC.PasswortReq, (Signal.IPC)got.ErrNo);
                 Assert.Equal(frm.miButton.AdapterROM_Id, (byte[])got.Tag);
-                Assert.False(frm.oneWireStateMachine.MissionInProgess);
+                Assert.False(frm.oneWireStateMachine.MissionStarting);
 
                 Ipc.setMsg2Server(new SyrevikEventArgs("Passwort Ok", Signal.IPC.PasswortOk));
                 DateTime until = DateTime.Now.AddSeconds(10);
@@ -379,10 +379,10 @@ namespace Syrevik.Tests
                     Thread.Sleep(100);
                 Ipc.setMsg2Server(new SyrevikEventArgs(start, Signal.IPC.START));
                 until = DateTime.Now.AddSeconds(10);
-                while (!frm.oneWireStateMachine.MissionInProgess && DateTime.Now < until)
+                while (!frm.oneWireStateMachine.MissionStarting && DateTime.Now < until)
                     Thread.Sleep(100);
 
-                Assert.True(frm.oneWireStateMachine.MissionInProgess);
+                Assert.True(frm.oneWireStateMachine.MissionStarting);
             }
             finally
             {

@@ -571,7 +571,7 @@ namespace Syrevik.Server
                             this.bPasswordOk = false;
                             this.StartCalendar = null;
                             string sMsg = RM.Msg(RM.Text.KalenderClosed);
-                            if (Globals.oneWireStatus >= Globals.OneWireStatus.waitForStart && !this.oneWireStateMachine.MissionInProgess)
+                            if (Globals.oneWireStatus >= Globals.OneWireStatus.waitForStart && !this.oneWireStateMachine.MissionStarting)
                             {
                                 sMsg += RM.Msg(RM.Text.MissionRunning);
                             }

@@ -75,7 +75,7 @@ namespace Syrevik.Server
         }
 
         /// <summary>a start of a mission is queued or being carried out</summary>
-        public bool MissionInProgess
+        public bool MissionStarting
         {
             get
             {
