@@ -183,8 +183,9 @@ namespace Syrevik.Server
             else
             {
                 sOldMessage = sMessage;
-                // The IPC status name is cut at its first underscore, so a value such as
-                // P7_TestPressCuff shows as "P7" in the tooltip.
+                // The IPC status name is cut at its first underscore, so P11_ReqestResultData shows
+                // as "P11"; of a message's several names the one Enum.ToString picks is shown (under
+                // Mono PasswortOk for P7_PW_OK).
                 string sST = sHeader + " " + this.lastIPC_Status.ToString().Split('_')[0] + " " + Globals.oneWireStatus.ToString();
                 // A NotifyIcon tooltip text is limited to 63 characters in this framework and
                 // longer text throws, so the status line is cut to fit.
