@@ -193,7 +193,7 @@ namespace Syrevik.Server
                 if (sMessage == null)
                     return;
                 if (sMessage == "")
-                    this.trayIcon.ShowBalloonTip(000);
+                    this.trayIcon.ShowBalloonTip(0);
                 else
                 {
                     this.trayIcon.BalloonTipText = sMessage;
