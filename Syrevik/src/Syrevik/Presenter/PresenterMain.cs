@@ -27,7 +27,7 @@ namespace Syrevik.Presenter
                     // Single-instance check by process name. The current process is among the
                     // matches, so the limits below allow this process plus a fixed number of
                     // others.
-                    Process[] pp = Process.GetProcesses();
+                    Process[] processes = Process.GetProcesses();
                     int i = 0;
                     string sProcessName = "Syrevik";
                     string[] sFolders = Application.StartupPath.Split('\\');
@@ -36,7 +36,7 @@ namespace Syrevik.Presenter
                     if (sLastFolder == "Debug" || sLastFolder == "Release")
                     {
                         Globals.processVSHostName = sProcessName + ".vshost";
-                        foreach (Process p in pp)
+                        foreach (Process p in processes)
                         {
                             if (Utilities.ProcessName(p) == Globals.processVSHostName)
                                 i++;
@@ -48,7 +48,7 @@ namespace Syrevik.Presenter
                     }
                     else
                     {
-                        foreach (Process p in pp)
+                        foreach (Process p in processes)
                         {
                             if (Utilities.ProcessName(p) == sProcessName)
                                 i++;
