@@ -179,15 +179,15 @@ namespace Syrevik.Presenter
 		/// </summary>
 		public static void startServer(Globals.Processe Starter)
 		{
-			int x = 0;
-			Process[] zProc = Process.GetProcesses();
-			foreach (Process zp in zProc)
+			int iInstances = 0;
+			Process[] processes = Process.GetProcesses();
+			foreach (Process p in processes)
 			{
 				if (Globals.processVSHostName != null)
-					if (Utilities.ProcessName(zp) == Globals.processVSHostName) x++;
-				if (Utilities.ProcessName(zp) == "Syrevik") x++;
+					if (Utilities.ProcessName(p) == Globals.processVSHostName) iInstances++;
+				if (Utilities.ProcessName(p) == "Syrevik") iInstances++;
 			}
-			if (x < 2)
+			if (iInstances < 2)
 			{
 				try
 				{
