@@ -117,7 +117,7 @@ namespace Syrevik.Presenter
                                 i = (int)(lCervixCode & 0x0f);
                                 cell.ToolTipText = "";
                                 if (lCervixCode !=0)
-                                for (int bit = 0; bit < 33; bit++)
+                                for (int bit = 0; bit < Globals.frmRowCervixTooltips.Length; bit++)
                                 {
                                     // The mask 2L << (bit + 8) equals 1L << (bit + 9), so the loop
                                     // tests bits 9 through 41. For example, bit 14 tests 1L << 23.

@@ -127,7 +127,7 @@ namespace Syrevik.Presenter
 				// Assumes FrmRowCervix has at least 33 leading checkboxes, each with a caption of
 				// the form "x:tooltip". The text after the first ':' becomes the tooltip. A
 				// failure is only traced, which leaves the remaining tooltips unset.
-				for (int i = 0; i < 33; i++)
+				for (int i = 0; i < Globals.frmRowCervixTooltips.Length; i++)
 					Globals.frmRowCervixTooltips[i] = ((CheckBox)frmCervix.Controls[i]).Text.Split(':')[1];
 			}
 			catch (Exception ex)
@@ -2614,7 +2614,7 @@ namespace Syrevik.Presenter
 							}
 							// Checkbox i maps to bit i + 9 (2 << (i + 8)), leaving the low bits
 							// for the last checked box's group digit.
-							for (int i = 0; i < 33; i++)
+							for (int i = 0; i < Globals.frmRowCervixTooltips.Length; i++)
 								((CheckBox)frm.Controls[i]).Checked = (lOldCervixCode & (2L << (i + 8))) != 0;
 						}
 						SetControlPosition(sender, e, frm);
@@ -2622,7 +2622,7 @@ namespace Syrevik.Presenter
 						{
 							long lCervixCode = 0;
 							byte bCervixBit = 0;
-							for (int i = 0; i < 33; i++)
+							for (int i = 0; i < Globals.frmRowCervixTooltips.Length; i++)
 							{
 								CheckBox chkCervix = (CheckBox)frm.Controls[i];
 								if (chkCervix.Checked)
