@@ -770,7 +770,7 @@ namespace Syrevik.Presenter
 			// others. chtCalendar_MouseMove uses the same values, but there the comparison is
 			// case-sensitive.
 			double dH = Model.Data.CyclDetailsGet(tvNodeDisplayed, Model.Data.CyclDetail.MessPerson).ToUpper() == "TalvoVik Syrevik".ToUpper()
-					? .25 : .2;
+					? Globals.TempDeltaiButton : Globals.TempDelta;
 			DPCal[2].Label = RM.Msg(RM.Text.DiagHms) + dH.ToString() + "    .";
 			DPCal[2].YValues[0] = DPCal[3].YValues[0] = DPCal[0].YValues[0] + dH;
 
@@ -2181,8 +2181,8 @@ namespace Syrevik.Presenter
 				double dY_Manual = frmSyrevik.chtCalendar.ChartAreas[0].AxisY.PixelPositionToValue(e.Y);
 				DataPointCollection dpc = frmSyrevik.chtCalendar.Series[(int)Series.Messlinien].Points;
 				dpc[0].YValues[0] = dpc[1].YValues[0] = dY_Manual;
-				double dY = .2;
-				if (Model.Data.CyclDetailsGet(Globals.iZyklusDisplayed, Model.Data.CyclDetail.MessPerson) == "TalvoVik Syrevik") dY = .25;
+				double dY = Globals.TempDelta;
+				if (Model.Data.CyclDetailsGet(Globals.iZyklusDisplayed, Model.Data.CyclDetail.MessPerson) == "TalvoVik Syrevik") dY = Globals.TempDeltaiButton;
 				dpc[2].YValues[0] = dpc[3].YValues[0] = dY_Manual + dY;
 				frmSyrevik.chtCalendar.Invalidate();
 
