@@ -1711,29 +1711,29 @@ namespace Syrevik.Presenter
 							e.dlgResult = ErrMsg(sender, e, String.Format(
 									 "Tag {0} von Zyklus {1} existiert schon. Soll er ueberschreiben werden?\n\n" +
 									 "Ja: überschreiben\nNein: auslassen\nAbbrechen: Import beenden",
-									 ((object[])((Import)sender).tage)[1], ((object[])((Import)sender).tage)[0]), "TalvoVik syrevik Import Err: " + e.ErrNo.ToString(),
+									 ((Import)sender).tage[1], ((Import)sender).tage[0]), "TalvoVik syrevik Import Err: " + e.ErrNo.ToString(),
 									 MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, true);
 							break;
 						case Signal.IMPORT.WrongDate:
 							e.dlgResult = ErrMsg(sender, e, String.Format("Das Datum \"{0}\" ist nicht zu entziffern. (Wird ignoriert.)\n",
-									 ((List<string>)((Import)sender).row)[2]), "TalvoVik syrevik Import Err: " + e.ErrNo.ToString(), MessageBoxButtons.OK,
+									 ((Import)sender).row[2]), "TalvoVik syrevik Import Err: " + e.ErrNo.ToString(), MessageBoxButtons.OK,
 									 MessageBoxIcon.Question, true);
 							break;
 						case Signal.IMPORT.WrongTagNr:
 							e.dlgResult = ErrMsg(sender, e, String.Format("Die TagNr. \"{0}\" ist nicht zu entziffern.\n\n" +
-									"OK: Tag überspringen\nAbbrechen: Import beenden", ((List<string>)((Import)sender).row)[0]),
+									"OK: Tag überspringen\nAbbrechen: Import beenden", ((Import)sender).row[0]),
 									"TalvoVik syrevik Import Err: " + e.ErrNo.ToString(),
 									MessageBoxButtons.OKCancel, MessageBoxIcon.Question, true);
 							break;
 						case Signal.IMPORT.WrongMesszeit:
 							e.dlgResult = ErrMsg(sender, e, String.Format("Die Messzeit \"{0}\" ist nicht zu entziffern.\n\n" +
-									"OK: überspringen\nAbbrechen: Import beenden", ((List<string>)((Import)sender).row)[2]),
+									"OK: überspringen\nAbbrechen: Import beenden", ((Import)sender).row[2]),
 									"TalvoVik syrevik Import Err: " + e.ErrNo.ToString(),
 									MessageBoxButtons.OKCancel, MessageBoxIcon.Question, true);
 							break;
 						case Signal.IMPORT.WrongTemp:
 							e.dlgResult = ErrMsg(sender, e, String.Format("Die Temperatur \"{0}\" ist nicht zu entziffern.\n\n" +
-									"OK: überspringen\nAbbrechen: Import beenden", ((List<string>)((Import)sender).row)[3]),
+									"OK: überspringen\nAbbrechen: Import beenden", ((Import)sender).row[3]),
 									"TalvoVik syrevik Import Err: " + e.ErrNo.ToString(),
 									MessageBoxButtons.OKCancel, MessageBoxIcon.Question, true);
 							break;
@@ -1741,7 +1741,7 @@ namespace Syrevik.Presenter
 							e.dlgResult = ErrMsg(sender, e, String.Format(
 									"Der Wert für die Blutungsintensität \"{0}\" ist nicht zu entziffern.\n\n" +
 									"OK: überspringen\nAbbrechen: Import beenden",
-									((List<string>)((Import)sender).row)[4]),
+									((Import)sender).row[4]),
 									"TalvoVik syrevik Import Err: " + e.ErrNo.ToString(),
 									MessageBoxButtons.OKCancel, MessageBoxIcon.Question, true);
 							break;
