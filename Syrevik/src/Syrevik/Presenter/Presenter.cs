@@ -1688,9 +1688,7 @@ namespace Syrevik.Presenter
 			}
 			// Routes the message by the text of sender, which is its type name or a plain string
 			// such as "MessageBox", "Data" or "Presenter".
-			string s = sender.ToString();
-
-			switch (s)
+			switch (sender.ToString())
 			{
 				#region MessageBox
 				case "MessageBox":
