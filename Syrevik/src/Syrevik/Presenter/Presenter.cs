@@ -1645,14 +1645,14 @@ namespace Syrevik.Presenter
 		#region Events
 		public static void onFormsRequest(object sender, EventArgs e)
 		{
-			string s = "";
+			string sSender = "";
 			switch (sender.GetType().Name)
 			{
 				case "ToolStripMenuItem":
-					s = ((ToolStripDropDownItem)sender).Name;
+					sSender = ((ToolStripDropDownItem)sender).Name;
 					break;
 				case "OpenFileDialog":
-					s = ((OpenFileDialog)sender).Title;
+					sSender = ((OpenFileDialog)sender).Title;
 					break;
 				default:
 					MessageBox.Show("Error: Default with " + sender.GetType().Name);
@@ -1661,7 +1661,7 @@ namespace Syrevik.Presenter
 			#region Eingangsverarbeitung
 			// Only the NFP import menu item is handled; every other sender falls through to the
 			// error box.
-			if (s == "mnuFileImportNFP")
+			if (sSender == "mnuFileImportNFP")
 			{
 				frmSyrevik.dlgImport.InitialDirectory = Reg.GetValue("RegImportNFPOpenPath");
 				if (frmSyrevik.dlgImport.ShowDialog() == DialogResult.Cancel) return;
@@ -1670,7 +1670,7 @@ namespace Syrevik.Presenter
 				return;
 			}
 			#endregion
-			MessageBox.Show("Error: Default in Presenter.onFormsRequest erreicht mit " + s);
+			MessageBox.Show("Error: Default in Presenter.onFormsRequest erreicht mit " + sSender);
 		}
 		/// <summary>
 		/// Bearbeitet MessageBox- und IPCB-Ereignisse
