@@ -1481,13 +1481,13 @@ namespace Syrevik.Presenter
 			{
 				case handleCylus.Add:
 					{
-						frmCD.Text = frmCD.Text = frmCD.lblAdd.Text;
-						frmCD.btnOk.Text = frmCD.Text = frmCD.lblAdd.Text;
+						frmCD.Text = frmCD.lblAdd.Text;
+						frmCD.btnOk.Text = frmCD.lblAdd.Text;
 						break;
 					}
 				case handleCylus.Change:
 					{
-						frmCD.Text = frmCD.Text = frmCD.lblChange.Text;
+						frmCD.Text = frmCD.lblChange.Text;
 						frmCD.btnOk.Text = frmCD.lblChange.Text;
 						break;
 					}
