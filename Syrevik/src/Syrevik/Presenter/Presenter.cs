@@ -1923,18 +1923,18 @@ namespace Syrevik.Presenter
 						Globals.sStatusText = RM.Msg(RM.Text.iButtonNoMission);
 						return;
 					}
-				double iSampleInterval = miButton.SampleRate;
+				double dSampleInterval = miButton.SampleRate;
 				if (Globals.diagSampleRateError) MessageBox.Show("SampleRate=65535: Read Error! Korrigiert mit RegSAMPLERATE");
 				DateTime dtFirstRun = miButton.MissionTimeStamp;
 				// More than 4095 samples means only the last 4096 are held, so the first timestamp
 				// is moved forward. For example, 5000 samples at 600 s moves it by 904 * 600 s.
 				if (miButton.MissionSampleCounter > 4095)
-					dtFirstRun = dtFirstRun.AddSeconds(iSampleInterval * (miButton.MissionSampleCounter - 4096));
+					dtFirstRun = dtFirstRun.AddSeconds(dSampleInterval * (miButton.MissionSampleCounter - 4096));
 				// Holds one more timestamp than there are samples; only the first dTempData.Length
 				// entries are plotted.
 				dtCol = new DateTime[dTempData.Length + 1];
 				for (int i = 0; i < dtCol.Length; i++)
-					dtCol[i] = dtFirstRun.AddSeconds(iSampleInterval * i);
+					dtCol[i] = dtFirstRun.AddSeconds(dSampleInterval * i);
 
 				if (frmStatusTemps != null)
 				{
