@@ -1606,9 +1606,9 @@ namespace Syrevik.Presenter
 						DisplayZyklus(Model.Data.Node(Model.Data.CyclIndex(Math.Max(i - 1, 0)), false));
 				}
 			}
-			catch (Exception x)
+			catch (Exception ex)
 			{
-				Tracing.Write(TracingLevel.DEBUG, "Fehler bei Remove Cyclus", x);
+				Tracing.Write(TracingLevel.DEBUG, "Fehler bei Remove Cyclus", ex);
 			}
 		}
 
@@ -1952,9 +1952,9 @@ namespace Syrevik.Presenter
 					frmStatusTemps.Show();
 				}
 			}
-			catch (Exception x)
+			catch (Exception ex)
 			{
-				Tracing.Write(TracingLevel.DEBUG, "StatusTemps", x);
+				Tracing.Write(TracingLevel.DEBUG, "StatusTemps", ex);
 			}
 		}
 
