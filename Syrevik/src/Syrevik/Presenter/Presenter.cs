@@ -2310,18 +2310,18 @@ namespace Syrevik.Presenter
 			finally { frmSyrevik.ResumeLayout(); }
 
 			#region Default-Einstellungen
-			int iRow = 0;
+			int iMenuItem = 0;
 			#endregion
 			#region Event-Args
 			switch (sender.GetType().Name)
 			{
 				case "ToolStripDropDownItem":
 					ToolStripDropDownItem mnuItem = (ToolStripDropDownItem)sender;
-					iRow = int.Parse(mnuItem.Name.Split('_')[1]);
+					iMenuItem = int.Parse(mnuItem.Name.Split('_')[1]);
 					break;
 				case "ToolStripMenuItem":
 					ToolStripMenuItem mnu = (ToolStripMenuItem)sender;
-					iRow = int.Parse(mnu.Name.Split('_')[1]);
+					iMenuItem = int.Parse(mnu.Name.Split('_')[1]);
 					break;
 				case "DataGridView":
 					break;
@@ -2586,8 +2586,8 @@ namespace Syrevik.Presenter
 				case Globals.Row.Schmierblutung:
 				case Globals.Row.Coitus:
 				case Globals.Row.Mittelschmerz:
-					dgvCell.Tag = iRow;
-					Model.Data.DayDetailsUpdate(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iGridRow), iRow);
+					dgvCell.Tag = iMenuItem;
+					Model.Data.DayDetailsUpdate(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iGridRow), iMenuItem);
 					break;
 				#endregion
 				#region Zervixfragen
@@ -2709,7 +2709,7 @@ namespace Syrevik.Presenter
 				case Globals.Row.Fruchtbarkeit:
 					try
 					{
-						Model.Data.DayDetailsUpdate(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iGridRow), iRow);
+						Model.Data.DayDetailsUpdate(iCycl, iIndex, Wrap_dgvRow_to_DayDetail((Globals.Row)iGridRow), iMenuItem);
 						dgvCell.Tag = Model.Data.DayDetailsGet(iCycl, iIndex)[(int)Model.Data.DayDetail.Fruchtbarkeit];
 						frmSyrevik.dgvCyclus.Rows[iGridRow].Cells[cellLocation.Day - 1].Tag = dgvCell.Tag;
 
