@@ -2746,41 +2746,41 @@ namespace Syrevik.Presenter
 		/// Sets the two checkboxes from a stored status, accepting Int64 bits 0..3 or an older
 		/// Boolean where true means valid. A missing status clears both.
 		/// </summary>
-		private static void statusThandling(CheckBox hM, CheckBox valid, Model.Data.DayDetail Ok, object[] oDayDetails)
+		private static void statusThandling(CheckBox hM, CheckBox notValid, Model.Data.DayDetail statusDetail, object[] oDayDetails)
 		{
-			object objct = oDayDetails[(int)Ok];
-			if (objct != null)
-				switch (objct.GetType().Name)
+			object oStatus = oDayDetails[(int)statusDetail];
+			if (oStatus != null)
+				switch (oStatus.GetType().Name)
 				{
 					case "Int64":
-						long lST = (long)objct;
+						long lST = (long)oStatus;
 						switch (lST)
 						{
 							case 0:
-								valid.Checked = false;
+								notValid.Checked = false;
 								hM.Checked = false;
 								break;
 							case 1:
-								valid.Checked = false;
+								notValid.Checked = false;
 								hM.Checked = true;
 								break;
 							case 2:
-								valid.Checked = true;
+								notValid.Checked = true;
 								hM.Checked = false;
 								break;
 							case 3:
-								valid.Checked = true;
+								notValid.Checked = true;
 								hM.Checked = true;
 								break;
 						}
 						break;
 					case "Boolean":
-						valid.Checked = !(bool)objct;
+						notValid.Checked = !(bool)oStatus;
 						hM.Checked = false;
 						break;
 				}
 			else
-				valid.Checked = hM.Checked = false;
+				notValid.Checked = hM.Checked = false;
 		}
 
 
