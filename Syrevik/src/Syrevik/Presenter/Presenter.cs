@@ -1027,9 +1027,9 @@ namespace Syrevik.Presenter
 			dpNight["LabelStyle"] = strLblAlignment;
 			dpNight.ToolTip = RM.Msg(RM.Text.TmpTooltip3, datEnd.Hour, datEnd.Minute);
 
-			DataPointCollection date = serSyrevik.Points;
-			int datPoint = date.AddXY(dat0Uhr.Add(Globals.Messzeit.TimeOfDay), dY);
-			dpNight = date[datPoint];
+			DataPointCollection dpcNight = serSyrevik.Points;
+			int iNewPoint = dpcNight.AddXY(dat0Uhr.Add(Globals.Messzeit.TimeOfDay), dY);
+			dpNight = dpcNight[iNewPoint];
 			dpNight.MarkerColor = Color.RoyalBlue;
 			dpNight.MarkerBorderColor = Color.Red;
 			dpNight.MarkerSize = 7;
@@ -1044,8 +1044,8 @@ namespace Syrevik.Presenter
 			// The label point is placed halfway between the Stop and Start markers, the two points
 			// added just before the wake-time point. The later fixed-width parsing in
 			// mnuChartClick reads its label.
-			datPoint = date.AddXY((date[datPoint - 2].XValue + date[datPoint - 1].XValue) / 2, dY);
-			dpNight = serSyrevik.Points[datPoint];
+			iNewPoint = dpcNight.AddXY((dpcNight[iNewPoint - 2].XValue + dpcNight[iNewPoint - 1].XValue) / 2, dY);
+			dpNight = serSyrevik.Points[iNewPoint];
 			dpNight.MarkerSize = 7;
 			dpNight.MarkerStyle = MarkerStyle.None;
 			string strAusMess = frmSyrevik.dgvCyclus.Columns[iDay].HeaderCell.ToolTipText;
