@@ -2863,7 +2863,7 @@ namespace Syrevik.Presenter
 		{
 			try
 			{
-				TextBox tbxDate = (TextBox)grpBox.Controls[0]; //1 Datum
+				TextBox tbxDate = (TextBox)grpBox.Controls[0]; //0 Datum
 				TextBox tbx = (TextBox)grpBox.Controls[1]; //1 Temperatur-Textbox
 				CheckBox cbHM = (CheckBox)grpBox.Controls[2]; //2 hM
 				CheckBox cbNot = (CheckBox)grpBox.Controls[3]; //3 nicht gültig
