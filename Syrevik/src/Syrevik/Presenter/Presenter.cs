@@ -2931,10 +2931,10 @@ namespace Syrevik.Presenter
 		/// unmatched row.
 		/// </summary>
 		public static Model.Data.DayDetail
-				Wrap_dgvRow_to_DayDetail(Globals.Row iRow)
+				Wrap_dgvRow_to_DayDetail(Globals.Row row)
 		{
 			//Parameterprüfung wurde bereits in den Eingangsbehandlungen abgewickelt.
-			switch (iRow)
+			switch (row)
 			{
 				case Globals.Row.Schmierblutung:
 					return Model.Data.DayDetail.Schmierblutung;
