@@ -294,15 +294,15 @@ namespace Syrevik.Presenter
 		/// </summary>
 		private static void newCycleInstall(FrmStartWizard frmStartWizard)
 		{
-			CyclusDetails c = new CyclusDetails();
-			Presenter.SetCyclusDetails (c, frmStartWizard.txtComment.Text, frmStartWizard.chkChild.Checked ? "+" : "-", frmStartWizard.cboType.Text, (int)frmStartWizard.nudNoOfDays.Value, 0, frmStartWizard.dtpFirstDay.Value, frmStartWizard.txtID.Text);
+			CyclusDetails cdItems = new CyclusDetails();
+			Presenter.SetCyclusDetails (cdItems, frmStartWizard.txtComment.Text, frmStartWizard.chkChild.Checked ? "+" : "-", frmStartWizard.cboType.Text, (int)frmStartWizard.nudNoOfDays.Value, 0, frmStartWizard.dtpFirstDay.Value, frmStartWizard.txtID.Text);
 
 			SetSettings((double)frmStartWizard.nudHighTemp.Value*(frmStartWizard.chkAutoMax.Checked ? -1 : 1), (double)frmStartWizard.nudLowTemp.Value, frmStartWizard.dtpTimeOfTemp.Value,
 				frmStartWizard.dtpZStart.Value, frmStartWizard.dtpZStop.Value, (int)frmStartWizard.nudNoOfDays.Value);
 			// CyclUpdate returns the index of the new cycle. If a cycle comes before it, that
 			// earlier cycle's length is closed to the gap in days between the two start dates. For
 			// example, starts on the 1st and the 29th give 28 days.
-			Globals.iZyklusDisplayed = Data.CyclUpdate((object[])c.oCyclUpdateItems);
+			Globals.iZyklusDisplayed = Data.CyclUpdate((object[])cdItems.oCyclUpdateItems);
 			if (Globals.iZyklusDisplayed > 0)
 			{
 				DateTime timeLast = DateTime.Parse(Data.CyclDetailsGet(Globals.iZyklusDisplayed - 1, Data.CyclDetail.firstDate), CultureInfo.InvariantCulture);
