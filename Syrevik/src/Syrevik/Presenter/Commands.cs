@@ -1285,11 +1285,11 @@ namespace Syrevik.Presenter
 					int row = dodo.cellIndex.Row;
 					int cyclDay = dodo.cellIndex.Day;
 					// Days are one-based, while grid columns are zero-based.
-					DataGridViewCell dgvdayrow = frmSyrevik.dgvCyclus.Rows[row].Cells[cyclDay - 1];
+					DataGridViewCell dgvCell = frmSyrevik.dgvCyclus.Rows[row].Cells[cyclDay - 1];
 					object[] day = Data.DayDetailsGet(dodo.cellIndex.iCycl, dodo.cellIndex.Day);
-					dgvdayrow.Tag = day;
+					dgvCell.Tag = day;
 					if (day != null)
-						dgvdayrow.Tag = Data.DayDetailsGet(dodo.cellIndex.iCycl, dodo.cellIndex.Day)[(int)Presenter.Wrap_dgvRow_to_DayDetail((Globals.Row)row)];
+						dgvCell.Tag = Data.DayDetailsGet(dodo.cellIndex.iCycl, dodo.cellIndex.Day)[(int)Presenter.Wrap_dgvRow_to_DayDetail((Globals.Row)row)];
 					DayChanged.CellDayChanged("Commands", new Presenter.DayEventArgs(dodo.cellIndex));
 					Presenter.Data2tvMaster(true);
 					break;
@@ -1305,19 +1305,19 @@ namespace Syrevik.Presenter
 					while (row < 3)  // die drei Tages-Zeilen
 					{
 						dayDetails = Data.DayDetailsGet(cyclNdx, cyclDay);
-						dgvdayrow = frmSyrevik.dgvCyclus.Rows[row].Cells[cyclDay - 1];
-						dgvdayrow.Tag = dayDetails;
+						dgvCell = frmSyrevik.dgvCyclus.Rows[row].Cells[cyclDay - 1];
+						dgvCell.Tag = dayDetails;
 						if (dayDetails != null)
 						{
-							if ((dgvdayrow.Tag = dayDetails[row * 2 + 2]) != null)
+							if ((dgvCell.Tag = dayDetails[row * 2 + 2]) != null)
 							{
-								var temp = (float)dgvdayrow.Tag;
+								var temp = (float)dgvCell.Tag;
 								var time = Globals.DateNull;
-								if ((dgvdayrow.Tag = dayDetails[row * 2 + 3]) != null)
-									time = (DateTime)dgvdayrow.Tag;
+								if ((dgvCell.Tag = dayDetails[row * 2 + 3]) != null)
+									time = (DateTime)dgvCell.Tag;
 								int statusT = 0;
 								if (dayDetails[row + 15] != null)	statusT = Convert.ToInt32(dayDetails[row + 15]);
-								dgvdayrow.Tag = new Temperatur(temp, time, statusT);
+								dgvCell.Tag = new Temperatur(temp, time, statusT);
 							}
 						}
 						DayChanged.CellDayChanged("Commands", new Presenter.DayEventArgs(dodo.cellIndex));
