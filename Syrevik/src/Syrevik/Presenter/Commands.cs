@@ -1280,7 +1280,6 @@ namespace Syrevik.Presenter
 					Presenter.DisplayZyklus(Data.Node(Data.CyclIndex(Globals.iZyklusDisplayed), false));
 					break;
 				case Data.Refresh.dgvDayRow:
-					Globals.iZyklusDisplayed = dodo.cellIndex.iCycl;
 					int cyclNdx = Globals.iZyklusDisplayed = dodo.cellIndex.iCycl;
 					int row = dodo.cellIndex.Row;
 					int cyclDay = dodo.cellIndex.Day;
