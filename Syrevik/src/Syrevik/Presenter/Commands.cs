@@ -1468,10 +1468,10 @@ namespace Syrevik.Presenter
                 }
                 lastNdx = cyclNodes.Count - 1;
 
-                foreach (var Temperatur in TempsSyrevik)
+                foreach (var tempSyrevik in TempsSyrevik)
 				{
 					bool bSetTemp = false;
-                    if (Temperatur != null)
+                    if (tempSyrevik != null)
                     {
                         // Searches the cycles from the newest backwards, starting at the last
                         // match. If none covers the date, a cycle is added through the dialog and
@@ -1493,24 +1493,24 @@ namespace Syrevik.Presenter
 					            // A length of 0 means open, so the maximum length is used.
 					            if (anzahlTage == 0)
 									anzahlTage = Globals.maximaleZyklusLaenge;
-					            if (start.Date.AddDays(anzahlTage) < Temperatur.Zeit.Date) // Zyklus zu früh, es gibt keinen weiteren mehr
+					            if (start.Date.AddDays(anzahlTage) < tempSyrevik.Zeit.Date) // Zyklus zu früh, es gibt keinen weiteren mehr
 					                break;
-					            if (start.Date <= Temperatur.Zeit.Date)
+					            if (start.Date <= tempSyrevik.Zeit.Date)
 					            {
-					                if (start.AddDays(anzahlTage).Date > Temperatur.Zeit.Date) // werfe es in den Zyklus ungeachtet der initialen Zeitzone
+					                if (start.AddDays(anzahlTage).Date > tempSyrevik.Zeit.Date) // werfe es in den Zyklus ungeachtet der initialen Zeitzone
 					                {
-						                Temperatur.T = (float)Math.Round(Temperatur.T, 3);
+						                tempSyrevik.T = (float)Math.Round(tempSyrevik.T, 3);
                                         if (Globals.iZyklusDisplayed != i)
 						                    Presenter.DisplayZyklus(Data.Node(Data.CyclIndex(i), false));
 									    // Adding 12 hours moves evening readings after noon onto
 									    // the next day. Day 1 is the start date, in grid column 0.
-									    int dayNdx = new TimeSpan(Temperatur.Zeit.AddHours(12).Ticks - start.Date.Ticks).Days + 1;
+									    int dayNdx = new TimeSpan(tempSyrevik.Zeit.AddHours(12).Ticks - start.Date.Ticks).Days + 1;
 										if (dayNdx >= Globals.maximaleZyklusLaenge) continue;
 										try
 										{
 											DataGridViewCell datagridviewcell = null;
 											bool bAlreadySet = false;
-											switch (Temperatur.tempTyp)
+											switch (tempSyrevik.tempTyp)
 											{
 												case TempTyp.Morning:
 													// An existing morning value is never overwritten, so
@@ -1521,13 +1521,13 @@ namespace Syrevik.Presenter
 														break;
 													}
 													datagridviewcell = frmSyrevik.dgvCyclus.Rows[(int)Globals.Row.Temp].Cells[dayNdx - 1]; 
-													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.MorningTemp, Temperatur.T);
-													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.MorningTime, Temperatur.Zeit);
+													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.MorningTemp, tempSyrevik.T);
+													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.MorningTime, tempSyrevik.Zeit);
                                                     // The raw samples behind this syrevik value are stored
                                                     // with the day.
-                                                    Temperatur[] Temps = new Temperatur[Temperatur.TempRawCount];
+                                                    Temperatur[] Temps = new Temperatur[tempSyrevik.TempRawCount];
                                                     int TempsCount = 0;
-                                                    for (int TempSRawNdx = Temperatur.idxTempsRawStart; TempSRawNdx < Temperatur.idxTempsRawStart + Temperatur.TempRawCount; TempSRawNdx++)
+                                                    for (int TempSRawNdx = tempSyrevik.idxTempsRawStart; TempSRawNdx < tempSyrevik.idxTempsRawStart + tempSyrevik.TempRawCount; TempSRawNdx++)
                                                         Temps[TempsCount++] = TempsRaw[TempSRawNdx];
                                                     if (TempsCount > 0)
                                                         Data.TempsUpdate(i, dayNdx, Temps);
@@ -1539,18 +1539,18 @@ namespace Syrevik.Presenter
 														break;
 													}
 													datagridviewcell = frmSyrevik.dgvCyclus.Rows[(int)Globals.Row.Wert].Cells[dayNdx - 1]; 
-													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.EveningTemp, Temperatur.T);
-													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.EveningTime, Temperatur.Zeit);
+													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.EveningTemp, tempSyrevik.T);
+													Data.DayDetailsUpdate(i, dayNdx, Data.DayDetail.EveningTime, tempSyrevik.Zeit);
 													break;
 											}
 											if (!bAlreadySet)
 											{
 												datagridviewcell.Style.ForeColor = Color.Blue;
-												Temperatur.statusT = 0;
-												datagridviewcell.Tag = Temperatur;
+												tempSyrevik.statusT = 0;
+												datagridviewcell.Tag = tempSyrevik;
 												datagridviewcell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
 												datagridviewcell.ToolTipText = ((Temperatur)datagridviewcell.Tag).ToToolTipString;
-												datagridviewcell.Value = Temperatur.T.ToString(); 
+												datagridviewcell.Value = tempSyrevik.T.ToString(); 
 											}
 										}
 										catch (Exception ex)
@@ -1567,7 +1567,7 @@ namespace Syrevik.Presenter
 							}
 					        if (!bSetTemp)
 							{
-								if (Presenter.handleCyclusDetails((ListViewItem)null, Presenter.handleCylus.Add, Temperatur.Zeit) == DialogResult.Cancel) return;
+								if (Presenter.handleCyclusDetails((ListViewItem)null, Presenter.handleCylus.Add, tempSyrevik.Zeit) == DialogResult.Cancel) return;
 								Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[Globals.iZyklusDisplayed]);
 								lastNdx = Globals.iZyklusDisplayed;
 							}
