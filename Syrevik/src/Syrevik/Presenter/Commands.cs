@@ -1481,15 +1481,15 @@ namespace Syrevik.Presenter
 					        for (int i = lastNdx; i >= 0; i--)
 					        {
 					            DateTime start;
-					            object[] cyclDetailsGet;
-					            if ((cyclDetailsGet = Data.CyclDetailsGet(i))[(int)Data.CyclDetail.firstDate] != null)
-					                start = (DateTime) cyclDetailsGet[(int)Data.CyclDetail.firstDate];
+					            object[] cyclDetails;
+					            if ((cyclDetails = Data.CyclDetailsGet(i))[(int)Data.CyclDetail.firstDate] != null)
+					                start = (DateTime) cyclDetails[(int)Data.CyclDetail.firstDate];
 					            else
 					            {
 					                Data.CyclRemove(i);
 					                continue;
 					            }
-					            int anzahlTage = (int) cyclDetailsGet[(int)Data.CyclDetail.days];
+					            int anzahlTage = (int) cyclDetails[(int)Data.CyclDetail.days];
 					            // A length of 0 means open, so the maximum length is used.
 					            if (anzahlTage == 0)
 									anzahlTage = Globals.maximaleZyklusLaenge;
