@@ -1567,7 +1567,7 @@ namespace Syrevik.Presenter
 							}
 					        if (!bSetTemp)
 							{
-								if (Presenter.handleCyclusDetails((ListViewItem)null, Presenter.handleCylus.Add, tempSyrevik.Zeit) == DialogResult.Cancel) return;
+								if (Presenter.handleCyclusDetails(null, Presenter.handleCylus.Add, tempSyrevik.Zeit) == DialogResult.Cancel) return;
 								Presenter.DisplayZyklus(frmSyrevik.tvMaster.Nodes[(int)Globals.TreeRoot.Calendar].Nodes[Globals.iZyklusDisplayed]);
 								lastNdx = Globals.iZyklusDisplayed;
 							}
