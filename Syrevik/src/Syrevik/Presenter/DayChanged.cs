@@ -256,10 +256,10 @@ namespace Syrevik.Presenter
                                     cell.ContextMenuStrip.Items.CopyTo(ruleItems, 0);
                                     for (int j = 0; j < zyklusInfo.Length; j++)
                                     {
-                                        string s = zyklusInfo[j];
-                                        if (s != "")
+                                        string sRule = zyklusInfo[j];
+                                        if (sRule != "")
                                         {
-                                            String[] ruleFields = s.Split(';');
+                                            String[] ruleFields = sRule.Split(';');
                                             cell.ToolTipText += "\n" + ruleFields[0];
                                             ruleItems[j + 1] = cell.ContextMenuStrip.Items.Add(ruleFields[0], null, Commands.mnuFruchtbarkeit_Click);
                                             ruleItems[j + 1].Tag = ruleFields[0].Substring(2);
