@@ -372,8 +372,8 @@ namespace Syrevik.Presenter
             // Menu Text format "value:tooltip". For example, "M:Mittelschmerz" shows "M" with
             // tooltip "Mittelschmerz". Text without ':' clears the cell. Parts after a second ':'
             // are ignored.
-            string[] s = menu.Text.Split(new char[] { ':' });
-            switch (s.Length)
+            string[] sParts = menu.Text.Split(new char[] { ':' });
+            switch (sParts.Length)
             {
                 case 1:
                     cell.Value = null;
@@ -381,8 +381,8 @@ namespace Syrevik.Presenter
                     cell.Style.BackColor = cell.OwningRow.DefaultCellStyle.BackColor;
                     break;
                 default:
-                    cell.Value = s[0];
-                    cell.ToolTipText = s[1];
+                    cell.Value = sParts[0];
+                    cell.ToolTipText = sParts[1];
                     cell.Style.BackColor = menu.BackColor;
                     break;
             }
