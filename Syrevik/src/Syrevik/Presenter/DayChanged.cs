@@ -326,7 +326,7 @@ namespace Syrevik.Presenter
                 if (cell == null)
                     Tracing.Write(TracingLevel.WARNING,"cell=null!");
                 else
-                Tracing.Write(TracingLevel.WARNING, string.Format("cell[{1}]='{0}'", cell.Tag, row), exc);
+                    Tracing.Write(TracingLevel.WARNING, string.Format("cell[{1}]='{0}'", cell.Tag, row), exc);
             }
             finally
             {
@@ -394,34 +394,34 @@ namespace Syrevik.Presenter
             {
                 cell.Style.ForeColor = Color.Blue;
                 cell.Style.Font = fontTemps;
-                    cell.Style.Alignment = DataGridViewContentAlignment.BottomRight;
-                    if (cell.Tag == null)
+                cell.Style.Alignment = DataGridViewContentAlignment.BottomRight;
+                if (cell.Tag == null)
+                {
+                    cell.ToolTipText = "";
+                    cell.Value = null;
+                }
+                else
+                {
+                    // A status not listed keeps the blue set above.
+                    switch (((Temperatur)cell.Tag).statusT)
                     {
-                        cell.ToolTipText = "";
-                        cell.Value = null;
-                    }
-                    else
-                    {
-                        // A status not listed keeps the blue set above.
-                        switch (((Temperatur)cell.Tag).statusT)
-                        {
-                            case (int)Globals.SensorStatus.ok:
-                                cell.Style.ForeColor = Color.Blue;
-                                break;
-                            case (int)Globals.SensorStatus.korrigiert:
-                                cell.Style.ForeColor = Color.Green;
-                                break;
-                            case (int)Globals.SensorStatus.changed:
-                                cell.Style.ForeColor = Color.Red;
-                                break;
-                            case (int)Globals.SensorStatus.calculated:
-                                cell.Style.ForeColor = Color.Black;
-                                break;
+                        case (int)Globals.SensorStatus.ok:
+                            cell.Style.ForeColor = Color.Blue;
+                            break;
+                        case (int)Globals.SensorStatus.korrigiert:
+                            cell.Style.ForeColor = Color.Green;
+                            break;
+                        case (int)Globals.SensorStatus.changed:
+                            cell.Style.ForeColor = Color.Red;
+                            break;
+                        case (int)Globals.SensorStatus.calculated:
+                            cell.Style.ForeColor = Color.Black;
+                            break;
 
-                        }
-                        cell.ToolTipText = ((Temperatur)cell.Tag).ToToolTipString;
-                        cell.Value = ((Temperatur)cell.Tag).T;
                     }
+                    cell.ToolTipText = ((Temperatur)cell.Tag).ToToolTipString;
+                    cell.Value = ((Temperatur)cell.Tag).T;
+                }
             }
             catch (Exception exc)
             {
