@@ -10,10 +10,10 @@ namespace Syrevik.Utils
 	public static class NativeMethods
 	{
 		[DllImport("gdi32.dll", SetLastError = true)]
-		// BitBlt dwRop parameter
+		// Copies the visible region
 		public static extern bool BitBlt ([In] IntPtr hdcDest, int xDest, int yDest, int wDest, int hDest, [In] IntPtr hdcSrc, int xSrc, int ySrc, int dwRop);
 
-		// Copys visible region
+		// BitBlt dwRop parameter
 		public enum TernaryRasterOperations
 		{
 			SRCCOPY = 0x00CC0020 /* dest = source                   */,
