@@ -910,7 +910,7 @@ namespace Syrevik.Presenter
 			}
 			object[] oDayDetails = Model.Data.DayDetailsGet(Globals.iZyklusDisplayed, iDay);
 			DateTime datSyrevikTime = Globals.DateNull;
-			DateTime datCervixTime = Globals.DateNull;
+			DateTime datWakeTime = Globals.DateNull;
 			if (Globals.frmNightTemps == null || Globals.frmNightTemps.IsDisposed)
 			{
 				Globals.frmNightTemps = frm = new FrmNightTemps();
@@ -927,7 +927,7 @@ namespace Syrevik.Presenter
 			if (oDayDetails[(int)Model.Data.DayDetail.SyrevikTime] != null)
 				datSyrevikTime = (DateTime)oDayDetails[(int)Model.Data.DayDetail.SyrevikTime];
 			if (oDayDetails[(int)Model.Data.DayDetail.WakeTime] != null)
-				datCervixTime = (DateTime)oDayDetails[(int)Model.Data.DayDetail.WakeTime];
+				datWakeTime = (DateTime)oDayDetails[(int)Model.Data.DayDetail.WakeTime];
 			serSyrevik.Points.Clear();
 			serSyrevik.Color = Color.Green;
 			frm.chtNightTemps.ChartAreas[0].AxisY.Maximum = (Globals.dTmax > 0) ? Globals.dTmax : Double.NaN;
@@ -958,9 +958,9 @@ namespace Syrevik.Presenter
 								dpNight.ToolTip += " Syrevik-Temp";
 							}
 						}
-						if (datCervixTime != Globals.DateNull)
+						if (datWakeTime != Globals.DateNull)
 						{
-							if (Math.Abs((tsTemps[i].Zeit - datCervixTime).TotalMinutes) < 1)
+							if (Math.Abs((tsTemps[i].Zeit - datWakeTime).TotalMinutes) < 1)
 							{
 								dpNight.MarkerBorderColor = Color.Red;
 								if (dpNight.ToolTip.Contains(" Syrevik-Temp"))
