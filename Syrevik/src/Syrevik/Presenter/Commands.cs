@@ -1308,14 +1308,14 @@ namespace Syrevik.Presenter
 						dgvCell.Tag = dayDetails;
 						if (dayDetails != null)
 						{
-							if ((dgvCell.Tag = dayDetails[row * 2 + 2]) != null)
+							if ((dgvCell.Tag = dayDetails[row * 2 + (int)Data.DayDetail.CervixTemp]) != null)
 							{
 								var temp = (float)dgvCell.Tag;
 								var time = Globals.DateNull;
-								if ((dgvCell.Tag = dayDetails[row * 2 + 3]) != null)
+								if ((dgvCell.Tag = dayDetails[row * 2 + (int)Data.DayDetail.CervixTime]) != null)
 									time = (DateTime)dgvCell.Tag;
 								int statusT = 0;
-								if (dayDetails[row + 15] != null)	statusT = Convert.ToInt32(dayDetails[row + 15]);
+								if (dayDetails[row + (int)Data.DayDetail.CervixStatus] != null)	statusT = Convert.ToInt32(dayDetails[row + (int)Data.DayDetail.CervixStatus]);
 								dgvCell.Tag = new Temperatur(temp, time, statusT);
 							}
 						}

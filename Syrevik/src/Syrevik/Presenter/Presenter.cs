@@ -1349,7 +1349,7 @@ namespace Syrevik.Presenter
 			int iRow = (int)Wrap_DayDetail_to_dgvRow((Model.Data.DayDetail)iDetail);
 			// Maps a temperature slot to its status slot. For a temperature at slot 2 that is (2 -
 			// 2) / 2 + 15 = 15; at slot 4 it is 16.
-			int iStatusRow = ((iDetail - 2) / 2) + 15;
+			int iStatusRow = ((iDetail - (int)Model.Data.DayDetail.CervixTemp) / 2) + (int)Model.Data.DayDetail.CervixStatus;
 			try
 			{
 				DataGridViewCell dgvCell = rowCyclus[iRow].Cells[iTag - 1];
