@@ -2361,7 +2361,7 @@ namespace Syrevik.Presenter
 								Globals.rowVisible[(int)Globals.Row.Messzeit_C]);
 
 						object[] ods = Model.Data.DayDetailsGet(iCycl, iIndex);
-						ods[0] = iCycl;
+						ods[(int)Model.Data.DayDetail.Zyklus] = iCycl;
 						if (ods[(int)Model.Data.DayDetail.SyrevikTemp] != null)
 						{
 							frm.txtTempSyrevik.Text = ((float)ods[(int)Model.Data.DayDetail.SyrevikTemp]).ToString();
