@@ -2863,7 +2863,7 @@ namespace Syrevik.Presenter
 		{
 			try
 			{
-				TextBox tbxDate = (TextBox)grpBox.Controls[0]; //0 Datum
+				TextBox tbxZeit = (TextBox)grpBox.Controls[0]; //0 Zeit
 				TextBox tbx = (TextBox)grpBox.Controls[1]; //1 Temperatur-Textbox
 				CheckBox cbHM = (CheckBox)grpBox.Controls[2]; //2 hM
 				CheckBox cbNot = (CheckBox)grpBox.Controls[3]; //3 nicht gültig
@@ -2874,9 +2874,9 @@ namespace Syrevik.Presenter
 				// returns DataExists on Retry so the dialog opens again, and Aborted otherwise.
 				if (tbx.Text != "")
 				{
-					if (tbxDate.Text != "" && !DateTime.TryParse(tbxDate.Text, out dtZeit))
+					if (tbxZeit.Text != "" && !DateTime.TryParse(tbxZeit.Text, out dtZeit))
 					{
-						if (MessageBox.Show(RM.Msg(RM.Text.DiagRetryTemp, tbxDate.Name), "TalvoVik Syrevik", MessageBoxButtons.RetryCancel) == DialogResult.Retry)
+						if (MessageBox.Show(RM.Msg(RM.Text.DiagRetryTemp, tbxZeit.Name), "TalvoVik Syrevik", MessageBoxButtons.RetryCancel) == DialogResult.Retry)
 							return Signal.PRESENTER.DataExists;
 						return Signal.PRESENTER.Aborted;
 					}
