@@ -2816,12 +2816,12 @@ namespace Syrevik.Presenter
 		/// <summary>
 		/// Diese Funktion ist für den Datenimport gedacht und überträgt Temperaturdaten auf dgvCyclus.
 		/// </summary>
-		public static Signal.PRESENTER Temperature2dgvCyclus(int Index, Globals.Row row, float fTemp, DateTime dtZeit, int statusT)
+		public static Signal.PRESENTER Temperature2dgvCyclus(int iCycl, Globals.Row row, float fTemp, DateTime dtZeit, int statusT)
 		{
 			try
 			{
 
-				return (Temperature2dgvCyclus(new object[] { Index }, row, fTemp, dtZeit, statusT));
+				return (Temperature2dgvCyclus(new object[] { iCycl }, row, fTemp, dtZeit, statusT));
 			}
 			catch (Exception e)
 			{
