@@ -671,14 +671,10 @@ namespace Syrevik.Presenter
 		public static void DisplayDaySelect(int iDay)
 		{
 			DataPointCollection DPCal = frmSyrevik.chtCalendar.Series[(int)Series.DaySelect].Points;
-			DataPoint dpFrom = DPCal[0];
-			DataPoint dpTo = DPCal[3];
-			double dX;
 			// The DaySelect series is a box 0.6 wide centred on the day. Points 0, 1 and 4 get the
 			// left edge at iDay - 0.3, and points 2 and 3 the right edge at iDay + 0.3.
-			DPCal[4].XValue = DPCal[1].XValue = dX = iDay - 0.3;
-			dpFrom.XValue = dX;
-			DPCal[2].XValue = DPCal[3].XValue = dpTo.XValue = dX = iDay + 0.3;
+			DPCal[4].XValue = DPCal[1].XValue = DPCal[0].XValue = iDay - 0.3;
+			DPCal[2].XValue = DPCal[3].XValue = iDay + 0.3;
 		}
 
 		/// <param name="tnNode">erster Tag eines Zyklus</param>
