@@ -2277,8 +2277,7 @@ namespace Syrevik.Presenter
 					((ToolStripItem)sender).Name.Substring(0, 9) == "mnuFrucht") return;
 			// Menu clicks are treated as a right click at the origin so they take the editing path
 			// below.
-			MouseEventArgs mouseEventArgs = new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0);
-			mnuRowClick(sender, mouseEventArgs);
+			mnuRowClick(sender, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
 		}
 		public static void mnuRowClick(object sender, MouseEventArgs e)
 		{
