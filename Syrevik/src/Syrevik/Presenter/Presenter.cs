@@ -1235,8 +1235,8 @@ namespace Syrevik.Presenter
 							}//oDetail if
 						}//Details for
 					}//
-				}//If Tag>-1
-			}//for sTag
+				}//if iDay >= 1
+			}//foreach tn
 			// The rows are stored in a new CyclusDetails on the node, which replaces any Tag the
 			// node had before.
 			tnNode.Tag = new CyclusDetails();
