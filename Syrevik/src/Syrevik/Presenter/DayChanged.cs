@@ -125,11 +125,11 @@ namespace Syrevik.Presenter
                                     if ((lCervixCode & 2L << (bit + 8)) != 0)
                                     {
                                         if (bit == 30)
-                                            i = 6;
+                                            i = (int)Data.CervixDef.sKlammerPlus;
                                         if (bit == 14)
-                                            i = 5;
+                                            i = (int)Data.CervixDef.sKlammer;
                                         if (bit > 30)
-                                            i = 7;
+                                            i = (int)Data.CervixDef.sPlusPlus;
                                        
                                         cell.ToolTipText += Globals.frmRowCervixTooltips[bit] + ": " + strings[1];
                                     }
