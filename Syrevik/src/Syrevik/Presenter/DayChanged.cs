@@ -137,7 +137,7 @@ namespace Syrevik.Presenter
                                 cell.Value = Globals.GetDescription((Data.CervixDef)i);
                                 // The color index is capped at 4, so findings 5 to 7 share the
                                 // color of 4.
-                                i = Math.Min(i, 4);
+                                i = Math.Min(i, (int)Globals.CervixColor.lastElement);
                                 cell.Style.BackColor = Color.FromName(((Globals.CervixColor)i).ToString());
                                 if (cell.ToolTipText == "")
                                     cell.ToolTipText = RM.Msg(RM.Text.CervixInPos);
