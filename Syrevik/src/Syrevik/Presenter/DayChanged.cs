@@ -91,7 +91,7 @@ namespace Syrevik.Presenter
                         // A Cervix Tag is either an Int64 bit field or a string "<bits>§<text>".
                         // The text after '§' is appended to each tooltip line.
                         case Globals.Row.Cervix:
-                            string[] strings = { "0", "" };
+                            string[] sParts = { "0", "" };
                             Int64 lCervixCode = 0;
                             if (cell.Tag == null)
                             {
@@ -105,8 +105,8 @@ namespace Syrevik.Presenter
                                 {
                                     if (((string)cell.Tag).Contains("§"))
                                     {
-                                        strings = ((string)cell.Tag).Split('§');
-                                        lCervixCode = long.Parse(strings[0]);
+                                        sParts = ((string)cell.Tag).Split('§');
+                                        lCervixCode = long.Parse(sParts[0]);
                                     }
                                 }
                                 else
@@ -131,7 +131,7 @@ namespace Syrevik.Presenter
                                         if (bit > 30)
                                             i = (int)Data.CervixDef.sPlusPlus;
                                        
-                                        cell.ToolTipText += Globals.frmRowCervixTooltips[bit] + ": " + strings[1];
+                                        cell.ToolTipText += Globals.frmRowCervixTooltips[bit] + ": " + sParts[1];
                                     }
                                 }
                                 cell.Value = Globals.GetDescription((Data.CervixDef)i);
