@@ -69,10 +69,10 @@ namespace Syrevik.Presenter.CommandClasses
         {
             // The old status is captured first so that listeners hear only real transitions.
             bool oldIsModified = IsModified;
-            OperationBase redoMethod = Execute();
-            if (redoMethod != null)
+            OperationBase undoMethod = Execute();
+            if (undoMethod != null)
             {
-                OperationBase.undoList.Add(redoMethod);
+                OperationBase.undoList.Add(undoMethod);
                 // If the saved state was on the redo branch, it can no longer be reached. For
                 // example, save at 2, undo to 1, then do: the count is back to 2, but the state
                 // differs.
