@@ -1204,8 +1204,8 @@ namespace Syrevik.Presenter
 			IntPtr dc1 = myGraphics.GetHdc();
 			IntPtr dc2 = memoryGraphics.GetHdc();
 
-            // The copy is taken from the screen DC, so any window lying over the form is captured
-            // as well.
+            // The copy is taken from the form's DC, which shows what the screen shows there, so
+            // any window lying over the form is captured as well.
             NativeMethods.BitBlt(dc2, 0, 0,                 //Ziel-Bitmap
                                  frmSyrevik.ClientRectangle.Width,
                                  frmSyrevik.ClientRectangle.Height,
