@@ -369,7 +369,7 @@ namespace Syrevik.UI.Forms
                 // up must not assume more than this one exists here.
                 dgvCyclus.Columns.Add("T 0", "Header");
 
-                // Eleven template rows, indexed 0 to 10; the index of each is also its Tag and the
+                // Eleven template rows, indexed 0 to 10; the index of each is also its Tag, though not the
                 // order in which its caption is set below. Code that adds a row type must grow
                 // this array and keep the indices matching, or the Tag loop and the grid height
                 // will disagree with it.
