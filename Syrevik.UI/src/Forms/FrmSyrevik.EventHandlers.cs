@@ -420,13 +420,13 @@ namespace Syrevik.UI.Forms {
         private void mnuHelpInfo_Click(object sender, EventArgs e)
         {
             string msg = "";
-            foreach (Assembly _Assembly in AppDomain.CurrentDomain.GetAssemblies())
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
-                // FullName is "Name, Version=..., ..."; ss[1] holds the version part.
-                string[] ss = _Assembly.FullName.Split(',');
-                if (ss[0].StartsWith("Syrevik"))
+                // FullName is "Name, Version=..., ..."; sParts[1] holds the version part.
+                string[] sParts = assembly.FullName.Split(',');
+                if (sParts[0].StartsWith("Syrevik"))
                 {
-                    msg += ss[1] + "\t" + ss[0] + "\n";
+                    msg += sParts[1] + "\t" + sParts[0] + "\n";
                 }
             }
             MessageBox.Show(msg);
