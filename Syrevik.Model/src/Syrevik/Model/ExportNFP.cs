@@ -199,7 +199,7 @@ namespace Syrevik.Model
                     case Data.CervixDef.sPlusPlus: postParametersAdd("form_schleim", "S+"); break;
                 }
                 long lSchleim = long.Parse((day[(int)Data.DayDetail.CervixDef] ?? 0L).ToString().Split('§')[0]);
-                for (int i = 0; i < 33; i++)
+                for (int i = 0; i < Syrevik.Utils.Globals.frmRowCervixTooltips.Length; i++)
                 {
                     if ((lSchleim & (2L << (8 + i))) != 0)
                     {
