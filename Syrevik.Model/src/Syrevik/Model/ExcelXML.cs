@@ -215,7 +215,7 @@ namespace Syrevik.Model
           byte bStatus;
           switch ((Row)iZeile)
           {
-            case Row.Temp: case Row.MuMu: case Row.MS:
+            case Row.TManual: case Row.TSyrevik: case Row.TMesszeit:
               if (dCell.Tag == null) break;
               switch (((Temperatur)dCell.Tag).statusT)
               {
@@ -272,7 +272,7 @@ namespace Syrevik.Model
               }
               break;
 
-            case Row.Zwischenblutung:
+            case Row.Notizen:
               switch (dCell.Style.BackColor.Name)
               {
                 case "Red": attSNode.Value = styles[(int)xlStyles.Rot1]; break;
