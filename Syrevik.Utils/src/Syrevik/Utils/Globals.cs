@@ -126,12 +126,12 @@ namespace Syrevik.Utils
             // 2r+2 (temperature), 2r+3 (time) and r+15 (status), as Commands reads them
             Manual_C = 0, Syrevik_C = 1, Messzeit_C = 2,
             TempRaw = 0, TempCor = 1, TempCalc = 2,
-            MuMu = 0, Temp = 1, Wert = 2, MS = 2,
+            Temp = 1, Wert = 2,
             Schleim = Cervix, Menstruation = Blutung,
             Fluss = GMHals, GM_Hals = GMHals, MuttermundOeffnung = GMHals, Muttermund = GMHals,
             Schmierblutung = BS, Verhalten = BS,
             Coitus = GV, ZG = GV, Sex = GV, Koitus = GV,
-            Kommentar = Notizen, Bemerkungen = Notizen, Zwischenblutung = Notizen,
+            Kommentar = Notizen, Bemerkungen = Notizen,
             PunkteAnzeigen = Fruchtbarkeit,
             Datum = nothing
         }
