@@ -308,6 +308,18 @@ namespace Syrevik.Tests
                         new[] { 1, 2, 10, 16, 19, 20 }.Select(d => Cell(Globals.Row.Fruchtbarkeit, d).Value).ToArray());
                 // the rules of a day wait in its cell's menu; none pops up by itself
                 Assert.DoesNotContain(App.Form.dgvCyclus.Rows[(int)Globals.Row.Fruchtbarkeit].Cells.Cast<DataGridViewCell>(), x => x.ContextMenuStrip != null && x.ContextMenuStrip.Visible);
+
+                    // a plain rise on day 7 (T2, its last fertile day) and the mucus peak (f S S+ S f t on days 6 to 11):
+                    // fertile between the infertile start and the rise, infertile after uright
+                    c = Show(11);
+                    float[] temps = { 36.30f, 36.25f, 36.15f, 36.20f, 36.30f, 36.28f, 36.65f, 36.70f, 36.75f, 36.80f, 36.72f, 36.85f };
+                    for (int day = 1; day <= 12; day++)
+                        Data.DayDetailsUpdate(c, day, Data.DayDetail.SyrevikTemp, temps[day - 1]);
+                    for (int day = 6; day <= 11; day++)
+                        Data.DayDetailsUpdate(c, day, Data.DayDetail.Cervix, "232321"[day - 6] + "§");
+                    P.DisplayZyklus(Data.Node(Data.CyclIndex(c), false));
+                    Assert.Equal(new object[] { "-", "R", "+", "R", "R", "-", "-" },
+                        new[] { 4, 5, 6, 7, 11, 12, 20 }.Select(d => Cell(Globals.Row.Fruchtbarkeit, d).Value).ToArray());
                 }
                 finally { Reg.SetValue("NFPAnalysis", Globals.bAnalysis = false); }
             });

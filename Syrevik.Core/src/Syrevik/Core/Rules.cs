@@ -332,10 +332,10 @@ namespace Syrevik.Core
             if (dayMax < 10) return null;// nicht gültig!!
             float[] fTemps = fTempsInit(mZyklusID, dayDetail);
 
-            float maxTemp = 0;
-            float minTemp = 50;
             for (int iCnt = 0; iCnt < dayMax - 10; iCnt++)
             {
+                float maxTemp = 0;
+                float minTemp = 50;
                 for (int i = iCnt; i < iCnt + 6; i++)
                     maxTemp = Math.Max(maxTemp, fTemps[i]);
                 int wCount = 8;
@@ -347,7 +347,7 @@ namespace Syrevik.Core
                     else minTemp = Math.Min(minTemp, fTemps[i]);
                 }
                 if ((minTemp - maxTemp > 0.2) && fTemps[iCnt + 9] > maxTemp && fTemps[iCnt + 10] > maxTemp)
-                    return new RuleDay() { iDay = iCnt + 7, bFertile = true, bDirection = true };
+                    return new RuleDay() { iDay = iCnt + 7, bFertile = true };
             }
             return null;
         }
