@@ -139,14 +139,16 @@ namespace Syrevik.Tests
         {
             App.Do(() =>
             {
-                int prev = Show(new DateTime(2025, 2, 3), "oral");
+                // the cycle before has its first day with the clock time, as the add kept it before
+                int prev = Show(new DateTime(2025, 2, 3, 16, 46, 40), "oral");
                 bool nameShown = false;
                 using (Answer("FrmCyclusDetails", f =>
                 {
                     FrmCyclusDetails d = (FrmCyclusDetails)f;
                     nameShown = d.txtName.Visible;
                     d.txtName.Text = "Neu";
-                    d.dat1stDay.Value = new DateTime(2025, 3, 3);
+                    // a date picked in the afternoon keeps the clock time of the preset
+                    d.dat1stDay.Value = new DateTime(2025, 3, 3, 16, 46, 40);
                     d.cboType.Text = "Thermometer After";
                     d.chkChildren.Checked = true;
                     d.txtComment.Text = "dazu";
@@ -214,7 +216,7 @@ namespace Syrevik.Tests
             App.Do(() =>
             {
                 Show(new DateTime(2025, 6, 23), "oral");
-                int before = Show(new DateTime(2025, 5, 5), "oral");
+                int before = Show(new DateTime(2025, 5, 5, 16, 46, 40), "oral");
                 Show(new DateTime(2025, 6, 2), "TalvoVik Syrevik");
                 int count = Data.CyclCount;
                 using (Answer("MessageBoxForm", f => f.DialogResult = DialogResult.OK))

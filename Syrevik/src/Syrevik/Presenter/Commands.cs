@@ -305,8 +305,8 @@ namespace Syrevik.Presenter
 			Globals.iZyklusDisplayed = Data.CyclUpdate((object[])cdItems.oCyclUpdateItems);
 			if (Globals.iZyklusDisplayed > 0)
 			{
-				DateTime timeLast = DateTime.Parse(Data.CyclDetailsGet(Globals.iZyklusDisplayed - 1, Data.CyclDetail.firstDate), CultureInfo.InvariantCulture);
-				int days = (int)(DateTime.Parse(Data.CyclDetailsGet(Globals.iZyklusDisplayed, Data.CyclDetail.firstDate),CultureInfo.InvariantCulture) - timeLast).TotalDays;
+				DateTime timeLast = DateTime.Parse(Data.CyclDetailsGet(Globals.iZyklusDisplayed - 1, Data.CyclDetail.firstDate), CultureInfo.InvariantCulture).Date;
+				int days = (int)(DateTime.Parse(Data.CyclDetailsGet(Globals.iZyklusDisplayed, Data.CyclDetail.firstDate),CultureInfo.InvariantCulture).Date - timeLast).TotalDays;
 				Data.CyclDetailsUpdate(Globals.iZyklusDisplayed - 1, Data.CyclDetail.days, days);
 			}
 		}

@@ -1530,9 +1530,9 @@ namespace Syrevik.Presenter
 								if (Globals.iZyklusDisplayed > 0)
 								{
 									DateTime dtLatest = DateTime.Parse(Model.Data.CyclDetailsGet(Globals.iZyklusDisplayed - 1,
-											Model.Data.CyclDetail.DatFirstDay), CultureInfo.InvariantCulture);
+											Model.Data.CyclDetail.DatFirstDay), CultureInfo.InvariantCulture).Date;
 									int iDays = (int)(DateTime.Parse(Model.Data.CyclDetailsGet(Globals.iZyklusDisplayed,
-											Model.Data.CyclDetail.DatFirstDay), CultureInfo.InvariantCulture) - dtLatest).TotalDays;
+											Model.Data.CyclDetail.DatFirstDay), CultureInfo.InvariantCulture).Date - dtLatest).TotalDays;
 									Model.Data.CyclDetailsUpdate(Globals.iZyklusDisplayed - 1, Model.Data.CyclDetail.Days, iDays);
 								}
 								initMasterTree();
@@ -1569,7 +1569,7 @@ namespace Syrevik.Presenter
 			cdItems.sMessweise = sType;
 			cdItems.iDays = iNoOfDays;
 			cdItems.iHL = iHL;
-			cdItems.datErsterTag = dat1stDay;
+			cdItems.datErsterTag = dat1stDay.Date;
 			cdItems.sTitle = sTitle;
 		}
 
@@ -1591,7 +1591,7 @@ namespace Syrevik.Presenter
 						DateTime dtEnd = i + 1 < Model.Data.CyclCount ? (DateTime)Model.Data.CyclDetailsGet(i + 1)[(int)Model.Data.CyclDetail.DatFirstDay]
 								: ((DateTime)oDat1st).AddDays((int)Model.Data.CyclDetailsGet(i)[(int)Model.Data.CyclDetail.Days]);
 						Model.Data.CyclDetailsUpdate(i - 1, Model.Data.CyclDetail.Days,
-								(int)(dtEnd - (DateTime)Model.Data.CyclDetailsGet(i - 1)[(int)Model.Data.CyclDetail.DatFirstDay]).TotalDays);
+								(int)(dtEnd.Date - ((DateTime)Model.Data.CyclDetailsGet(i - 1)[(int)Model.Data.CyclDetail.DatFirstDay]).Date).TotalDays);
 					}
 					tnRemove.Remove();
 					Model.Data.Do(RM.Msg(RM.Text.PresenterRemoveCyc), Model.Data.Command.Write, Model.Data.Refresh.CyclDetails,
